@@ -1,0 +1,9 @@
+namespace GALDALIA.NetBarcodeReaderTrial.Resources
+{
+    internal class C02
+    {
+        internal short[][] aug;
+        internal short[][] auh;
+    }
+
+}

@@ -1,0 +1,9 @@
+namespace GALDALIA.NetBarcodeReaderTrial.Supports
+{
+internal class D03
+{
+internal D03()
+{
+}
+}
+}

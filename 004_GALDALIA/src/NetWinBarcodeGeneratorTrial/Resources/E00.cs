@@ -1,0 +1,20 @@
+using System.Drawing;
+using GALDALIA.NetWinBarcodeGeneratorTrial.Native;
+
+namespace GALDALIA.NetWinBarcodeGeneratorTrial.Resources
+{
+    internal class E00 : F03
+    {
+        public E00()
+        {
+            isTrial(true);
+            
+            displayFrequency(2);
+            messageContent("GALDALIA.Trial");
+            messageFontStyle(new Font("Arial",
+                            15f, System.Drawing.FontStyle.Bold));
+            messageColor(System.Drawing.Color.RoyalBlue);
+            messagePosition(0);
+        }
+    }
+}

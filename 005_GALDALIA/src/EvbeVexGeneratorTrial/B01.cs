@@ -1,0 +1,35 @@
+namespace GALDALIA.EvbeVexGeneratorTrial
+{
+    namespace Supports
+    {
+        class B01 : B00
+        {
+            public B01()
+            {
+                m_pattern_len = 35;
+                m_useLatestCheckDigit = GALDALIA.EvbeVexGeneratorTrial.Native.A00.FlagOn;
+            }
+
+            public sealed override int[] appendCheckSum(int[] codewordSeq)
+            {
+                int[] codewordAry1 = makeCheckSum(codewordSeq);
+                return generateCheckSum(codewordAry1);
+            }
+
+            public override C05[] convertToHRI(int[] msgSeqVal, bool hasChecksum) {
+                if (m_addCheckSum == true)
+                {
+                    msgSeqVal = this.appendCheckSum(msgSeqVal);
+                }
+
+                C05[] dcHRr = new C05[1];
+                dcHRr[0] = new C05();
+
+                dcHRr[0].textStr = F07.convertToString(msgSeqVal);
+                dcHRr[0].distanceY = m_textDistance;
+
+                return dcHRr;
+            }
+        }
+    }
+}

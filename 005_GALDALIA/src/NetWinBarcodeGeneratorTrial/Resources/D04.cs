@@ -1,0 +1,7 @@
+namespace GALDALIA.NetWinBarcodeGeneratorTrial.Resources
+{
+    class D04
+    {
+        public D04() { }
+    }
+}

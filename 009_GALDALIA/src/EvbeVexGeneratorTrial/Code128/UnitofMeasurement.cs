@@ -1,0 +1,9 @@
+namespace GALDALIA.EvbeVexGeneratorTrial.Code128
+{
+	public enum UnitofMeasurement
+	{
+		Pixel,
+		Cm,
+		Inch
+	}
+}

@@ -1,0 +1,10 @@
+namespace GALDALIA.NetWinBarcodeGeneratorTrial.Code128
+{
+	public enum Rotation
+	{
+		RotateDown,
+		RotateRight,
+		RotateUp,
+		RotateLeft
+	}
+}

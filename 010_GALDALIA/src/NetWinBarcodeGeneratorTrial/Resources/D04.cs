@@ -1,0 +1,12 @@
+using GALDALIA.NetWinBarcodeGeneratorTrial.Native;
+
+namespace GALDALIA.NetWinBarcodeGeneratorTrial.Resources
+{
+	internal class D04
+	{
+		public D04()
+		{
+			
+		}
+	}
+}

@@ -1,0 +1,19 @@
+using System.Drawing;
+using GALDALIA.NetWinBarcodeGeneratorTrial.Native;
+using GALDALIA.NetWinBarcodeGeneratorTrial;
+
+namespace GALDALIA.NetWinBarcodeGeneratorTrial.Resources
+{
+	internal class E00:F03
+	{
+		public E00()
+		{
+			isTrial(true);
+			displayFrequency(2);
+			messageContent("GALDALIA.Trial");
+			messageFontStyle(new Font("Arial",15f,FontStyle.Bold));
+			messageColor(Color.RoyalBlue);
+			messagePosition(MessageLocation.MIDDLECENTER);
+		}
+	}
+}

@@ -1,0 +1,13 @@
+namespace GALDALIA.EvbeVexGeneratorTrial.Supports
+{
+    class F05
+    {
+        
+        public F05()
+        {
+            
+        }
+
+
+    }
+}

@@ -1,0 +1,38 @@
+using GALDALIA.NetWinBarcodeGeneratorTrial.Native;
+using GALDALIA.NetWinBarcodeGeneratorTrial.Common;
+using GALDALIA.NetWinBarcodeGeneratorTrial.Enums;
+using GALDALIA.NetWinBarcodeGeneratorTrial.Resources;
+
+
+namespace GALDALIA.NetWinBarcodeGeneratorTrial.Native
+{
+	internal class D01 : D00 
+	{
+		public D01()
+			: base()
+		{
+			bcp = 35;
+			bdf = A00.bco;
+		}
+
+		public override sealed int[] appendCheckSum( int[] codewordSeq )
+		{
+			int[] seq = bez(codewordSeq);
+			return bey(seq);
+		} // End of appendCheckSum
+
+
+		public override E05[] convertToHRI( int[] msgSeqVal, bool hasChecksum )
+		{
+			if (bdc)
+				msgSeqVal = appendCheckSum(msgSeqVal);
+
+			E05[] ret = new E05[1];
+			ret[0] = new E05();
+			ret[0].textStr = F00.convertToString(msgSeqVal);
+			ret[0].distanceY = bdd;
+
+			return ret;
+		} // End of covertToHRI
+	} // End of Class D01
+} // End of Namespace
