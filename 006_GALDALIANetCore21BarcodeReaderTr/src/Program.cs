@@ -1,4 +1,5 @@
 using System;
+using GALDALIA.NetBarcodeReaderTrial.Native;
 
 namespace GALDALIA.NetCore21BarcodeReaderTrial.All.Demo
 {
@@ -10,9 +11,9 @@ namespace GALDALIA.NetCore21BarcodeReaderTrial.All.Demo
         }
         public static void ReadOneBarcodeTypefromImage()
         {
-            string[] BarcodeResult = NetCoreBarcodeScanner.Recognize
+            string[] BarcodeResult = K00.read
              ("Qrcode.jpg",
-             NetCoreBarcodeReader.PDF417);
+             K00.PDF417);
 
             foreach (String result in BarcodeResult)
             {

@@ -393,13 +393,13 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
 				}
 				for (int j = 0; j < 9; j ++) {
 					double sampleX = topLeft.kv().adt + (-3+j)*deltaX1/size +deltaX2*5/size;
-					double sampleY = topLeft.kv().adu + deltaY1*5/size + (-3+j)*deltaY2/size;
+					double sampleY = topLeft.kv().adu + (-3+j)*deltaY1/size + deltaY2*5/size;
 					int skip = j <= 6 ? 0 : 1;
 					bits[0][14-j+skip] = image.gk((int)sampleX, (int)sampleY) < threshold;
 				}
 				for (int j = 0; j < 8; j ++) {
 					double sampleX = topRight.kv().adt + (-4+j)*deltaX1/size + deltaX2*5/size;
-					double sampleY =  topRight.kv().adu + deltaY1*5/size + (-4+j)*deltaY2/size;
+					double sampleY =  topRight.kv().adu + (-4+j)*deltaY1/size + deltaY2*5/size;
 					bits[1][7-j] = image.gk((int)sampleX, (int)sampleY) < threshold;
 				}
 			}

@@ -28,7 +28,9 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
             ArrayList decoders = new ArrayList();
             if (options.aeg)
             {
+#if PENDING_DECODERS // H06 (Code 128): not in the build yet
                 decoders.Add(new H06());
+#endif
             }
             if (options.aeh)
             {
@@ -78,11 +80,15 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
             }
             if (options.aep)
             {
+#if PENDING_DECODERS // B04 (PDF417): not in the build yet
                 decoders.Add(new B04());
+#endif
             }
             if (options.a)
             {
+#if PENDING_DECODERS // F03 (Code 93): not in the build yet
                 decoders.Add(new F03(options.F));
+#endif
             }
             if (options.A)
             {
@@ -102,7 +108,9 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
             }
             if (options.C)
             {
+#if PENDING_DECODERS // F04 (AusPost): not in the build yet
                 decoders.Add(new F04(this, 'N'));
+#endif
             }
             if (options.d)
             {
@@ -232,10 +240,12 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
                     decoder.cd = keptOthers;
                 }
                 decoder.brh();
+#if PENDING_DECODERS // B04 (PDF417): not in the build yet
                 if (decoder is B04)
                 {
                     ((B04)decoder).lh(this, history);
                 }
+#endif
                 decoder.cj(degree);
                 IEnumerator edgeEnumerator = decoder.brf().GetEnumerator();
                 while (edgeEnumerator.MoveNext())
@@ -254,11 +264,13 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
                                 var partner = (H02)obj4;
                                 if (!partner.aqi)
                                 {
+#if PENDING_DECODERS // B04 (PDF417): not in the build yet
                                     if (decoder is B04)
                                     {
                                         ((B04)decoder).e2PVZ(0, history, edge, partner);
                                     }
                                     else
+#endif
                                     {
                                         this.ScanBetweenEdges(decoder, edge, partner, history, 0);
                                         this.ScanBetweenEdges(decoder, edge, partner, history, 1);
@@ -603,7 +615,11 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
                     textBlock.e2PVZ(count, history, p1, p2);
                 }
             }
+#if PENDING_DECODERS // H06 (Code 128): not in the build yet
             if (textBlock is H06 || textBlock is I00)
+#else
+            if (textBlock is I00)
+#endif
             {
                 textBlock.e2PVZ(-1, null, p1, p2);
             }

@@ -4,6 +4,10 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native {
 		internal int fs;
 		internal int ft;
 		internal int fu;
+		internal int f521 { get { return fr; } set { fr = value; } }
+		internal int f2Crf { get { return fs; } set { fs = value; } }
+		internal int f2Del { get { return ft; } set { ft = value; } }
+		internal int f2BMB { get { return fu; } set { fu = value; } }
 		
 		/// <summary> Class constructor. </summary>
 		public A07() {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using Line = GALDALIA.NetBarcodeReaderTrial.Native.H02;
 
 namespace GALDALIA.NetBarcodeReaderTrial.Native
 {
@@ -27,7 +28,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
             codes = new ArrayList();
             checksum = checkSumFlag;
             isEx = code39Ex;
-            MinBarcodeLength = 1;
+            ch = 1;
         }
         private void InitialPatterns()
         {
@@ -38,7 +39,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
             }
         }
 
-        internal override int KLlr(int quietZone)
+        internal override int AonGa(int quietZone)
         {
             if (quietZone > 20 && quietZone % 10 == 9)
             {
@@ -46,19 +47,19 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
             }
             return -1;
         }
-        internal override bool Vt5V2t()
+        internal override bool K5h61Z()
         {
             return checksum;
         }
-        internal override double AVXv9()
+        internal override double Ye4Gy()
         {
             return 0.0;
         }
-        internal override double VBVdb()
+        internal override double cl()
         {
             return 0.0;
         }
-        internal override int zTztC(int srcId, int k, int w, int[] lineInfo, int lineWidth, int density)
+        internal override int ck(int srcId, int k, int w, int[] lineInfo, int lineWidth, int density)
         {
             int rb = lineInfo[0] == 0 ? 3 : 1;
             int sumW = lineInfo[rb];
@@ -77,7 +78,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
                     int b = DecodeToBinaryBlockPattern(lineInfo, rb, true);
                     if (b == StartStopCode)
                     {
-                        AddRectToBarcode(srcId, k, lineInfo, rb, 9, lineWidth, b, true, density);
+                        cj(srcId, k, lineInfo, rb, 9, lineWidth, b, true, density);
                         if (sumW < wSum)
                         {
                             wSum = sumW;
@@ -91,7 +92,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
                     int b = DecodeToBinaryBlockPattern(lineInfo, rb, true);
                     if (b == StartStopCode)
                     {
-                        AddRectToBarcode(srcId, k, lineInfo, rb, 9, lineWidth, b, false, density);
+                        cj(srcId, k, lineInfo, rb, 9, lineWidth, b, false, density);
                         if (sumW < wSum)
                         {
                             wSum = sumW;
@@ -101,10 +102,10 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
             }
             return wSum;
         }
-        internal override void AddBarcode(int barcodeLengthWithQuietZone, int[] data,
+        internal override void e2PVZ(int barcodeLengthWithQuietZone, int[] data,
             Line line,Line line1)
         {
-            int parsedLength = KLlr(barcodeLengthWithQuietZone);
+            int parsedLength = AonGa(barcodeLengthWithQuietZone);
 
             int totalDistance = 0;
             for (int i = 0; i < barcodeLengthWithQuietZone; i++)
@@ -151,7 +152,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
                 codes.Add(c);
                 if (barcodeLengthWithQuietZone - w == 9)
                 {
-                    AddRectToBarcode(codes, line,line1);
+                    cj(codes, line,line1);
                 }
             }
         }
@@ -326,7 +327,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
         /**
          * Converts the decoded character indices to text, checking the checksum when required
          */
-        internal override string RemoveSpecialCharaters(string barcodeString)
+        internal override string fvNS5(string barcodeString)
         {
             if (checksum && !CheckSum(barcodeString))
             {

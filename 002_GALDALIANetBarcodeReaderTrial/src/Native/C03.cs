@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using Line = GALDALIA.NetBarcodeReaderTrial.Native.H02;
 
 namespace GALDALIA.NetBarcodeReaderTrial.Native
 {
@@ -25,7 +26,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
             InitialPatterns();
             this.matrix = matrix;
             digits = new ArrayList();
-            MinBarcodeLength = 13;
+            ch = 13;
         }
 
         private void InitialPatterns()
@@ -38,7 +39,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
         }
 
 
-        internal override int KLlr(int quietZone)
+        internal override int AonGa(int quietZone)
         {
             switch (quietZone)
             {
@@ -53,22 +54,22 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
         }
 
 
-        internal override bool Vt5V2t()
+        internal override bool K5h61Z()
         {
             return true;
         }
 
-        internal override double AVXv9()
+        internal override double Ye4Gy()
         {
             return 0.0;
         }
 
-        internal override double VBVdb()
+        internal override double cl()
         {
             return 0.0;
         }
 
-        internal override int zTztC(int srcId, int k, int w, int[] lineInfo, int lineWidth, int density)
+        internal override int ck(int srcId, int k, int w, int[] lineInfo, int lineWidth, int density)
         {
             int rb = lineInfo[0] == 0 ? 3 : 1;
             int sumW = lineInfo[rb];
@@ -87,7 +88,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
                     int found = ChkHaveSymbol2DecodeTo(lineInfo, rb);
                     if (found > 0)
                     {
-                        AddRectToBarcode(srcId, k, lineInfo, rb, 8, lineWidth, found, true, density);
+                        cj(srcId, k, lineInfo, rb, 8, lineWidth, found, true, density);
                         if (sumW < minWidth)
                         {
                             minWidth = sumW / 8;
@@ -100,7 +101,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
                     int found = ChkHaveSymbol2DecodeTo(lineInfo, rb);
                     if (found > 0)
                     {
-                        AddRectToBarcode(srcId, k, lineInfo, rb, 9, lineWidth, found, false, density);
+                        cj(srcId, k, lineInfo, rb, 9, lineWidth, found, false, density);
                         if (sumW < minWidth)
                         {
                             minWidth = sumW / 9;
@@ -116,7 +117,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
         }
 
 
-        internal override void AddBarcode(int objWidth, int[] data, Line line, Line line1)
+        internal override void e2PVZ(int objWidth, int[] data, Line line, Line line1)
         {
             int threshold = (line.f() + line1.f()) / 2;
             int direction = line.btj();
@@ -237,7 +238,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
 
         private bool DecodeDigits(int[] bars, int count, Line line, Line line1)
         {
-            if (KLlr(count * 2 - 1) == -1)
+            if (AonGa(count * 2 - 1) == -1)
             {
                 return false;
             }
@@ -302,7 +303,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
             {
                 return false;
             }
-            AddRectToBarcode(digits, line, line1);
+            cj(digits, line, line1);
             return true;
         }
 
@@ -372,7 +373,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
         /**
          * No special parse.
          */
-        internal override string RemoveSpecialCharaters(String value)
+        internal override string fvNS5(String value)
         {
             return value;
         }

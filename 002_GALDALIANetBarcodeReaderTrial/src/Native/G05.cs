@@ -79,8 +79,8 @@ internal void aof(A011 image, int threshold, System.Collections.ArrayList result
     int[] buffer = new int[System.Math.Max(this.width, this.height)];
     for (int i = 0; i < this.height; i++)
     {
-        int count = image.gk(0, i, runs, threshold, 90, buffer);
-        this.ck(0, i, count, runs, 90, threshold);
+        int count1 = image.gk(0, i, runs, threshold, 90, buffer);
+        this.ck(0, i, count1, runs, 90, threshold);
         this.cj(i, true);
         if (this.brf().Count > 100000)
         {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using GALDALIA.NetBarcodeReaderTrial.Resources;
 using GALDALIA.NetBarcodeReaderTrial.Supports;
 
 namespace GALDALIA.NetBarcodeReaderTrial.Native

@@ -1,5 +1,6 @@
 namespace GALDALIA.NetBarcodeReaderTrial.Native {
          internal class H02 {
+                  internal bool aqi { get { return extended; } }
                   internal bool extended;
                   private int index;
                   private bool reversed;
@@ -109,19 +110,19 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native {
                            linked = null;
                            this.segment = segment;
                   }
-                  internal void Clear() {
+                  internal void c() {
                            runs.Clear();
                            if (linked != null) {
                                     linked.Clear();
                                     linked = null;
                            }
                   }
-                  internal void ClearLinked() {
+                  internal void i() {
                            if (linked != null) {
                                     linked.Clear();
                            }
                   }
-                  internal bool Accepts(A07 run, bool strict) {
+                  internal bool arg(A07 run, bool strict) {
                            bool vertical = (direction == 90 || direction == 270);
                            A07 last = (A07) runs[runs.Count - 1];
                            int tolerance = GetWidth() / (strict ? 6 : 2);
@@ -155,7 +156,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native {
                            }
                            return System.Math.Abs(run.fs + run.fu - 1 - expectedY) < tolerance;
                   }
-                  internal bool Matches(H02 other, int colorMode, int symbology) {
+                  internal bool arg(H02 other, int colorMode, int symbology) {
                            if (direction != other.GetDirection()) {
                                     return false;
                            }
@@ -274,7 +275,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native {
                            }
                            return false;
                   }
-                  internal bool Overlaps(H02 other) {
+                  internal bool arh(H02 other) {
                            if ((object) this == (object) other) {
                                     return true;
                            }
@@ -288,7 +289,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native {
                            double fromOtherToEnd = other.segment.aaf(segment.aak());
                            return System.Math.Min(System.Math.Min(toOtherStart, toOtherEnd), System.Math.Min(fromOtherToStart, fromOtherToEnd)) < tolerance;
                   }
-                  internal bool IsNear(int position) {
+                  internal bool ari(int position) {
                            if (runs.Count == 0) {
                                     return false;
                            }
@@ -296,7 +297,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native {
                            int coordinate = direction == 90 || direction == 270 ? last.fs : last.fr;
                            return System.Math.Abs(coordinate - position) < GetWidth();
                   }
-                  internal bool Fit() {
+                  internal bool d() {
                            if (fitted) {
                                     return true;
                            }
@@ -377,7 +378,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native {
                            }
                            return true;
                   }
-                  internal void Extend(A011 image, int[] widths) {
+                  internal void arh(A011 image, int[] widths) {
                            if (extended) {
                                     return;
                            }
@@ -529,21 +530,26 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native {
                            }
                            return true;
                   }
+                  internal int f() { return GetThreshold(); }
                   internal int GetThreshold() {
                            return threshold;
                   }
+                  internal int btj() { return GetDirection(); }
                   internal int GetDirection() {
                            return direction;
                   }
-                  internal int GetIndex() {
+                  internal int n() {
                            return index;
                   }
+                  internal F06 arj() { return GetStart(); }
                   internal F06 GetStart() {
                            return segment.aai();
                   }
+                  internal F06 ari() { return GetEnd(); }
                   internal F06 GetEnd() {
                            return segment.aak();
                   }
+                  internal double arg() { return GetSlope(); }
                   internal double GetSlope() {
                            return slope;
                   }
@@ -568,6 +574,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native {
                            }
                            return (count * sumXY - sumX * sumY) / (count * sumXX - sumX * sumX);
                   }
+                  internal double arh() { return GetIntercept(); }
                   internal double GetIntercept() {
                            return intercept;
                   }
@@ -578,6 +585,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native {
                            }
                            return (sumXX * sumY - sumXY * sumX) / (count * sumXX - sumX * sumX);
                   }
+                  internal int N() { return GetWidth(); }
                   internal int GetWidth() {
                            if (runs.Count == 0) {
                                     return 0;
@@ -586,7 +594,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native {
                                     return widthSum / runs.Count;
                            } else return width;
                   }
-                  internal void FixWidth() {
+                  internal void j() {
                            width = GetWidth();
                   }
                   internal int GetAverageScore() {
@@ -599,9 +607,10 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native {
                            scoreSum += score;
                            scoreCount++;
                   }
-                  internal System.Collections.ArrayList GetRuns() {
+                  internal System.Collections.ArrayList btl() {
                            return runs;
                   }
+                  internal void arh(A07 run) { AddRun(run); }
                   internal void AddRun(A07 run) {
                            if (runs.Count > 0) {
                                     A07 last = (A07) runs[runs.Count - 1];
@@ -620,7 +629,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native {
                            AddPoint((double) x, (double) y);
                            runs.Add(run);
                   }
-                  internal A07 GetBounds() {
+                  internal A07 btn() {
                            if (bounds == null) {
                                     bounds = (A07) runs[0];
                                     for (int i = 0; i < runs.Count; i++) {
@@ -629,13 +638,13 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native {
                            }
                            return bounds;
                   }
-                  internal A07 GetSegmentBounds() {
+                  internal A07 btk() {
                            return segment.aaf();
                   }
-                  internal System.Collections.ArrayList GetLinked() {
+                  internal System.Collections.ArrayList ark() {
                            return linked;
                   }
-                  internal void AddLinked(H02 line) {
+                  internal void arg(H02 line) {
                            if (linked == null) {
                                     linked = new System.Collections.ArrayList();
                            }

@@ -20,28 +20,28 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
             option = 0;
         }
 
-        private static C01[] ScanImage(Bitmap image, int barcodeType, K03 setting)
+        private static Supports.C01[] ScanImage(Bitmap image, int barcodeType, K03 setting)
         {
             return new K00().ScanAreas(image, barcodeType, setting);
         }
 
-        private C01[] ScanAreas(Bitmap image, int barcodeType, K03 setting)
+        private Supports.C01[] ScanAreas(Bitmap image, int barcodeType, K03 setting)
         {
-            C01[] found = null;
+            Supports.C01[] found = null;
             if (setting.isEmptyAreaList())
             {
                 found = ScanArea(image, barcodeType, setting, null);
             }
             else
             {
-                List<C01> list = new List<C01>();
+                List<Supports.C01> list = new List<Supports.C01>();
                 List<K01> areas = setting.getAreas();
                 for (int i = 0; i < areas.Count; i++)
                 {
                     K01 area = areas[i];
                     if (area.IsValid())
                     {
-                        C01[] areaFound = ScanArea(image, barcodeType, setting, area);
+                        Supports.C01[] areaFound = ScanArea(image, barcodeType, setting, area);
                         if (areaFound != null && areaFound.Length > 0)
                         {
                             for (int j = 0; j < areaFound.Length; j++)
@@ -55,7 +55,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
                         break;
                     }
                 }
-                found = new C01[list.Count];
+                found = new Supports.C01[list.Count];
                 for (int k = 0; k < list.Count; k++)
                 {
                     found[k] = list[k];
@@ -64,7 +64,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
             return found;
         }
 
-        private C01[] ScanArea(Bitmap image, int barcodeType, K03 setting, K01 area)
+        private Supports.C01[] ScanArea(Bitmap image, int barcodeType, K03 setting, K01 area)
         {
             int left = 0;
             int right = image.Width;
@@ -184,13 +184,13 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
                 options.aeq = 360;
                 decoded = scanner.gk(options);
             }
-            C01[] found = null;
+            Supports.C01[] found = null;
             if (decoded.Length > 0)
             {
-                found = new C01[decoded.Length];
+                found = new Supports.C01[decoded.Length];
                 for (int i = 0; i < found.Length; i++)
                 {
-                    found[i] = new C01();
+                    found[i] = new Supports.C01();
                     found[i].aoz(barcodeType);
                     found[i].apa(decoded[i].bss());
                     if (!decoded[i].a())
@@ -360,6 +360,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
         private static List<Bitmap> LoadTiffPages(string fileName)
         {
             List<Bitmap> pages = new List<Bitmap>();
+#if TIFF_CODEC // Native.B00, the TIFF codec, is not in the build yet: until then no page is read here
             try
             {
                 B00 reader = B00.ko(fileName, 5);
@@ -379,6 +380,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
             {
                 pages = new List<Bitmap>();
             }
+#endif
             return pages;
         }
 
@@ -592,11 +594,11 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
 
         private static K02[] ReadDetails(Bitmap image, int barcodeType, K03 setting)
         {
-            C01[] found = K00.ScanImage(image, barcodeType, setting);
+            Supports.C01[] found = K00.ScanImage(image, barcodeType, setting);
             return K00.ToDetails(found);
         }
 
-        private static K02[] ToDetails(C01[] found)
+        private static K02[] ToDetails(Supports.C01[] found)
         {
             if (found == null)
             {

@@ -1,7 +1,7 @@
 using System.Drawing;
 
 namespace GALDALIA.NetBarcodeReaderTrial.Native {
-    class K01 {
+    public class K01 {
         private bool valid;
         private PointF topLeft;
         private PointF bottomRight;

@@ -3,7 +3,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
     /// <summary>
     /// Barcodeオブジェクト
     /// </summary>
-    internal class K02
+    public class K02
     {
         /// <summary>
         /// バーコードの値

@@ -5,7 +5,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
     /// <summary>
     ///     Barcode scanning settings.
     /// </summary>
-    internal class K03
+    public class K03
     {
         /// <summary>
         ///     Whether limit detection to one barcode per page.

@@ -20,13 +20,13 @@ public C01()
     this.text = "";
 }
 
-internal void aoy(G04 region, A07 bounds)
+internal void aoy(G04 region, Native.A07 bounds)
 {
     int[] xs = region.pd;
     int[] ys = region.pe;
     E05 leftEdge = new E05(xs[0], ys[0], xs[3], ys[3]);
     E05 rightEdge = new E05(xs[1], ys[1], xs[2], ys[2]);
-    A07 clip = new A07(bounds.fr - 1, bounds.fs - 1, bounds.ft + 2, bounds.fu + 2);
+    Native.A07 clip = new Native.A07(bounds.fr - 1, bounds.fs - 1, bounds.ft + 2, bounds.fu + 2);
     leftEdge.aaf(clip);
     rightEdge.aaf(clip);
     xs[0] = (int)(leftEdge.aaj() + 0.5);

@@ -67,15 +67,15 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial
 
 		private bool showStartStopChar = Code128.Code128.DefaultShowStartStopChar;
 
-		private G01 bearerBars;
+		private G02 bearerBars;
 
 		private float bearerBarWidth;
 
 		private bool processTilde;
 
-		private G02 codabarStartChar;
+		private G01 codabarStartChar;
 
-		private G02 codabarStopChar;
+		private G01 codabarStopChar;
 
 		private float barHeightRatio;
 

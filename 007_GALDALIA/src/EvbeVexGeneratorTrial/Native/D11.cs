@@ -1,17 +1,17 @@
-namespace GALDALIA.EvbeVexGeneratorTrial.Native
+namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
 {
 	/// <summary>
 	/// Packs values most-significant bit first into 32-bit ints and reads them back as bytes.
 	/// mBitIndex counts down from 31 within the current int.
 	/// </summary>
-	internal class D11
+	internal class B011
 	{
 		private const int MAX_BIT_NUM = 3706;
 		private const int MAX_CODEWORDS = 1000;
 		private int[] mCodewords;
 		private int mCodewordIndex;
 		private int mBitIndex;
-		public D11()
+		public B011()
 		{
 			mCodewords = new int[MAX_CODEWORDS];
 			this.reset();

@@ -2,6 +2,7 @@ using GALDALIA.NetWinBarcodeGeneratorTrial.Resources;
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
+using NetWinBarcode = GALDALIA.NetWinBarcodeGeneratorTrial.Resources.E00;
 
 namespace GALDALIA.NetWinBarcodeGeneratorTrial.All {
 

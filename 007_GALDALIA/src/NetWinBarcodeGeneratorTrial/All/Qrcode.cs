@@ -1,3 +1,4 @@
+using NetWinBarcode = GALDALIA.NetWinBarcodeGeneratorTrial.Resources.E00;
 using GALDALIA.NetWinBarcodeGeneratorTrial.Resources;
 using System;
 using System.Drawing;

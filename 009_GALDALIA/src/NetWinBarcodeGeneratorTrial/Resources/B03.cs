@@ -2,7 +2,7 @@ using GALDALIA.NetWinBarcodeGeneratorTrial.Native;
 
 namespace GALDALIA.NetWinBarcodeGeneratorTrial.Resources
 {
-	internal class B03 : A00
+	internal class B03 : Native.A00
 	{
 		private static int narrowBar;
 
@@ -22,10 +22,10 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Resources
 		{
 			bcp = 2;
 			bcr = 3f;
-			bdf = A00.bcm;
-			bdg = A00.bcn;
-			bdh = A00.bcn;
-			bdi = A00.bcn;
+			bdf = Native.A00.bcm;
+			bdg = Native.A00.bcn;
+			bdh = Native.A00.bcn;
+			bdi = Native.A00.bcn;
 			bdj = 2;
 			bdk = 0;
 		}

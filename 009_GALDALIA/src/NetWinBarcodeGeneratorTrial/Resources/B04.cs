@@ -11,7 +11,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Resources
 		{
 			bcp = 20;
 			bcr = 3f;
-			bdf = A00.bco;
+			bdf = Native.A00.bco;
 		}
 
 		public override int[] validate(int[] srcValSeq)

@@ -1,4 +1,4 @@
-namespace GALDALIA.NetWinBarcodeGeneratorTrial.Datamatrix 
+namespace GALDALIA.NetWinBarcodeGeneratorTrial.All
 {
 	/// <summary>
 	/// Specify the encoding mode of Datamatrix
@@ -201,7 +201,12 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Datamatrix
 		/// <summary>
 		/// Rotate 270 degree
 		/// </summary>
-		RotateLeft=3
+		RotateLeft=3,
+		/// <summary>
+		/// No rotation (the name the 1-D and 2-D controls use)
+		/// </summary>
+		RotateNoneFlipNone=0,
+		RotateNoneClockwise=0
 	}
 
 	/// <summary>

@@ -117,7 +117,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial
                 graphics = null;
             }
 
-            if ((SetRotation == Rotation.Rotate0) || (SetRotation == Rotation.RotateUp))
+            if ((SetRotation == Rotation.RotateDown) || (SetRotation == Rotation.RotateUp))
             {
                 this.Width = barcode.GetBarcodeWidthinPixel();
                 this.Height = barcode.GetBarcodeHeightinPixel();

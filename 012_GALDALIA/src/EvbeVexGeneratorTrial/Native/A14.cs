@@ -1,20 +1,20 @@
 using System;
-using GALDALIA.EvbeVexGeneratorTrial.Native;
-using GALDALIA.EvbeVexGeneratorTrial.Supports;
+using GALDALIA.NetWinBarcodeGeneratorTrial.Native;
+using GALDALIA.NetWinBarcodeGeneratorTrial.Supports;
 
-namespace GALDALIA.EvbeVexGeneratorTrial.Native
+namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
 {
-	internal class A14 : A09
+	internal class A012 : A07
 	{
-		public A14()
+		public A012()
 		{
-			ej = 47;
-			ev = true;
+			bcp = 47;
+			bdb = true;
 		}
 
 		public override sealed int[] validate(int[] srcValSeq)
 		{
-			srcValSeq = GALDALIA.EvbeVexGeneratorTrial.Supports.A01.filterFunctionCharacter(srcValSeq, MAPPED_FNC1);
+			srcValSeq = C01.filterFunctionCharacter(srcValSeq, MAPPED_FNC1);
 			int[] bodyValSeq = null;
 			if (srcValSeq.Length == MIN_NUMBER_SYS + 1 + MIN_NUMBER_SYS_AND_CD && srcValSeq[MIN_NUMBER_SYS] == MAPPED_FNC1)
 			{
@@ -33,10 +33,10 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Native
 			return headValSeq;
 		}
 
-		public GALDALIA.EvbeVexGeneratorTrial.Supports.C04[] translate(int[] codewordSeq, int index)
+		public E04[] translate(int[] codewordSeq, int index)
 		{
-			string valStr = GALDALIA.EvbeVexGeneratorTrial.Supports.F07.convertToString(codewordSeq);
-			return gg(valStr);
+			string valStr = F00.convertToString(codewordSeq);
+			return bmx(valStr);
 		}
 
         private const int MAPPED_FNC1 = 2752514;

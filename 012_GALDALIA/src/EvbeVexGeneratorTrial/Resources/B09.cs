@@ -1,6 +1,7 @@
 using System;
+using B07 = GALDALIA.NetWinBarcodeGeneratorTrial.Supports.E07;
 
-namespace GALDALIA.EvbeVexGeneratorTrial.Resources
+namespace GALDALIA.NetWinBarcodeGeneratorTrial.Resources
 {
     internal class B09
     {
@@ -26,7 +27,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Resources
         private int m_codeLen;
         private int[] m_valSeq;
         private int m_curBase;
-        private Supports.A02 m_ctrlFuncMgr;
+        private Native.C02 m_ctrlFuncMgr;
 
         public B09()
         {
@@ -66,7 +67,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Resources
             return m_codeLen;
         }
 
-        public void processMessage(GALDALIA.EvbeVexGeneratorTrial.Supports.A01 userInput)
+        public void processMessage(Native.C01 userInput)
         {
             int[] tmpValSeq = userInput.getValidMsgValSeq(true);
             int[] valtmpValSeq = new int[tmpValSeq.Length];
@@ -103,7 +104,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Resources
             }
         }
 
-        private void encodeMessage(int[] valSeq, int sPos, int len, int mode, GALDALIA.EvbeVexGeneratorTrial.Supports.A01 userInput)
+        private void encodeMessage(int[] valSeq, int sPos, int len, int mode, Native.C01 userInput)
         {
             setupGroup();
             setupMacroPDFCore();
@@ -133,7 +134,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Resources
             }
         }
 
-        private void encodeMessage(int[] valSeq, int sPos, int len, GALDALIA.EvbeVexGeneratorTrial.Supports.A01 userInput)
+        private void encodeMessage(int[] valSeq, int sPos, int len, Native.C01 userInput)
         {
             int curPos = 0;
             setupGroup();
@@ -179,7 +180,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Resources
 
         private void setupGroup()
         {
-            Supports.A00 tmpCtrlItem = m_ctrlFuncMgr.getCtrlItem(GROUP_FLAG_CW);
+            Native.C00 tmpCtrlItem = m_ctrlFuncMgr.getCtrlItem(GROUP_FLAG_CW);
             if (tmpCtrlItem != null && tmpCtrlItem.getPos() == 0)
             {
                 addCodeToCIF(B07.xw);
@@ -201,7 +202,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Resources
 
         private void setupMacroPDFCore()
         {
-            Supports.A00 tmpCtrlItem = m_ctrlFuncMgr.getMacroCtrlItem();
+            Native.C00 tmpCtrlItem = m_ctrlFuncMgr.getMacroCtrlItem();
             if (tmpCtrlItem != null)
             {
                 int tmpVal = (tmpCtrlItem.getValue() >> 16) & 0xFFFF;
@@ -209,7 +210,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Resources
                 int last = ((tmpVal % 16) << 4) + (16 - (fileNum - 1) % 16);
                 addCodeToCIF(B07.xv);
                 addCodeToCIF(last);
-                Supports.A00 fileIdCw = m_ctrlFuncMgr.getFileIdCtrlItem();
+                Native.C00 fileIdCw = m_ctrlFuncMgr.getFileIdCtrlItem();
                 int fileId = 0;
                 if (fileIdCw != null)
                 {
@@ -220,7 +221,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Resources
             }
         }
 
-        private void setupReaderFeatureCW(GALDALIA.EvbeVexGeneratorTrial.Supports.A01 userInput)
+        private void setupReaderFeatureCW(Native.C01 userInput)
         {
             if (userInput.getFeatureSupport().isFNC1In1stPos())
             {
@@ -230,13 +231,13 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Resources
 
         private void setupRaw(int[] valSeq, int sPos, int len)
         {
-            int[] tmpCodewordSeq = B04.rx(valSeq, sPos, len, m_ctrlFuncMgr);
+            int[] tmpCodewordSeq = Supports.Encodation.E04.convert(valSeq, sPos, len, m_ctrlFuncMgr);
             addCodewordArrayToCIFNoLen(tmpCodewordSeq, false);
         }
 
         private void setupText(int[] valSeq, int sPos, int len)
         {
-            int[] tmpCodewordSeq = B01.hs(valSeq, sPos, len, m_ctrlFuncMgr);
+            int[] tmpCodewordSeq = B10.hs(valSeq, sPos, len, m_ctrlFuncMgr);
             addCodeToCIF(B07.xs);
             addCodewordArrayToCIFNoLen(tmpCodewordSeq, false);
         }
@@ -250,14 +251,14 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Resources
 
         private void setupBin(int[] valSeq, int sPos, int len)
         {
-            int[] tmpCodewordSeq = B08.dbi(valSeq, sPos, len);
+            int[] tmpCodewordSeq = B10.dbi(valSeq, sPos, len);
             addCodeToCIF(B07.A);
             addCodewordArrayToCIFNoLen(tmpCodewordSeq, false);
         }
 
         private void setupBinInt(int[] valSeq, int sPos, int len)
         {
-            int[] tmpCodewordSeq = B05.dbc(valSeq, sPos, len);
+            int[] tmpCodewordSeq = Supports.Encodation.E05.dce(valSeq, sPos, len);
             addCodeToCIF(B07.B);
             addCodewordArrayToCIFNoLen(tmpCodewordSeq, false);
         }
@@ -265,7 +266,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Resources
         private void setupBinHex(int[] valSeq, int sPos, int len)
         {
             int tmpLen = getLength() + 1;
-            int[] tmpCodewordSeq = B06.ul(valSeq, sPos, len, tmpLen);
+            int[] tmpCodewordSeq = Supports.E06.bwc(valSeq, sPos, len, tmpLen);
             addCodeToCIF(B07.xt);
             addCodewordArrayToCIFNoLen(tmpCodewordSeq, false);
         }

@@ -1,50 +1,50 @@
-using GALDALIA.EvbeVexGeneratorTrial.Native;
-using GALDALIA.EvbeVexGeneratorTrial.Supports;
+using GALDALIA.NetWinBarcodeGeneratorTrial.Native;
+using GALDALIA.NetWinBarcodeGeneratorTrial.Supports;
 
-namespace GALDALIA.EvbeVexGeneratorTrial.Resources
+namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
 {
-    internal class F07 : F04
+    internal class I07 : I04
     {
-        public F07()
+        public I07()
         {
-            ej = 49;
-            er = false;
-            ez = Native.A00.eg;
-            fa = Native.A00.eh;
-            fb = Native.A00.eg;
-            fc = Native.A00.eg;
-            fd = 0;
-            fe = 0;
+            bcp = 49;
+            bcx = false;
+            bdf = Native.A00.bcm;
+            bdg = Native.A00.bcn;
+            bdh = Native.A00.bcm;
+            bdi = Native.A00.bcm;
+            bdj = 0;
+            bdk = 0;
         }
 
-        public override C04[] translate(int[] codewordSeq)
+        public override E04[] translate(int[] codewordSeq)
         {
             return null;
         }
 
-        public C04[][] translate2D(int[] codewordSeq)
+        public E04[][] translate2D(int[] codewordSeq)
         {
-            C04[][] modSeq = new C04[ADD_LEN][];
+            E04[][] modSeq = new E04[ADD_LEN][];
             int[][] eleSeq = new int[ADD_LEN][];
             int i, j;
             for (i = 0; i < ADD_LEN; i++)
             {
-                modSeq[i] = new C04[50];
+                modSeq[i] = new E04[50];
                 for (j = 0; j < modSeq[i].Length; j++)
                 {
-                    modSeq[i][j] = new C04();
+                    modSeq[i][j] = new E04();
                 }
                 eleSeq[i] = new int[50];
             }
-            int[] curCodewordSeq = Resources.F01.getSymbolElementWidths(codewordSeq);
-            Resources.F06.transformElementToModule(eleSeq, curCodewordSeq);
+            int[] curCodewordSeq = I01.getSymbolElementWidths(codewordSeq);
+            I06.transformElementToModule(eleSeq, curCodewordSeq);
             AddModsFromEleArray(modSeq[0], 0, eleSeq[0], false);
             AddModsFromEleArray(modSeq[1], 0, eleSeq[1], true);
             AddModsFromEleArray(modSeq[2], 0, eleSeq[2], false);
             return modSeq;
         }
 
-        private int AddModsFromEleArray(C04[] mods, int col, int[] eles, bool isBar)
+        private int AddModsFromEleArray(E04[] mods, int col, int[] eles, bool isBar)
         {
             int i;
             int curCol = col;

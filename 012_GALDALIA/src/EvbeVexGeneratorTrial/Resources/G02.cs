@@ -1,8 +1,8 @@
 using System;
 
-namespace GALDALIA.EvbeVexGeneratorTrial.Resources {
+namespace GALDALIA.NetWinBarcodeGeneratorTrial.Native {
 
-internal class G02 : Native.A00 {
+internal class B02 : Native.A00 {
 
 	private const int CC1 = 257; //($) shift
 	private const int CC2 = 258; //(%) shift
@@ -67,7 +67,7 @@ internal class G02 : Native.A00 {
 
 	private static char[] shiftChars = {'$', '%', '/', '+'};
 
-	private static string[] fullAsciiTable = {"~%U", //NUL
+	internal static string[] fullAsciiTable = {"~%U", //NUL
 			"~$A", //SOH
 			"~$B", //STX
 			"~$C", //ETX
@@ -251,17 +251,17 @@ internal class G02 : Native.A00 {
 
 	private static int[][] emptyPatterns = new int[][] {};
 
-	public G02() : base () {
-		ej = 5;
+	public B02() : base () {
+		bcp = 5;
 
-		er = false;
-		ez = ei;
-		fa = eh;
-		fb = eh;
-		fc = eh;
+		bcx = false;
+		bdf = bco;
+		bdg = bcn;
+		bdh = bcn;
+		bdi = bcn;
 
-		fd = 2;
-		fe = 0;
+		bdj = 2;
+		bdk = 0;
 	}
 
 	protected override bool validate(int aCharVal) {
@@ -278,7 +278,7 @@ internal class G02 : Native.A00 {
 	*/
 	public override int[] validate (int[] srcValSeq) {
 
-		srcValSeq = Supports.A01.filterFunctionCharacter(srcValSeq);
+		srcValSeq = C01.filterFunctionCharacter(srcValSeq);
 
 		int[] temp = new int[srcValSeq.Length * 2];
 
@@ -314,7 +314,7 @@ internal class G02 : Native.A00 {
 
 	}
 
-	public override int[] convertCodeword(Supports.A01 userInput) {
+	public override int[] convertCodeword(C01 userInput) {
 		return userInput.getValidMsgValSeq(true);
 	}
 
@@ -364,12 +364,12 @@ internal class G02 : Native.A00 {
 	}
 
 	//Translate
-	public override Supports.C04[] translate(int[] codewordSeq) {
+	public override E04[] translate(int[] codewordSeq) {
 		int[] temp = convertToValSeq(codewordSeq);
-		Supports.C04[] table = new Supports.C04[calcBarCount(temp)];
+		E04[] table = new E04[calcBarCount(temp)];
 		int msgVal;
 		for (msgVal = 0; msgVal < table.Length; msgVal++) {
-			table[msgVal] = new Supports.C04();
+			table[msgVal] = new E04();
 		}
 		int tableIndex = 0;
 		tableIndex = translateTableData(table, tableIndex, startPattern, false);
@@ -385,7 +385,7 @@ internal class G02 : Native.A00 {
 		return table;
 	}
 
-	public override Supports.C04[][] encodeCodewordsToBarMatrix(int[] codewordSeq) {
+	public override E04[][] encodeCodewordsToBarMatrix(int[] codewordSeq) {
 		return null;
 
 	}
@@ -436,7 +436,7 @@ internal class G02 : Native.A00 {
 		return outLength;
 	}
 
-	private int translateTableData(Supports.C04[] table, int index, int[] list, bool end0) {
+	private int translateTableData(E04[] table, int index, int[] list, bool end0) {
 		int index2 = index;
 		for (int m = 0; m < list.Length; m++) {
 			if (m % 2 == 0) {
@@ -455,22 +455,22 @@ internal class G02 : Native.A00 {
 	}
 
 	//Create HRI part
-	public override Supports.C05[] convertToHRI(int[] msgSeqVal, bool hasChecksum) {
-		Supports.C05[] textData = new Supports.C05[1];
-		textData[0] = new Supports.C05();
+	public override E05[] convertToHRI(int[] msgSeqVal, bool hasChecksum) {
+		E05[] textData = new E05[1];
+		textData[0] = new E05();
 
 		bool isIncludeCheckSum = false;
-		if (hasChecksum && ew) {
+		if (hasChecksum && bdc) {
 			msgSeqVal = appendCheckSum(msgSeqVal);
 			isIncludeCheckSum = true;
 		}
 		//ASCII Control Code
 		int[] buffer = removeUnusedVal(msgSeqVal, isIncludeCheckSum);
 
-		textData[0].textStr = Supports.F07.convertToString(buffer);
+		textData[0].textStr = F00.convertToString(buffer);
 
 		//y position
-		textData[0].distanceY = ex;
+		textData[0].distanceY = bdd;
 
 		return textData;
 	}

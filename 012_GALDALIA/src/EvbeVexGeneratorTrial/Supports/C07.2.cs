@@ -1,11 +1,11 @@
-using GALDALIA.EvbeVexGeneratorTrial.Resources;
+using GALDALIA.NetWinBarcodeGeneratorTrial.Resources;
 
 #region Using directives
 
 #endregion
 
-namespace GALDALIA.EvbeVexGeneratorTrial.Supports {
-	internal class C07 : C01 {
+namespace GALDALIA.NetWinBarcodeGeneratorTrial.Native {
+	internal class E07 : E01 {
 
 		//-----------------------------//
 		// Variables For Public
@@ -21,7 +21,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Supports {
 		// Constructor For Public
 		//-----------------------------//
 
-		public C07() : base(System.Drawing.Color.Black) {
+		public E07() : base(System.Drawing.Color.Black) {
 			this.leftWidth = 0;
 			this.rightWidth = 0;
 			this.topWidth = 0;

@@ -1,10 +1,10 @@
 using System.Drawing;
 
-namespace GALDALIA.EvbeVexGeneratorTrial.Supports
+namespace GALDALIA.NetWinBarcodeGeneratorTrial.Native
 {
-    class C08 : C01
+    class E08 : E01
     {
-        public C05[] textStrs;
+        public E05[] textStrs;
 
         public Font textFont;
         public Color textColor;
@@ -12,9 +12,9 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Supports
         public Font minorTextFont1;
         public Color minorTextColor1;
         
-        public C00 boundary;
+        public E00 boundary;
 
-        public C08() 
+        public E08() 
         {
             boundary = null;
             textStrs = null;
@@ -34,7 +34,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Supports
                 Graphics gf = System.Drawing.Graphics.FromImage(img);
                 System.Drawing.SizeF _textSize;
 
-                if (textStrs[i].textType == C05.TEXT_MINOR)
+                if (textStrs[i].textType == E05.TEXT_MINOR)
                 {
                     _textSize = gf.MeasureString(textStrs[i].textStr, minorTextFont1);
                 }
@@ -64,7 +64,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Supports
             }
             if (minX < maxX && minY < maxY)
             {
-                boundary = new C00(minX, minY, maxX - minX, maxY - minY);
+                boundary = new E00(minX, minY, maxX - minX, maxY - minY);
             }
         }
 
@@ -73,7 +73,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Supports
             if (textStrs == null) return;
             for (int i = 0; i < textStrs.Length; i++)
             {
-                if (textStrs[i].textType == C05.TEXT_MINOR)
+                if (textStrs[i].textType == E05.TEXT_MINOR)
                 {
                     textStrs[i].color = minorTextColor1;
                     textStrs[i].paint(graphics, x, y, minorTextFont1);

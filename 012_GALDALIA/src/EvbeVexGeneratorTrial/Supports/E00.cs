@@ -1,4 +1,4 @@
-namespace GALDALIA.EvbeVexGeneratorTrial.Supports
+namespace GALDALIA.NetWinBarcodeGeneratorTrial.Resources
 {
     /// <summary>
     /// リードソロモンに関する演算を提供する
@@ -8,7 +8,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Supports
     /// exp_log(i) = j 但し、j = 2 ^ i
     /// log2_exp(j) = i
     /// </remarks>
-    internal class E00
+    internal class A00
     {
         private static int[] PF285 = {3, 2};
         private static int[] PF285_5 = {31, 198, 63, 147, 116};
@@ -51,7 +51,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Supports
         /// <summary>
         /// デフォルトコンストラクタ
         /// </summary>
-        public E00()
+        public A00()
         {
         }
 

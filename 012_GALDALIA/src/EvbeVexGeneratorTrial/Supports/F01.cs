@@ -1,18 +1,19 @@
 using System;
 using System.Collections;
-using GALDALIA.EvbeVexGeneratorTrial.Resources;
+using F03 = GALDALIA.NetWinBarcodeGeneratorTrial.Resources.D02;
 
-namespace GALDALIA.EvbeVexGeneratorTrial.Supports
+namespace GALDALIA.NetWinBarcodeGeneratorTrial.Resources
 {
 	/// <summary>
 	///  Holds a list of GS1 elements (AI and data) and converts them into codeword sequences.
 	/// </summary>
 	//=========================================================
-	internal class F01
+	internal class D00
 	{
 		ArrayList elementList;
 
 		internal static int FNC1_IN_1stPOS = -1;
+		internal static int FNC_PLACEHOLDER_CHAR = FNC1_IN_1stPOS;
 
 		/// <summary>
 		/// The AIs after which an FNC1 separator is inserted when another element follows.
@@ -34,7 +35,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Supports
 		/// <summary>
 		/// constructor
 		/// </summary>
-		public F01()
+		public D00()
 		{
 			elementList = new ArrayList();
 		}
@@ -43,7 +44,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Supports
 		/// copy constructor
 		/// </summary>
 		/// <param name="gs1Elements"></param>
-		public F01(ArrayList gs1Elements) : this()
+		public D00(ArrayList gs1Elements) : this()
 		{
 			if (gs1Elements != null)
 			{

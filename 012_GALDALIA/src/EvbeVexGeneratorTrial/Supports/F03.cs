@@ -1,15 +1,15 @@
 using System;
 using System.Collections;
 
-namespace GALDALIA.EvbeVexGeneratorTrial.Supports
+namespace GALDALIA.NetWinBarcodeGeneratorTrial.Resources
 {
-    internal class F03
+    internal class D02
     {
         private string m_aiStr;
         private string m_dataContent;
 
 
-        public F03(string aiStr, string dataContent)
+        public D02(string aiStr, string dataContent)
         {
             this.m_aiStr = aiStr;
             this.m_dataContent = dataContent;

@@ -139,6 +139,9 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Native
         protected static int BC_TYPE_FORCE_ON = 1;
         protected static int BC_TYPE_FORCE_OFF = 0;
         protected static int BC_TYPE_FORCE_LIMITED = 2;
+        protected static int bcm = BC_TYPE_FORCE_OFF;
+        protected static int bcn = BC_TYPE_FORCE_DEFAULT;
+        protected static int bco = BC_TYPE_FORCE_LIMITED;
 
         /// <summary>
         /// Valdiate the ordered content by assigned character set.

@@ -96,18 +96,26 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Native
                     return new Supports.I07();
                 case 50:
                     return new Supports.I05();
+#if WITH_1D_ENCODERS
                 case 51:
                     return new Supports.I00();
+#endif
                 case 52:
                     return new Supports.I010();
                 case 53:
                     return new Supports.I09();
+#if WITH_2D_ENCODERS
                 case 201:
                     return new Supports.F05();
+#endif
+#if WITH_2D_ENCODERS
                 case 202:
                     return new Supports.F04();
+#endif
+#if WITH_2D_ENCODERS
                 case 203:
                     return new Supports.F03();
+#endif
                 case 101:
                     return new Supports.C03();
                 case 102:
@@ -116,8 +124,10 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Native
                     return new Supports.B05();
                 case 104:
                     return new Supports.C04();
+#if WITH_2D_ENCODERS
                 case 105:
                     return new Supports.B06();
+#endif
                 default:
                     return null;
             }

@@ -10,7 +10,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Native {
         /// public constructor.
         /// </summary>
         public A02() {
-            specificationID = 24;
+            bcp = 24;
         }
 
         protected override bool validate(int aCharVal) {

@@ -10,7 +10,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Native {
         /// public constructor.
         /// </summary>
         public A03() {
-            specificationID = 23;
+            bcp = 23;
         }
 
         protected override bool validate(int aCharVal) {

@@ -174,7 +174,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Native
 				sum = sum + i * codewordSeq[i];
 			}
 			sum = sum % 103;
-			return GALDALIA.NetWinBarcodeGeneratorTrial.Resources.F00.appendChecksum(codewordSeq, sum);
+			return GALDALIA.NetWinBarcodeGeneratorTrial.Native.F00.appendChecksum(codewordSeq, sum);
 		}
 
 		public override E04[] translate(int[] codewordSeq)
@@ -234,7 +234,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Native
 		{
 			E05[] E05s = new E05[1];
 			E05s[0] = new E05();
-			E05s[0].textStr = GALDALIA.NetWinBarcodeGeneratorTrial.Resources.F00.convertToString(msgSeqVal);
+			E05s[0].textStr = GALDALIA.NetWinBarcodeGeneratorTrial.Native.F00.convertToString(msgSeqVal);
 			E05s[0].distanceY = bdd;
 			return E05s;
 		}

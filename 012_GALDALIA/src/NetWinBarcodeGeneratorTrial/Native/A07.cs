@@ -12,7 +12,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Native {
         /// public constructor.
         /// </summary>
         public A07() {
-            specificationID = 25;
+            bcp = 25;
         }
 
         protected override bool validate(int aCharVal) {

@@ -200,11 +200,11 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Native
             result[0] = new E05();
             if (bde)
             {
-                result[0].textStr = '*' + Resources.F00.convertToString(convertingValSeq) + '*';
+                result[0].textStr = '*' + Native.F00.convertToString(convertingValSeq) + '*';
             }
             else
             {
-                result[0].textStr = Resources.F00.convertToString(convertingValSeq);
+                result[0].textStr = Native.F00.convertToString(convertingValSeq);
             }
             result[0].distanceY = bdd;
             return result;

@@ -47,15 +47,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Native {
         /* ---------- constant area end ------------------- */
 
         public D00() {
-            specificationID = 31;
-            codewordLength = 3;
-            
-            codewordLengthMinimum = A00.DEFAULT_INT;
-            codewordLengthMaximum = A00.DEFAULT_INT;
-            contentLengthMinimum = A00.DEFAULT_INT;
-            contentLengthMaximum = A00.DEFAULT_INT;
-            barcodeCategory = 2;
-            barcodeSubCategory = 0;
+            bcp = 31;
         }
 
         protected override bool validate(int aCharVal) {
@@ -75,10 +67,10 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Native {
 
         public override int[] appendCheckSum(int[] codewordSeq) {
 
-            return createUPCE_11Checksum(codewordSeq);
+            return bez(codewordSeq);
         }
 
-        protected int[] createUPCE_10Checksum(int[] a) {
+        protected int[] bey(int[] a) {
 
             int aSize = a.Length;
 
@@ -110,7 +102,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Native {
             return tmp;
         }
 
-        protected int[] createUPCE_11Checksum(int[] a) {
+        protected int[] bez(int[] a) {
 
             int aSize = a.Length;
 
@@ -216,9 +208,9 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Native {
 
             result[0] = new E05();
 
-            result[0].textStr = GALDALIA.NetWinBarcodeGeneratorTrial.Resources.F00.convertToString(msgSeqVal);
+            result[0].textStr = F00.convertToString(msgSeqVal);
 
-            result[0].distanceY = this.humanReadableCharacterSpace;
+            result[0].distanceY = this.bdd;
 
             return result;
         }

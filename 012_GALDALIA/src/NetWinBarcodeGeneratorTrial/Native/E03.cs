@@ -188,7 +188,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Native
 			E04[][] ab2 = null;
 			if (this.barcodeSpec.getType() == F02.Pdf417)
 			{
-				ab2 = ((C03)this.barcodeSpec).translate2D(codewordSeq);
+				ab2 = ((Supports.C03)this.barcodeSpec).translate2D(codewordSeq);
 			}
 			else if (this.barcodeSpec.getType() == F02.MICROPDF417)
 			{
@@ -196,16 +196,18 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Native
 			}
 			else if (this.barcodeSpec.getType() == F02.Datamatrix)
 			{
-				ab2 = ((E00)this.barcodeSpec).translate2D(codewordSeq);
+				ab2 = ((Supports.E00)this.barcodeSpec).translate2D(codewordSeq);
 			}
 			else if (this.barcodeSpec.getType() == F02.Qrcode)
 			{
 				ab2 = ((B05)this.barcodeSpec).translate2D(codewordSeq);
 			}
+#if WITH_2D_ENCODERS
 			else if (this.barcodeSpec.getType() == F02.MICROQRCODE)
 			{
 				ab2 = ((B06)this.barcodeSpec).translate2D(codewordSeq);
 			}
+#endif
 			else if (this.barcodeSpec.getType() == F02.RSS14STACKED)
 			{
 				ab2 = ((I07)this.barcodeSpec).translate2D(codewordSeq);
@@ -218,7 +220,8 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Native
 			{
 				ab2 = ((I09)this.barcodeSpec).translate2D(codewordSeq);
 			}
-			else if (this.barcodeSpec.getType() == F02.COMPOSITE_CCA)
+#if WITH_2D_ENCODERS
+			if (this.barcodeSpec.getType() == F02.COMPOSITE_CCA)
 			{
 				ab2 = ((F05)this.barcodeSpec).translate2D(codewordSeq);
 			}
@@ -228,8 +231,9 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Native
 			}
 			else if (this.barcodeSpec.getType() == F02.COMPOSITE_CCC)
 			{
-				ab2 = ((F03)this.barcodeSpec).translate2D(codewordSeq);
+				ab2 = ((Supports.F03)this.barcodeSpec).translate2D(codewordSeq);
 			}
+#endif
 
 			if (ab2 != null && ab2.Length > 0)
 			{

@@ -1,5 +1,5 @@
 namespace GALDALIA.NetWinBarcodeGeneratorTrial.Native {
-    internal class F00 {
+    internal partial class F00 {
 
         /// <summary>
         /// Drawing unit. for PPC

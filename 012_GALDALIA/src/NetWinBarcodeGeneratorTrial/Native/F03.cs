@@ -593,10 +593,12 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Native
                 ((Resources.C00)mBarcodeEncode).setStopChar(mStopChar);
             }
 
+#if WITH_1D_ENCODERS
             if (mBarcodeEncode.getType() == 51)
             {
                 ((Supports.I00)mBarcodeEncode).setCompositeSymbol(mCompositeSymbol);
             }
+#endif
 
             if (mBarcodeEncode.getType() == 53)
             {
@@ -687,10 +689,13 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Native
             }
             else if (mBarcodeEncode.getType() == 105)
             {
+#if WITH_2D_ENCODERS
                 ((Supports.B06)mBarcodeEncode).dataMode = mDataMode;
                 ((Supports.B06)mBarcodeEncode).version = mVersion;
+#endif
             }
 
+#if WITH_2D_ENCODERS
             if (mBarcodeEncode.getType() == 201)
             {
                 ((Supports.F05)mBarcodeEncode).LinearType = mLinearType;
@@ -710,6 +715,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Native
                 ((Supports.F03)mBarcodeEncode).CCCColumnCount = mCCCColumnCount;
                 ((Supports.F03)mBarcodeEncode).CCCECL = mCCCECL;
             }
+#endif
 
             return 0;
         }

@@ -2,7 +2,7 @@ using System;
 
 namespace GALDALIA.NetWinBarcodeGeneratorTrial.Resources {
 	internal class A01 {
-		private static int WordCount = 8;
+		private static int WordCount = 10;
 
 		private static int TypeInvalid = 0;
 
@@ -265,7 +265,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Resources {
 					if((i + j) < WordCount && (data > 0xffffL)) {
 						return new A01();
 					}
-					curNumber.words[i + j - (WordCount)] = (data >> 16) & 0xffffL;
+					if((i + j) >= WordCount) curNumber.words[i + j - (WordCount)] = (data >> 16) & 0xffffL;
 					numRes = add(numRes, curNumber);
 				}
 			}
@@ -303,8 +303,48 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Resources {
 		/// <summary>
 		/// Gets int
 		/// </summary>
+		/// <summary>
+		/// Quotient of two numbers (shift-and-subtract long division).
+		/// </summary>
+		public static A01 div(A01 num1, A01 num2) {
+			A01 remainder;
+			return divide(num1, num2, out remainder);
+		}
+
+		/// <summary>
+		/// Remainder of two numbers.
+		/// </summary>
+		public static A01 mod(A01 num1, A01 num2) {
+			A01 remainder;
+			divide(num1, num2, out remainder);
+			return remainder;
+		}
+
+		private static A01 divide(A01 num1, A01 num2, out A01 remainder) {
+			A01 quotient = new A01();
+			remainder = new A01();
+			for(int bit = WordCount * 16 - 1; bit >= 0; bit--) {
+				remainder = add(remainder, remainder);
+				remainder.words[WordCount - 1] |= (num1.words[WordCount - 1 - bit / 16] >> (bit % 16)) & 1L;
+				if(compare(remainder, num2) >= 0) {
+					remainder = sub(remainder, num2);
+					quotient.words[WordCount - 1 - bit / 16] |= 1L << (bit % 16);
+				}
+			}
+			return quotient;
+		}
+
+		public long longValue() {
+			long val = 0;
+			for(int i = WordCount - 4; i < WordCount; i++) {
+				val = (val << 16) | (this.words[i] & 0xffffL);
+			}
+			return val;
+		}
+
 		public int getInt(int idx) {
-			return (int) (this.words[idx] & 0xffffL);
+
+			return (int) (this.words[idx + WordCount - 8] & 0xffffL);
 		}
 	}
 }

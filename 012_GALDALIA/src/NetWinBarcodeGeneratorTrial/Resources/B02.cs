@@ -12,10 +12,10 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Resources {
 		/// </summary>		
 		public B02() {
 			base.bcp = 18;
-			base.bdf = A00.bco;
-			base.bdg = A00.bco;
-			base.bdh = A00.bcn;
-			base.bdi = A00.bcn;
+			base.bdf = Native.A00.bco;
+			base.bdg = Native.A00.bco;
+			base.bdh = Native.A00.bcn;
+			base.bdi = Native.A00.bcn;
 			base.bdj = 2;
 			base.bdk = 1;
 		}
@@ -55,8 +55,11 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Resources {
 			return F00.appendChecksum(srcValSeq, sum + 48);
 		}
 	}
+}
 
-	internal class F00 {
+// The message-value helpers of Native.F00.
+namespace GALDALIA.NetWinBarcodeGeneratorTrial.Native {
+	internal partial class F00 {
 		/// <summary>
 		/// Append checksum to the end of the message sequence
 		/// </summary>

@@ -4,7 +4,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Resources {
 	/// <summary>
 	/// Codabar coding
 	/// </summary>
-	internal class C00 : A00 {
+	internal class C00 : Native.A00 {
 		private const int NarrowBar = 1;
 
 		private const int NarrowSpace = 1;
@@ -230,10 +230,10 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Resources {
 		/// </summary>	
 		public C00() {
 			base.bcp = 0;
-			base.bdf = A00.bcm;
-			base.bdg = A00.bcn;
-			base.bdh = A00.bcn;
-			base.bdi = A00.bcn;
+			base.bdf = Native.A00.bcm;
+			base.bdg = Native.A00.bcn;
+			base.bdh = Native.A00.bcn;
+			base.bdi = Native.A00.bcn;
 			base.bdj = 2;
 			base.bdk = 0;
 			this.startCharacter = 'A';

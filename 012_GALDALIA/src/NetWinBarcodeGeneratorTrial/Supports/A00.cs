@@ -22,9 +22,9 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
             '0', '1', '2', '3', '4', '5', '6', '7', '8', '9'
         };
 
-        protected static int[] NormalGuard = { BarWidth1, SpaceWidth1, BarWidth1 };
-        protected static int[] CenterGuard = { SpaceWidth1, BarWidth1, SpaceWidth1, BarWidth1, SpaceWidth1 };
-        protected static int[] SpecialGuard = { SpaceWidth1, BarWidth1, SpaceWidth1, BarWidth1, SpaceWidth1, BarWidth1 };
+        protected static int[] bml = { BarWidth1, SpaceWidth1, BarWidth1 };
+        protected static int[] bmm = { SpaceWidth1, BarWidth1, SpaceWidth1, BarWidth1, SpaceWidth1 };
+        protected static int[] bmn = { SpaceWidth1, BarWidth1, SpaceWidth1, BarWidth1, SpaceWidth1, BarWidth1 };
         protected static int[] AddOnStartGuard = { BarWidth1, SpaceWidth1, BarWidth2 };
         protected static int[] AddOnSeparator = { SpaceWidth1, BarWidth1 };
         protected static int[][] OddParityPatterns = new int[10][] {
@@ -49,7 +49,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
             new int[]{ SpaceWidth2, BarWidth1, SpaceWidth3, BarWidth1},
             new int[]{ SpaceWidth3, BarWidth1, SpaceWidth2, BarWidth1},
             new int[]{ SpaceWidth2, BarWidth1, SpaceWidth1, BarWidth3}};
-        protected static int[][] RightPatterns = new int[10][] {
+        protected static int[][] bms = new int[10][] {
             new int[]{ BarWidth3, SpaceWidth2, BarWidth1, SpaceWidth1},
             new int[]{ BarWidth2, SpaceWidth2, BarWidth2, SpaceWidth1},
             new int[]{ BarWidth2, SpaceWidth1, BarWidth2, SpaceWidth2},
@@ -63,6 +63,11 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
 
         protected static int OddParity = 0;
         protected static int EvenParity = 1;
+        protected static int[][] bmq = OddParityPatterns;
+        protected static int[][] bmr = EvenParityPatterns;
+        protected static int bmj = ElementsPerDigit;
+        protected static int bmt = OddParity;
+        protected static int a = EvenParity;
         private static int[][] FiveDigitParity = new int[10][] {
             new int[]{ EvenParity, EvenParity, OddParity, OddParity, OddParity },
             new int[]{ EvenParity, OddParity, EvenParity, OddParity, OddParity },
@@ -141,6 +146,16 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
             return index;
         }
 
+        protected int bmw(E04[] bars, int start, int[] widths, bool isLast, bool barFirst)
+        {
+            return AppendElements(bars, start, widths, isLast, barFirst);
+        }
+
+        protected void bmw(E04[] bars, int from, int to, int heightKind, float ratio)
+        {
+            SetHeights(bars, from, to, heightKind, ratio);
+        }
+
         protected void SetHeights(E04[] bars, int from, int to, int heightKind, float ratio)
         {
             for (int index = from; index < to; index++)
@@ -165,7 +180,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
             }
         }
 
-        protected E04[] EncodeTwoDigitAddOn(string digits)
+        protected E04[] bmw(string digits)
         {
             if (digits == null)
             {
@@ -215,7 +230,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
             return bars;
         }
 
-        protected E04[] EncodeFiveDigitAddOn(string digits)
+        protected E04[] bmx(string digits)
         {
             if (digits == null)
             {

@@ -132,7 +132,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports{
 	 */
     public override Native.E05[] convertToHRI(int[] msgSeqVal, bool hasChecksum) {
 		int[] barSeqVal = appendCheckSum(msgSeqVal);
-        String fullMessage = Resources.F00.convertToString(barSeqVal);
+        String fullMessage = Native.F00.convertToString(barSeqVal);
 
 		Native.E05[] beings = new Native.E05[3];
 

@@ -30,7 +30,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
 
     public Native.E04[] translate(int[] codewordSeq, int index)
     {
-      return bmw(Resources.F00.convertToString(codewordSeq));
+      return bmw(Native.F00.convertToString(codewordSeq));
     }
   }
 }

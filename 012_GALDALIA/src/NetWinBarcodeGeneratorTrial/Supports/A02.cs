@@ -26,7 +26,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports {
       return sData.Substring(0, messageLength);
     }
     public Native.E04[] translate(int[] codewordSeq, int index){
-      return bmw(Resources.F00.convertToString(codewordSeq));
+      return bmw(Native.F00.convertToString(codewordSeq));
     }
   }
 }

@@ -17,7 +17,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports {
         private int[] msgSeq;
 
         private int curMode;
-        private C02 ctrlFuncMgr;
+        private Native.C02 ctrlFuncMgr;
 
         private int[] modeIndicatorLength = { 0, 1, 1, 2, 2, 3, 3, 3 };
         private int[] terminatorLength = { 3, 5, 5, 7, 7, 9, 9, 9 };

@@ -96,7 +96,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports {
         }
         private void encodeText(int[] values, int start, int count) {
             this.currentMode = 1;
-            int[] converted = C01.convert(values, start, count);
+            int[] converted = Encodation.C01.convert(values, start, count);
             addCodeword(C05.ceg);
             addCodewords(converted, false);
         }

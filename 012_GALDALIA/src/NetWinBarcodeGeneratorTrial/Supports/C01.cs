@@ -1,4 +1,4 @@
-namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports {
+namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports.Encodation {
     internal class C01 {
         private const int MODE_ALPHA = 1;
         private const int MODE_LOWER = 2;

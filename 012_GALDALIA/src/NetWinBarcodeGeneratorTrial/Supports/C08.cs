@@ -25,18 +25,18 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
 
 			for (int n = 0; n < nDataLoopNum; n++)
 			{
-				A02 big = new A02("1");
+				Resources.A01 big = new Resources.A01("1");
 				for (int i = 0; i < 44; i++ )
 				{
-					big = A02.mul(big, new A02(10));
-					big = A02.add(big, new A02(toDigit(srcStream[offset + (n * 44 + i)])));
+					big = Resources.A01.mul(big, new Resources.A01(10));
+					big = Resources.A01.add(big, new Resources.A01(toDigit(srcStream[offset + (n * 44 + i)])));
 				}
 					
 				int[] valArray = new int[15];
 				for (int i = 0; i < 15; i++)
 				{
-					valArray[i] = A02.mod(big, 900);
-					big = A02.div(big, 900);
+					valArray[i] = Resources.A01.mod(big, 900);
+					big = Resources.A01.div(big, 900);
 				}
 
 				for (int i = 0; i < 15; i++)
@@ -55,19 +55,19 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
 
 			if (nRemainingDataNum > 0)
 			{
-				A02 x = new A02("1");
+				Resources.A01 x = new Resources.A01("1");
 				for (int i = 0; i < nRemainingDataNum; i++)
 				{
-					x = A02.mul(x, new A02(10));
-					x = A02.add(x, new A02(toDigit(srcStream[offset + (nDataLoopNum * 44 + i)])));
+					x = Resources.A01.mul(x, new Resources.A01(10));
+					x = Resources.A01.add(x, new Resources.A01(toDigit(srcStream[offset + (nDataLoopNum * 44 + i)])));
 				}
 
 				int nGnArraySize = nRemainingDataNum / 3 + 1;
 				int[] valArray = new int[nGnArraySize];
 				for (int i = 0; i < nGnArraySize; i++)
 				{
-					valArray[i] = A02.mod(x, 900);
-					x = A02.div(x, 900);
+					valArray[i] = Resources.A01.mod(x, 900);
+					x = Resources.A01.div(x, 900);
 				}
 
 				for (int i = 0; i < nGnArraySize; i++)

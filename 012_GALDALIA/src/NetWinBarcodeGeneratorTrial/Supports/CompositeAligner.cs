@@ -1,10 +1,11 @@
+using CompositeAligner = GALDALIA.NetWinBarcodeGeneratorTrial.Supports.F08;
 using System;
 using GALDALIA.NetWinBarcodeGeneratorTrial.Native;
 using GALDALIA.NetWinBarcodeGeneratorTrial.Resources;
 
 namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
 {
-	class CompositeAligner
+	class F08
 	{
 		int aType;
 		int aHRILocation;
@@ -19,7 +20,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
 
 		static byte[][][] hriFont;
 
-		public CompositeAligner(int linearType, int ccType)
+		public F08(int linearType, int ccType)
 		{
 			this.aType = linearType;
 			aHRILocation = ccType;
@@ -532,7 +533,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
 			return 0;
 		}
 
-		static CompositeAligner()
+		static F08()
 		{
 			TOP = 1;
 			SIDE = 2;

@@ -1,9 +1,10 @@
+using CompositeCodewords = GALDALIA.NetWinBarcodeGeneratorTrial.Supports.F09;
 using GALDALIA.NetWinBarcodeGeneratorTrial.Native;
 using GALDALIA.NetWinBarcodeGeneratorTrial.Resources;
 
 namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
 {
-	class CompositeCodewords
+	class F09
 	{
 		const int MODULUS = 929;
 
@@ -47,17 +48,17 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
 			int pos = 0;
 			for (int i = 0; i < groups; i++)
 			{
-				A01 value = new A01();
+				Resources.A01 value = new Resources.A01();
 				for (int j = 0; j < 6; j++)
 				{
-					value = A01.mul(value, new A01(256L));
-					value = A01.@add(value, new A01((long)bytes[i * 6 + j]));
+					value = Resources.A01.mul(value, new Resources.A01(256L));
+					value = Resources.A01.@add(value, new Resources.A01((long)bytes[i * 6 + j]));
 				}
 				int[] digits = new int[5];
 				for (int k = 0; k < 5; k++)
 				{
-					digits[k] = A01.mod(value, 900);
-					value = A01.div(value, 900);
+					digits[k] = Resources.A01.mod(value, 900);
+					value = Resources.A01.div(value, 900);
 				}
 				for (int l = 0; l < 5; l++)
 				{

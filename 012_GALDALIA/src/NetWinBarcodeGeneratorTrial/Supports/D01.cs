@@ -205,7 +205,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
       var values = appendCheckSum(msgSeqVal);
       var hri = new Native.E05[1];
       hri[0] = new Native.E05();
-      hri[0].textStr = Resources.F00.convertToString(values);
+      hri[0].textStr = Native.F00.convertToString(values);
       hri[0].distanceY = this.bdd;
       return hri;
     }

@@ -1,9 +1,10 @@
+using DataBarExpandedStacked = GALDALIA.NetWinBarcodeGeneratorTrial.Supports.I09;
 using GALDALIA.NetWinBarcodeGeneratorTrial.Native;
 using GALDALIA.NetWinBarcodeGeneratorTrial.Resources;
 
 namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
 {
-	class DataBarExpandedStacked : A00
+	class I09 : A00
 	{
 		static int CHAR_WIDTH = 17;
 		static int FINDER_WIDTH = 15;
@@ -18,7 +19,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
 
 		int segmentsPerRow;
 
-		public DataBarExpandedStacked()
+		public I09()
 		{
 			this.bcp = 53;
 			this.bcx = false;

@@ -1,4 +1,4 @@
-namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
+namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports.Encodation
 {
   internal class E05
   {

@@ -5,23 +5,23 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
 {
   internal class E07
   {
-    internal static int bwz = 1558;
+    internal static int xq = 1558;
 
-    internal static int bxa = 129;
+    internal static int xr = 129;
 
-    internal static int bxb = 230;
+    internal static int xs = 230;
 
-    internal static int bxc = 231;
+    internal static int xt = 231;
 
-    internal static int bxd = 232;
+    internal static int xu = 232;
 
-    internal static int bxe = 233;
+    internal static int xv = 233;
 
-    internal static int bxf = 234;
+    internal static int xw = 234;
 
-    internal static int bxg = 235;
+    internal static int xx = 235;
 
-    internal static int bxh = 236;
+    internal static int xy = 236;
 
     internal static int a = 237;
 

@@ -160,7 +160,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
         }
         private void appendMacroControl()
         {
-            C00 macroCtrl = mECI.getMacroCtrlItem();
+            Native.C00 macroCtrl = mECI.getMacroCtrlItem();
             if (macroCtrl != null)
             {
                 int segmentIndex = ((macroCtrl.getValue() >> 16) & 0x0000FFFF);

@@ -1,7 +1,7 @@
 using System;
 using GALDALIA.NetWinBarcodeGeneratorTrial.Native;
 
-namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
+namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports.Encodation
 {
     // ECI Processing
     internal class E04
@@ -22,7 +22,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
             int ww = 0;
             for (int i = 0; i < length; ++i)
             {
-                C00 tmpCtrlInfo = aECICtrl.getECICtrlItem(offset + i);
+                Native.C00 tmpCtrlInfo = aECICtrl.getECICtrlItem(offset + i);
                 if (tmpCtrlInfo != null)
                 {
                     int[] eciSeq = E02.getECICodewordSeq(tmpCtrlInfo.getValue());

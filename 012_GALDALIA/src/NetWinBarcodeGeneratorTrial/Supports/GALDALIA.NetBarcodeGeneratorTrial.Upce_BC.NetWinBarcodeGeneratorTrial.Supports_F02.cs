@@ -56,7 +56,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
             tmpSeq = new int[count];
             Array.Copy(tmpSeq2, 0, tmpSeq, 0, count);
 
-            int[] srcSeq = A04.bld(tmpSeq, true);
+            int[] srcSeq = Native.A04.bld(tmpSeq, true);
             int[] resultSeq = new int[srcSeq.Length + 1];
             Array.Copy(srcSeq, 0, resultSeq, 0, srcSeq.Length);
 
@@ -124,7 +124,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
             }
             result %= 103;
 
-            return Resources.F00.appendChecksum(codewordSeq, result);
+            return Native.F00.appendChecksum(codewordSeq, result);
         }
         public override Native.E04[] translate(int[] codewordSeq)
         {
@@ -159,9 +159,9 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
             }
             return 0;
         }
-        protected A00 createLinearGenerator(int aTypeVal)
+        protected Native.A00 createLinearGenerator(int aTypeVal)
         {
-            A00 bcGen = null;
+            Native.A00 bcGen = null;
             switch (aTypeVal)
             {
                 case TYPE_UPCA:
@@ -186,7 +186,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
                     bcGen = (A00)new I05();
                     break;
                 case TYPE_RSSLIMITED:
-                    bcGen = (A00)new I00();
+                    bcGen = new I00();
                     break;
                 case TYPE_RSSEXPANDED:
                     bcGen = (A00)new I010();
@@ -195,7 +195,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
                     bcGen = (A00)new I09();
                     break;
                 case TYPE_EAN128:
-                    bcGen = (A00)new Native.A05();
+                    bcGen = new Native.A05();
                     break;
                 default:
                     return null;

@@ -26,7 +26,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
 
         public override sealed int[] appendCheckSum(int[] codewordSeq)
         {
-            A00 gen = createLinearGenerator(this.LinearType);
+            Native.A00 gen = createLinearGenerator(this.LinearType);
             if (gen == null)
             {
                 return codewordSeq;
@@ -153,7 +153,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
         }
         private Native.E04[][] translateCCA(int[] codewordSeq)
         {
-            A00 gen = createLinearGenerator(11); //EAN128
+            Native.A00 gen = createLinearGenerator(11); //EAN128
             if (gen == null)
             {
                 return null;

@@ -22,7 +22,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
 
         public override sealed int[] appendCheckSum(int[] codewordSeq)
         {
-            A00 gen = createLinearGenerator(this.LinearType);
+            Native.A00 gen = createLinearGenerator(this.LinearType);
             if (gen == null)
             {
                 return codewordSeq;
@@ -153,7 +153,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
         //Linear Component
         private Native.E04[][] translateCCB(int aSysMode, int[] codewordSeq)
         {
-            A00 gen = createLinearGenerator(aSysMode);
+            Native.A00 gen = createLinearGenerator(aSysMode);
             if (gen == null)
             {
                 return null;

@@ -28,9 +28,9 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
                 digits = digits + (char)c[i];
             }
 
-            A02 BSource = new A02(digits);
-            A02 BlGroup1 = A02.div(BSource, new A02(divisor));
-            A02 BlGroup2 = A02.mod(BSource, new A02(divisor));
+            Resources.A01 BSource = new Resources.A01(digits);
+            Resources.A01 BlGroup1 = Resources.A01.div(BSource, new Resources.A01(divisor));
+            Resources.A01 BlGroup2 = Resources.A01.mod(BSource, new Resources.A01(divisor));
 
             long lValue1 = BlGroup1.longValue();
             long lValue2 = BlGroup2.longValue();

@@ -3,7 +3,7 @@ using GALDALIA.NetWinBarcodeGeneratorTrial.Resources;
 
 namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
 {
-    internal class I010 : A00
+    internal class I010 : Native.A00
     {
         private static int guardSpaceWidth = 1;
 

@@ -137,18 +137,18 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
     {
         public D02()
         {
-            MAX_CHAR = 36;
-            CHAR_SIZE = 7.4f;
-            CHARSET_COMPACTION_WIDTH = 1.24f;
-            ODD_PATTERN_THIRD_PARTY_MOD = 0.333333f;
-            FNC_3_ASCENDER = 0.666666f;
-            FNC_4_DESCENDER = 0.666666f;
-            X_MAX = UNLIMITED;
-            ASCII_MAX = NOT_USED;
-            NUMERIC_MAX = NOT_USED;
-            FNC_1 = NOT_USED;
-            FNC_3 = 2;
-            FNC_4 = 0;
+            bcp = 36;
+            bcq = 7.4f;
+            bcs = 1.24f;
+            bcv = 0.333333f;
+            bct = 0.666666f;
+            bcu = 0.666666f;
+            bdf = BC_TYPE_FORCE_ON;
+            bdg = bcn;
+            bdh = bcn;
+            bdi = bcn;
+            bdj = 2;
+            bdk = 0;
             initTable(table2Of13, 2, TABLE_2_OF_13_SIZE);
             initTable(table5Of13, 5, TABLE_5_OF_13_SIZE);
         }
@@ -236,7 +236,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
 
         private E04[] encodeBars(int[] b)
         {
-            A01 object_ = toBigNumber(b);
+            Resources.A01 object_ = toBigNumber(b);
             int[] j = new int[13];
             j[0] = object_.getInt(1) & 0xFF;
             for (int y = 2; y < 8; y++)
@@ -246,15 +246,15 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
             }
             int l = crc11(j);
             int[] m = new int[10];
-            m[9] = A01.mod(object_, 636);
-            object_ = A01.div(object_, 636);
+            m[9] = Resources.A01.mod(object_, 636);
+            object_ = Resources.A01.div(object_, 636);
             int t;
             for (t = 8; t > 0; t--)
             {
-                m[t] = A01.mod(object_, 1365);
-                object_ = A01.div(object_, 1365);
+                m[t] = Resources.A01.mod(object_, 1365);
+                object_ = Resources.A01.div(object_, 1365);
             }
-            m[0] = A01.mod(object_, 1365);
+            m[0] = Resources.A01.mod(object_, 1365);
             m[9] = m[9] * 2;
             m[0] = (l & 0x400) != 0 ? m[0] + 659 : m[0];
             int[] n = new int[10];
@@ -301,46 +301,46 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
             return o;
         }
 
-        private A01 toBigNumber(int[] b)
+        private Resources.A01 toBigNumber(int[] b)
         {
             int i = b.Length;
             int j = i - 20;
-            A01 object_ = new A01();
+            Resources.A01 object_ = new Resources.A01();
             switch (j)
             {
                 case 0:
-                    object_ = new A01("0");
+                    object_ = new Resources.A01("0");
                     break;
                 case 5:
-                    object_ = new A01("1");
+                    object_ = new Resources.A01("1");
                     break;
                 case 9:
-                    object_ = new A01("100001");
+                    object_ = new Resources.A01("100001");
                     break;
                 case 11:
-                    object_ = new A01("1000100001");
+                    object_ = new Resources.A01("1000100001");
                     break;
                 default:
                     break;
             }
             if (j > 0)
             {
-                A01 object__ = new A01(b[20]);
+                Resources.A01 object__ = new Resources.A01(b[20]);
                 for (int y = 21; y < i; y++)
                 {
-                    object__ = A01.mul(object__, new A01(10));
-                    object__ = A01.add(object__, new A01(b[y]));
+                    object__ = Resources.A01.mul(object__, new Resources.A01(10));
+                    object__ = Resources.A01.add(object__, new Resources.A01(b[y]));
                 }
-                object_ = A01.add(object_, object__);
+                object_ = Resources.A01.add(object_, object__);
             }
-            object_ = A01.mul(object_, new A01(10));
-            object_ = A01.add(object_, new A01(b[0]));
-            object_ = A01.mul(object_, new A01(5));
-            object_ = A01.add(object_, new A01(b[1]));
+            object_ = Resources.A01.mul(object_, new Resources.A01(10));
+            object_ = Resources.A01.add(object_, new Resources.A01(b[0]));
+            object_ = Resources.A01.mul(object_, new Resources.A01(5));
+            object_ = Resources.A01.add(object_, new Resources.A01(b[1]));
             for (int z = 2; z < 20; z++)
             {
-                object_ = A01.mul(object_, new A01(10));
-                object_ = A01.add(object_, new A01(b[z]));
+                object_ = Resources.A01.mul(object_, new Resources.A01(10));
+                object_ = Resources.A01.add(object_, new Resources.A01(b[z]));
             }
             return object_;
         }
@@ -382,15 +382,15 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
             }
             else if (barType == BAR_ASCENDER)
             {
-                bars[f].setAscender(FNC_3_ASCENDER);
+                bars[f].setAscender(bct);
             }
             else if (barType == BAR_DESCENDER)
             {
-                bars[f].setDescender(FNC_4_DESCENDER);
+                bars[f].setDescender(bcu);
             }
             else
             {
-                bars[f].setTracker(ODD_PATTERN_THIRD_PARTY_MOD);
+                bars[f].setTracker(bcv);
             }
             bars[f].setModuleWidth(BAR_MODULE_WIDTH);
             bars[f].setInterval(!isLast);
@@ -411,7 +411,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
                 textToPrintByLine[0].textStr += " " + showText.Substring(20);
             }
 
-            textToPrintByLine[0].distanceY = HRI_DISTANCE_TO_TOP;
+            textToPrintByLine[0].distanceY = bdd;
             return textToPrintByLine;
         }
 
@@ -447,8 +447,8 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
     {
         public A015()
         {
-            MAX_CHAR = 16;
-            INCLUDE_LABEL = true;
+            bcp = 16;
+            bdb = true;
         }
 
         public sealed override int[] validate(int[] srcValSeq)
@@ -481,74 +481,5 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
 
         private static int MAIN_LENGTH = 9;
         private static int ADDON_LENGTH = 2;
-    }
-
-    class B010
-    {
-        internal static int[] padCodewords(int[] a, int b)
-        {
-            int j = dataCapacity[b];
-            int[] c = new int[j];
-            for (int i = 0; i < a.Length; i++)
-            {
-                c[i] = a[i];
-            }
-            for (int i = a.Length; i < j; i++)
-            {
-                if (i == (j - 1) && (b == 0 || b == 3 || b == 4))
-                {
-                    c[i] = 0;
-                    continue;
-                }
-                c[i] = ((i - a.Length) % 2 == 0) ? 236 : 17;
-            }
-            return c;
-        }
-
-        /// <summary>
-        /// 加入Errors Codewords.
-        /// </summary>
-        public static int[] addErrorCodewords(int[] codewords, int ver)
-        {
-            //Error Codewords
-            int errCount = errorCodewordCount[ver];
-
-            //編碼資料長度,資料容量
-            int amountOfCodewords = dataCapacity[ver];
-
-            //加入檢查碼(errCount),資料容量加一
-            int[] newCodewords = new int[codewords.Length + errCount + 1];
-            int i;
-            for (i = 0; i < codewords.Length; i++)
-            {
-                newCodewords[i] = codewords[i];
-            }
-
-            GALDALIA.NetWinBarcodeGeneratorTrial.Resources.A00 reedSolomon = new GALDALIA.NetWinBarcodeGeneratorTrial.Resources.A00();
-            reedSolomon.process(newCodewords, amountOfCodewords, errCount, 256, 285);
-
-            return newCodewords;
-        }
-
-        public static int[][] getModuleMatrix(int[] codewords, int ver)
-        {
-            B02 matrix = new B02();
-            matrix.setSize(B06.byq[ver]);
-            //設定儲存Codewords的陣列
-            matrix.setCodeword(codewords);
-
-            int mapingMatrix = matrix.evaluate(ver);
-
-            return matrix.getModuleMatrix(mapingMatrix, ver);
-        }
-
-        //資料容量
-        private static int[] dataCapacity = new int[]{
-                                                3, 5, 4, 11, 9, 16, 14, 10
-                                            };
-        //檢查碼長度
-        private static int[] errorCodewordCount = new int[]{
-                                                2, 5, 6, 6, 8, 8, 10, 14
-                                            };
     }
 }

@@ -200,7 +200,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
 
         public static int[] encodeMessage(int[] msgValSeq)
         {
-            D00 d00 = D01.ckg(msgValSeq);
+            Resources.D00 d00 = Resources.D01.ckg(msgValSeq);
             if (d00 == null)
                 return null;
             I03 i03 = new I03(d00, false);

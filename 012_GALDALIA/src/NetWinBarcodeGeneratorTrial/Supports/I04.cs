@@ -9,18 +9,18 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
     /// <summary>
     /// Summary description for I04.
     /// </summary>
-    internal class I04 : A00
+    internal class I04 : Native.A00
     {
         public I04()
         {
-            this.minCharLen = 48;
-            this.modPerSym = false;
-            this.modWidMinCap = A00.SYST_MOD_HGT_MIN;
-            this.modWidMaxCap = A00.SYST_TYPE;
-            this.modHgtMinCap = A00.SYST_MOD_HGT_MIN;
-            this.modHgtMaxCap = A00.SYST_TYPE;
-            this.modXCount = 0;
-            this.modYCount = 0;
+            this.bcp = 48;
+            this.bcx = false;
+            this.bdf = A00.bcm;
+            this.bdg = A00.bcn;
+            this.bdh = A00.bcm;
+            this.bdi = A00.bcn;
+            this.bdj = 0;
+            this.bdk = 0;
         }
 
         /// <summary>
@@ -156,12 +156,12 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
         {
             E05[] hriLines = new E05[1];
             hriLines[0] = new E05();
-            if (hasChecksum && this.addCheckSumFigure)
+            if (hasChecksum && this.bdc)
             {
                 msgSeqVal = this.appendCheckSum(msgSeqVal);
             }
             hriLines[0].textStr = F00.convertToString(msgSeqVal);
-            hriLines[0].distanceY = this.HRIVerticalGap;
+            hriLines[0].distanceY = this.bdd;
             return hriLines;
         }
 

@@ -10,14 +10,14 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
     {
         public I05()
         {
-            this.minCharLen = 50;
-            this.modPerSym = false;
-            this.modWidMinCap = A00.SYST_MOD_HGT_MIN;
-            this.modWidMaxCap = A00.SYST_TYPE;
-            this.modHgtMinCap = A00.SYST_MOD_HGT_MIN;
-            this.modHgtMaxCap = A00.SYST_MOD_HGT_MIN;
-            this.modXCount = 0;
-            this.modYCount = 0;
+            this.bcp = 50;
+            this.bcx = false;
+            this.bdf = A00.bcm;
+            this.bdg = A00.bcn;
+            this.bdh = A00.bcm;
+            this.bdi = A00.bcm;
+            this.bdj = 0;
+            this.bdk = 0;
         }
 
         /// <summary>

@@ -7,6 +7,8 @@ using GALDALIA.NetWinBarcodeGeneratorTrial.Supports;
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
+using E00 = GALDALIA.NetWinBarcodeGeneratorTrial.Resources.E00;
+using J02 = GALDALIA.NetWinBarcodeGeneratorTrial.Native.G02;
 
 
 namespace GALDALIA.NetWinBarcodeGeneratorTrial.Upce

@@ -208,7 +208,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Pdf417
         /// <summary>
         /// internal barcode
         /// </summary>
-        private GALDALIA.NetWinBarcodeGeneratorTrial.Resources.BarcodeRenderer barcode;
+        private GALDALIA.NetWinBarcodeGeneratorTrial.Resources.E00 barcode;
         #endregion
 
         /// <summary>
@@ -243,7 +243,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Pdf417
             Field_ModuleColor = DefaultModuleColor;
             Field_BackgroundColor = DefaultBackgroundColor;
 
-            barcode = new GALDALIA.NetWinBarcodeGeneratorTrial.Resources.BarcodeRenderer();
+            barcode = new GALDALIA.NetWinBarcodeGeneratorTrial.Resources.E00();
 
         }
 
@@ -253,7 +253,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Pdf417
         /// </summary>
         internal void BuildEngine()
         {
-            barcode = new GALDALIA.NetWinBarcodeGeneratorTrial.Resources.BarcodeRenderer();
+            barcode = new GALDALIA.NetWinBarcodeGeneratorTrial.Resources.E00();
 
             //setting
             barcode.setType(101);

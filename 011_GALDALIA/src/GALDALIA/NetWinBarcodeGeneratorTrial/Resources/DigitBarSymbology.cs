@@ -1,9 +1,14 @@
 using GALDALIA.NetWinBarcodeGeneratorTrial.Native;
 using System;
+using BarcodeSymbology = GALDALIA.NetWinBarcodeGeneratorTrial.Native.A00;
+using MessageInput = GALDALIA.NetWinBarcodeGeneratorTrial.Native.C01;
+using BarElement = GALDALIA.NetWinBarcodeGeneratorTrial.Native.E04;
+using ReadableTextInfo = GALDALIA.NetWinBarcodeGeneratorTrial.Native.E05;
+using DigitBarSymbology = GALDALIA.NetWinBarcodeGeneratorTrial.Resources.B00;
 
 namespace GALDALIA.NetWinBarcodeGeneratorTrial.Resources
 {
-	internal class DigitBarSymbology : BarcodeSymbology
+	internal class B00 : BarcodeSymbology
 	{
 		private static int NarrowWidth = 1;
 		private static int WideWidth = 3;
@@ -118,14 +123,14 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Resources
 			}
 		};
 
-		public DigitBarSymbology() {
-			this.bby = 19;
-			this.bco = BarcodeSymbology.bbw;
-			this.bcp = BarcodeSymbology.bbw;
-			this.bcq = BarcodeSymbology.bbw;
-			this.bcr = BarcodeSymbology.bbw;
-			this.bcs = 2;
-			this.bct = 0;
+		public B00() {
+			this.bcp = 19;
+			this.bdf = BarcodeSymbology.bcn;
+			this.bdg = BarcodeSymbology.bcn;
+			this.bdh = BarcodeSymbology.bcn;
+			this.bdi = BarcodeSymbology.bcn;
+			this.bdj = 2;
+			this.bdk = 0;
 		}
 		
 		protected override bool validate(int aCharVal) {
@@ -205,7 +210,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Resources
 		
 		public override ReadableTextInfo[] convertToHRI(int[] msgSeqVal, bool hasChecksum) {
 			int[] msgSeqVal2 = msgSeqVal;
-			if (hasChecksum && this.bcl) {
+			if (hasChecksum && this.bdc) {
 				msgSeqVal2 = this.appendCheckSum(msgSeqVal);
 			}
 			msgSeqVal2 = this.PadToEvenLength(msgSeqVal2);
@@ -214,7 +219,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Resources
 				new ReadableTextInfo
 				{
 					textStr = F00.convertToString(msgSeqVal2),
-					distanceY = this.bcm
+					distanceY = this.bdd
 				}
 			};
 		}

@@ -1,24 +1,25 @@
 using System;
+using ReadableTextInfo = GALDALIA.NetWinBarcodeGeneratorTrial.Native.E05;
 
 using GALDALIA.NetWinBarcodeGeneratorTrial.Native;
 
 
 namespace GALDALIA.NetWinBarcodeGeneratorTrial.Resources
 {
-    internal class ThirteenDigitBarSymbology : DigitBarSymbology
+    internal class B01 : B00
     {
         private static int DigitCount = 13;
 
-        public ThirteenDigitBarSymbology()
+        public B01()
         {
-            bby = 21;
-            bca = 3.0f;
-            bco = GALDALIA.NetWinBarcodeGeneratorTrial.Native.BarcodeSymbology.bbx;
+            bcp = 21;
+            bcr = 3.0f;
+            bdf = GALDALIA.NetWinBarcodeGeneratorTrial.Native.A00.bco;
         }
 
         public override int[] validate(int[] srcValSeq)
         {
-            srcValSeq = GALDALIA.NetWinBarcodeGeneratorTrial.Native.MessageInput.filterFunctionCharacter(srcValSeq);
+            srcValSeq = GALDALIA.NetWinBarcodeGeneratorTrial.Native.C01.filterFunctionCharacter(srcValSeq);
             int[] validSequence = null;
 
             if (srcValSeq.Length == DigitCount)
@@ -63,7 +64,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Resources
             hriStr[0].textStr += _originalStr.Substring(8, 3) + ".";
             hriStr[0].textStr += _originalStr.Substring(11, 2) + " ";
             hriStr[0].textStr += _originalStr.Substring(13, 1);
-            hriStr[0].distanceY = bcm;
+            hriStr[0].distanceY = bdd;
 
             return hriStr;
         }

@@ -1,0 +1,244 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using GALDALIA.NetBarcodeReaderTrial.Native;
+using GALDALIA.NetWinBarcodeGeneratorTrial.All;
+using GALDALIA.NetWinBarcodeGeneratorTrial.Pdf417;
+using Xunit;
+
+namespace GALDALIA.NetWinBarcodeGeneratorTrial.Tests
+{
+    // QR Code, Data Matrix and PDF417 through the public classes and controls. QR Code and Data Matrix are
+    // read back with the reader library (its trial mark replaces the first character of the first result);
+    // the trial stamp drawn over the symbol's top-left corner is carried by the symbol's error correction.
+    // The reader has no PDF417 decoder yet, so PDF417 is checked by its modules and codewords.
+    public class TwoDimensionalTests
+    {
+        private const string Text = "HELLO WORLD 2D";
+
+        // The reader copies the image's resolution, which GDI+ refuses when it is 0 (images drawn by hand).
+        private static string[] Read(Bitmap image, int type)
+        {
+            image.SetResolution(96, 96);
+            return K00.read(image, type);
+        }
+
+        private static Bitmap Paint(Control control)
+        {
+            using (var form = new Form())
+            {
+                form.Controls.Add(control);
+                form.Show();
+                Application.DoEvents();
+                // Painting resizes the control to its symbol; the shot is taken at that size.
+                control.Refresh();
+                Application.DoEvents();
+                var shot = new Bitmap(control.Width, control.Height);
+                control.DrawToBitmap(shot, new Rectangle(0, 0, control.Width, control.Height));
+                form.Close();
+                return shot;
+            }
+        }
+
+        private static Bitmap Saved(Action<Stream> save)
+        {
+            var stream = new MemoryStream();
+            save(stream);
+            return new Bitmap(new MemoryStream(stream.ToArray()));
+        }
+
+        [Fact]
+        public void QrcodeIsReadBackToItsText()
+        {
+            var qrcode = new Qrcode { SetData = Text };
+            using (Bitmap image = qrcode.GenerateBarcode())
+                Assert.Equal(new[] { "BCTrial" + Text.Substring(1) }, Read(image, K00.QRCODE));
+        }
+
+        [Fact]
+        public void BCWinQrcodePaintsAndSavesAReadableSymbol()
+        {
+            var control = new BCWinQrcode { SetData = Text, SetImageFormat = ImageFormat.Png };
+            using (Bitmap shot = Paint(control))
+                Assert.Equal(new[] { "BCTrial" + Text.Substring(1) }, Read(shot, K00.QRCODE));
+            using (Bitmap saved = Saved(control.SaveAsImage))
+                Assert.Equal(new[] { "BCTrial" + Text.Substring(1) }, Read(saved, K00.QRCODE));
+        }
+
+        [Fact]
+        public void DatamatrixIsReadBackToItsText()
+        {
+            // 14 ASCII codewords do not fit the default 16x16 (12): the next larger square, 18x18, is used.
+            var datamatrix = new Datamatrix { SetData = Text, SetModuleSize = 6 };
+            using (Bitmap image = datamatrix.GenerateBarcode())
+            {
+                Assert.Equal(18 * 6 + 10, image.Width);
+                Assert.Equal(new[] { "BCTrial" + Text.Substring(1) }, Read(image, K00.DATAMATRIX));
+            }
+        }
+
+        [Fact]
+        public void BCWinDatamatrixPaintsAndSavesAReadableSymbol()
+        {
+            var control = new BCWinDatamatrix { SetData = Text, SetModuleSize = 6, SetImageFormat = ImageFormat.Png };
+            using (Bitmap shot = Paint(control))
+                Assert.Equal(new[] { "BCTrial" + Text.Substring(1) }, Read(shot, K00.DATAMATRIX));
+            using (Bitmap saved = Saved(control.SaveAsImage))
+                Assert.Equal(new[] { "BCTrial" + Text.Substring(1) }, Read(saved, K00.DATAMATRIX));
+        }
+
+        [Theory]
+        [InlineData(DatamatrixEncodingMode.C40)]
+        [InlineData(DatamatrixEncodingMode.Text)]
+        [InlineData(DatamatrixEncodingMode.X12)]
+        [InlineData(DatamatrixEncodingMode.Automatic)]
+        public void DatamatrixEncodationsAreReadBack(DatamatrixEncodingMode mode)
+        {
+            var datamatrix = new Datamatrix { SetData = "AB12 CD34", SetEncodingMode = mode, SetModuleSize = 6 };
+            using (Bitmap image = datamatrix.GenerateBarcode())
+                Assert.Equal(new[] { "BCTrialB12 CD34" }, Read(image, K00.DATAMATRIX));
+        }
+
+        // Bar and space widths along a pixel row, from the first dark pixel to the last.
+        private static List<int> Runs(Bitmap image, int y)
+        {
+            var runs = new List<int>();
+            int first = -1, last = -1;
+            for (int x = 0; x < image.Width; x++)
+                if (image.GetPixel(x, y).GetBrightness() < 0.5f) { if (first < 0) first = x; last = x; }
+            for (int x = first; x >= 0 && x <= last; x++)
+            {
+                bool dark = image.GetPixel(x, y).GetBrightness() < 0.5f;
+                if (x == first || dark != (image.GetPixel(x - 1, y).GetBrightness() < 0.5f)) runs.Add(0);
+                runs[runs.Count - 1]++;
+            }
+            return runs;
+        }
+
+        // Reads each row of a PDF417 image (module 2 px, rows 40 px, margin 5 px) in its bottom pixels, below
+        // the trial stamp, and maps each 17-module codeword to its value in the row's cluster.
+        private static int[][] Pdf417Codewords(Bitmap image, int rows, int columns)
+        {
+            var result = new int[rows][];
+            for (int r = 0; r < rows; r++)
+            {
+                List<int> modules = Runs(image, 5 + r * 40 + 37).ConvertAll(w => w / 2);
+                Assert.Equal(new[] { 8, 1, 1, 1, 1, 1, 1, 3 }, modules.Take(8));
+                Assert.Equal(new[] { 7, 1, 1, 3, 1, 1, 1, 2, 1 }, modules.Skip(8 + (columns + 2) * 8));
+                result[r] = new int[columns + 2];
+                for (int c = 0; c < columns + 2; c++)
+                {
+                    long pattern = modules.Skip(8 + c * 8).Take(8).Aggregate(0L, (p, w) => p * 10 + w);
+                    result[r][c] = Enumerable.Range(0, 929).First(v => Supports.C03.EncodeChar(r % 3 * 3, v) == pattern);
+                }
+            }
+            return result;
+        }
+
+        // The codewords must be a PDF417 code word sequence: a multiple of g(x) = (x - 3)(x - 9)...(x - 3^k) mod 929.
+        private static void AssertErrorCorrection(List<int> codewords, int errorCount)
+        {
+            int root = 1;
+            for (int i = 1; i <= errorCount; i++)
+            {
+                root = root * 3 % 929;
+                long value = 0;
+                foreach (int codeword in codewords)
+                    value = (value * root + codeword) % 929;
+                Assert.Equal(0L, value);
+            }
+        }
+
+        private static void AssertPdf417Hello(Bitmap image)
+        {
+            int[][] matrix = Pdf417Codewords(image, 4, 3);
+            // Row indicators of 4 rows, 3 columns, level 1: rows 0 and 3 cluster 0, row 1 cluster 3, row 2 cluster 6.
+            Assert.Equal(new[] { 1, 2 }, new[] { matrix[0][0], matrix[0][4] });
+            Assert.Equal(new[] { 3, 1 }, new[] { matrix[1][0], matrix[1][4] });
+            Assert.Equal(new[] { 2, 3 }, new[] { matrix[2][0], matrix[2][4] });
+            var codewords = matrix.SelectMany(row => row.Skip(1).Take(3)).ToList();
+            // Length 8, text latch, HE, LL, O + pad, three pad codewords; then four error correction codewords.
+            Assert.Equal(new[] { 8, 900, 214, 341, 449, 900, 900, 900 }, codewords.Take(8));
+            AssertErrorCorrection(codewords, 4);
+        }
+
+        [Fact]
+        public void Pdf417HoldsTheCodewordsOfItsText()
+        {
+            var pdf417 = new Pdf417.Pdf417
+            {
+                SetData = "HELLO", SetRows = 4, SetColumns = 3, SetECL = Pdf417ECL.Level1, SetX = 2, SetXRatio = 0.05f,
+                SetImageFormat = ImageFormat.Png
+            };
+            using (var image = new Bitmap(new MemoryStream(pdf417.GenerateasBytes())))
+                AssertPdf417Hello(image);
+        }
+
+        [Fact]
+        public void BCWinPdf417PaintsAndSavesItsSymbol()
+        {
+            var control = new BCWinPdf417
+            {
+                SetData = "HELLO", SetRows = 4, SetColumns = 3, SetECL = Pdf417ECL.Level1, SetX = 2, SetXRatio = 0.05f,
+                SetImageFormat = ImageFormat.Png
+            };
+            using (Bitmap shot = Paint(control))
+                AssertPdf417Hello(shot);
+            using (Bitmap saved = Saved(control.SaveAsImage))
+                AssertPdf417Hello(saved);
+        }
+
+        [Fact]
+        public void MicroPdf417RendersThroughItsEncoder()
+        {
+            // No public class selects MicroPDF417 (type 104): the renderer is driven directly. Version 6 is 2 columns
+            // by 8 rows; "HI" is byte compacted to 901 72 73. The expected rows come from another MicroPDF417
+            // implementation given the same codewords.
+            string[] expected = {
+                "1100100010100000100001000101110100010111000011001000101", "1110100010111110100100011001011111101011000011101000101",
+                "1110110010110001111100100101100011111001001011101100101", "1100110010100001100011001001000011000110010011001100101",
+                "1101110010111100001010000101101111100101111011011100101", "1101111010111101011110001001001000000101111011011110101",
+                "1100111010111101000010111101110100110111100011001110101", "1110111010111101001100011001101011100000010011101110101" };
+            var renderer = new Resources.E00();
+            renderer.setType(104);
+            renderer.setData("HI");
+            renderer.setDataMode(0);
+            renderer.setVersion(6);
+            renderer.setBarWidth(2);
+            renderer.setBarHeight(40);
+            using (Bitmap image = renderer.renderBarcode())
+            {
+                int top = (image.Height - 8 * 40) / 2;
+                for (int r = 0; r < 8; r++)
+                {
+                    string modules = string.Concat(Runs(image, top + r * 40 + 37).Select((w, i) => new string(i % 2 == 0 ? '1' : '0', w / 2)));
+                    Assert.Equal(expected[r], modules);
+                }
+            }
+        }
+
+        [Fact]
+        public void DataTooLongForTheChosenSizeIsRejected()
+        {
+            // Version 1-M holds 14 alphanumeric characters; the image is then the "invalid" notice, not a symbol.
+            var qrcode = new Qrcode { SetData = "ABCDEFGHIJKLMNOPQRSTUVWXYZ", SetQrcodeVersion = QrcodeVersion.Version1 };
+            using (Bitmap image = qrcode.GenerateBarcode())
+            {
+                Assert.NotEqual(21 * 3 + 10, image.Width);
+                Assert.Null(Read(image, K00.QRCODE));
+            }
+            // 5 rows of 6 columns at level 3 hold 13 data codewords.
+            var pdf417 = new Pdf417.Pdf417 { SetData = new string('A', 40) };
+            using (Bitmap image = pdf417.GenerateBarcode())
+                Assert.NotEqual((17 + 8 * 17 + 18) * 2 + 10, image.Width);
+            // The largest rectangle, 16x48, holds 49 codewords.
+            var datamatrix = new Datamatrix { SetData = new string('x', 50), SetDatamatrixFormat = DatamatrixFormat.Format8X18 };
+            using (Bitmap image = datamatrix.GenerateBarcode())
+                Assert.Null(Read(image, K00.DATAMATRIX));
+        }
+    }
+}
