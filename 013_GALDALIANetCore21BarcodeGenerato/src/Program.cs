@@ -17,39 +17,39 @@ namespace GALDALIA.NetCore21BarcodeGeneratorTrial.All.Demo
         /// </summary>  
         public static void GenerateCode39()
         {
-            GALDALIA.NetCore21BarcodeGeneratorTrial.All.All1D All1D = new GALDALIA.NetCore21BarcodeGeneratorTrial.All.All1D();
-            All1D.Type = GALDALIA.NetCore21BarcodeGeneratorTrial.All.LinearType.Code39;
-            All1D.Data = "WWW.SAMPLE-LABELS.EXAMPLE";
-            All1D.UOM = GALDALIA.NetCore21BarcodeGeneratorTrial.All.UnitofMeasurement.Pixel;
-            All1D.StartStopCharsVisible = false;
+            GALDALIA.NetWinBarcodeGeneratorTrial.All.All1D All1D = new GALDALIA.NetWinBarcodeGeneratorTrial.All.All1D();
+            All1D.SetType = GALDALIA.NetWinBarcodeGeneratorTrial.All.LinearType.Code39;
+            All1D.SetData = "WWW.SAMPLE-LABELS.EXAMPLE";
+            All1D.SetUOM = GALDALIA.NetWinBarcodeGeneratorTrial.All.UnitofMeasurement.Pixel;
+            All1D.SetStartStopCharsVisible = false;
             All1D.ApplyCheckDigit = false;
-            All1D.DPI = 10;
-            All1D.WidetoNarrowXRatio = 2.0f;
+            All1D.SetDPI = 10;
+            All1D.SetWidetoNarrowXRatio = 2.0f;
             All1D.AutoSize = false;
-            All1D.Color = Color.Black;
-            All1D.TextColor = Color.Red;
-            All1D.Font = new Font("Arial", 20.0f, FontStyle.Bold);
-            All1D.TextVisible = true;
-            All1D.X = 1.0f;
-            All1D.Y = 60.0f;
-            All1D.LeftSpace = 5f;
-            All1D.RightSpace = 5f;
-            All1D.TopSpace = 5f;
-            All1D.BottomSpace = 5f;
-            All1D.Width = 30f;
-            All1D.Height = 10f;
+            All1D.SetColor = Color.Black;
+            All1D.SetFontColor = Color.Red;
+            All1D.SetFont = new Font("Arial", 20.0f, FontStyle.Bold);
+            All1D.SetTextVisible = true;
+            All1D.SetX = 1.0f;
+            All1D.SetY = 60.0f;
+            All1D.SetLeftSpace = 5f;
+            All1D.SetRightSpace = 5f;
+            All1D.SetTopSpace = 5f;
+            All1D.SetBottomSpace = 5f;
+            All1D.SetWidth = 30f;
+            All1D.SetHeight = 10f;
             string filePath = "F://test1.png";
             All1D.GenerateBarcode(filePath);
         }
 
         public static void GeneratePdf417()
         {
-            GALDALIA.NetCore21BarcodeGeneratorTrial.All.Pdf417 PDF417 = new GALDALIA.NetCore21BarcodeGeneratorTrial.All.Pdf417();
-            PDF417.Data = "WWW.SAMPLE-LABELS.EXAMPLE";
-            PDF417.EncodingMode = GALDALIA.NetCore21BarcodeGeneratorTrial.All.Pdf417EncodingMode.Text;
-            PDF417.Rows = 20;
-            PDF417.Columns = 20;
-            PDF417.X = 5.0f;
+            GALDALIA.NetWinBarcodeGeneratorTrial.Pdf417.Pdf417 PDF417 = new GALDALIA.NetWinBarcodeGeneratorTrial.Pdf417.Pdf417();
+            PDF417.SetData = "WWW.SAMPLE-LABELS.EXAMPLE";
+            PDF417.SetEncodingMode = GALDALIA.NetWinBarcodeGeneratorTrial.Pdf417.Pdf417EncodingMode.Text;
+            PDF417.SetRows = 20;
+            PDF417.SetColumns = 20;
+            PDF417.SetX = 5.0f;
             string filePath = "F://test1.png";
             PDF417.GenerateBarcode(filePath);
         }
