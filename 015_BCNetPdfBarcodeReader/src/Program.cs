@@ -25,7 +25,7 @@ namespace BCNetPdfBarcodeReader {
             System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(img);
 
             //Recognizes any barcodes in the bitmap image and returns them in an array
-            string[] strs = BC.NetPdfBarcodeReaderTrial.All.NetPdfBarcodeReader.Recognize(bitmap, 9);
+            string[] strs = GALDALIA.NetBarcodeReaderTrial.Native.K00.read(bitmap, 9);
             //Display the recognized barcodes
             foreach (string str in strs) {
                 Console.WriteLine(str);
@@ -51,7 +51,7 @@ namespace BCNetPdfBarcodeReader {
                 System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(img);
 
                 //Recognizes any barcodes in the bitmap image and returns them in an array
-                string[] strs = BC.NetPdfBarcodeReaderTrial.All.NetPdfBarcodeReader.Recognize(bitmap, 9);
+                string[] strs = GALDALIA.NetBarcodeReaderTrial.Native.K00.read(bitmap, 9);
                 //Display the recognized barcodes
                 foreach (string str in strs) {
                     // Codes from all pages print as one list with no page marker, so which page a

@@ -29,7 +29,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Tests
 
         static string Invert(string s) => new string(s.Select(c => c == '0' ? '1' : '0').ToArray());
 
-        static string Ean13(string digits)
+        internal static string Ean13(string digits)
         {
             string modules = "101";
             for (int i = 1; i <= 6; i++)
@@ -113,7 +113,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Tests
         public void ImageWithoutCodeGivesNoResult()
         {
             Bitmap blank = Bars("");
-            Assert.Null(K00.read(blank, K00.ALL));
+            Assert.Empty(K00.read(blank, K00.ALL));
             string file = Path.Combine(Path.GetTempPath(), "blank-" + Guid.NewGuid() + ".png");
             blank.Save(file, ImageFormat.Png);
             try
@@ -159,7 +159,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Tests
             Bitmap bars = Bars(Ean13("4006381333931"));
             var setting = new K03();
             setting.setAreas(new System.Collections.Generic.List<K01> { new K01(new PointF(0, 0), new PointF(5, 100)) });
-            Assert.Null(K00.read(bars, K00.EAN13, setting));
+            Assert.Empty(K00.read(bars, K00.EAN13, setting));
             setting.getAreas().Add(new K01());
             Assert.Equal(new[] { "BCTrial006381333931" }, K00.read(bars, K00.EAN13, setting));
         }

@@ -41,7 +41,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
 			else
 			{
 				Bitmap converted = new Bitmap(source.Width, source.Height, PixelFormat.Format24bppRgb);
-				converted.SetResolution(source.HorizontalResolution, source.VerticalResolution);
+				if (source.HorizontalResolution > 0) converted.SetResolution(source.HorizontalResolution, source.VerticalResolution);
 				Graphics graphics = Graphics.FromImage(converted);
 				graphics.DrawImage(source, new Point(0, 0));
 				graphics.Dispose();

@@ -398,7 +398,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
         {
             if (details == null || details.Length == 0)
             {
-                return null;
+                return new string[0];
             }
             string[] texts = new string[details.Length];
             for (int i = 0; i < details.Length; i++)

@@ -1,0 +1,61 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Text;
+using Xunit;
+
+namespace GALDALIA.NetBarcodeReaderTrial.Tests
+{
+    public class PdfReaderDemoTests
+    {
+        // A PDF whose pages hold one row of bars each (1 = a dark module, 2 points wide); "" leaves a page empty.
+        static void WritePdf(string file, params string[] pages)
+        {
+            var objects = new List<string> { "<< /Type /Catalog /Pages 2 0 R >>",
+                "<< /Type /Pages /Kids [" + string.Join(" ", pages.Select((p, i) => (3 + 2 * i) + " 0 R")) + "] /Count " + pages.Length + " >>" };
+            foreach (string modules in pages)
+            {
+                string content = string.Concat(modules.Select((m, x) => m == '1' ? (100 + 2 * x) + " 500 2 150 re f\n" : ""));
+                objects.Add("<< /Type /Page /Parent 2 0 R /MediaBox [0 0 612 792] /Contents " + (objects.Count + 2) + " 0 R >>");
+                objects.Add("<< /Length " + content.Length + " >>\nstream\n" + content + "endstream");
+            }
+            var pdf = new StringBuilder("%PDF-1.4\n");
+            var offsets = new List<int>();
+            for (int i = 0; i < objects.Count; i++)
+            {
+                offsets.Add(pdf.Length);
+                pdf.Append(i + 1).Append(" 0 obj\n").Append(objects[i]).Append("\nendobj\n");
+            }
+            int xref = pdf.Length;
+            pdf.Append("xref\n0 ").Append(objects.Count + 1).Append("\n0000000000 65535 f \n");
+            foreach (int offset in offsets) pdf.Append(offset.ToString("D10")).Append(" 00000 n \n");
+            pdf.Append("trailer\n<< /Size ").Append(objects.Count + 1).Append(" /Root 1 0 R >>\nstartxref\n").Append(xref).Append("\n%%EOF\n");
+            File.WriteAllText(file, pdf.ToString(), Encoding.ASCII);
+        }
+
+        [Fact]
+        public void PdfReaderDemoPrintsTheCodeOfEachPageAndPassesAnEmptyPage()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            // UPC-A 036000291452 is the EAN-13 0036000291452; the second page holds no code.
+            WritePdf(Path.Combine(folder, "test3.pdf"), ReaderTests.Ean13("0036000291452"), "");
+            string demo = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PdfReaderDemo.exe");
+            var start = new ProcessStartInfo("mono", "\"" + demo + "\"")
+            {
+                WorkingDirectory = folder, UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true
+            };
+            using (Process process = Process.Start(start))
+            {
+                process.StandardInput.WriteLine();
+                string output = process.StandardOutput.ReadToEnd();
+                process.WaitForExit();
+                Assert.Equal(0, process.ExitCode);
+                Assert.Equal("BCTrial36000291452", output.Trim());
+            }
+            Directory.Delete(folder, true);
+        }
+    }
+}
