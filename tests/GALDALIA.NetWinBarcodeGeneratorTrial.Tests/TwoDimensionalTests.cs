@@ -229,7 +229,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Tests
             using (Bitmap image = qrcode.GenerateBarcode())
             {
                 Assert.NotEqual(21 * 3 + 10, image.Width);
-                Assert.Null(Read(image, K00.QRCODE));
+                Assert.Empty(Read(image, K00.QRCODE));
             }
             // 5 rows of 6 columns at level 3 hold 13 data codewords.
             var pdf417 = new Pdf417.Pdf417 { SetData = new string('A', 40) };
@@ -238,7 +238,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Tests
             // The largest rectangle, 16x48, holds 49 codewords.
             var datamatrix = new Datamatrix { SetData = new string('x', 50), SetDatamatrixFormat = DatamatrixFormat.Format8X18 };
             using (Bitmap image = datamatrix.GenerateBarcode())
-                Assert.Null(Read(image, K00.DATAMATRIX));
+                Assert.Empty(Read(image, K00.DATAMATRIX));
         }
     }
 }
