@@ -6,6 +6,9 @@ using System.Linq;
 using System.Text;
 using Xunit;
 
+// The reader refills static tables each time it makes a decoder, so two reads at once can spoil each other.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace GALDALIA.NetBarcodeReaderTrial.Tests
 {
     public class PdfReaderDemoTests

@@ -5,6 +5,9 @@ using System.IO;
 using GALDALIA.NetBarcodeReaderTrial.Native;
 using Xunit;
 
+// The reader refills static tables each time it makes a decoder, so two reads at once can spoil each other.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace GALDALIA.NetWinBarcodeGeneratorTrial.Tests
 {
     public class GeneratorDemoTests
