@@ -1,45 +1,51 @@
 using System;
 using System.Collections;
 using System.Drawing.Imaging;
-namespace NetCore21BarcodeReaderTrial.Support
+using RowReaderBase = GALDALIA.NetBarcodeReaderTrial.Native.A01;
+using BitMatrix = GALDALIA.NetBarcodeReaderTrial.Native.A011;
+using ScanRow = GALDALIA.NetBarcodeReaderTrial.Native.H02;
+using BarcodeRegion = GALDALIA.NetBarcodeReaderTrial.Native.A07;
+using BarcodeResult = GALDALIA.NetBarcodeReaderTrial.Native.D05;
+using ReedSolomonDecoder = GALDALIA.NetBarcodeReaderTrial.Native.E03;
+namespace GALDALIA.NetBarcodeReaderTrial.Native
 {
-	internal class FourStateReader:RowReaderBase
+	internal class F04:RowReaderBase
 	{
 		private BitMatrix pic;
 		private char encodation;
 		private char[] compactTable = new char[]{'A', 'B', 'C', ' ', 'D', 'E', 'F', '#', 'G', 'H', 'I', 'a', 'b', 'c', 'd', 'e', 'J', 'K', 'L', 'f', 'M', 'N', 'O', 'g', 'P', 'Q', 'R', 'h', 'i', 'j', 'k', 'l', 'S', 'T', 'U', 'm', 'V', 'W', 'X', 'n', 'Y', 'Z', '0', 'o', 'p', 'q', 'r', 's', '1', '2', '3', 't', '4', '5', '6', 'u', '7', '8', '9', 'v', 'w', 'x', 'y', 'z'};
 		private char[] digitTable = new char[]{'0', '1', '2', ' ', '3', '4', '5', ' ', '6', '7', '8', ' ', '9'};
 		
-		internal FourStateReader(BitMatrix p, char encodation)
+		internal F04(BitMatrix p, char encodation)
 		{
 			this.pic = p;
 			this.encodation = encodation;
-			base.qz = 16;
+			base.ch = 16;
 		}
 		
-		override internal int GetLengthIndex(int charCode)
+		override internal int AonGa(int charCode)
 		{
 			if (charCode == 73 || charCode == 103 || charCode == 133)
 				return 8 + (charCode - 73) / 30;
 			return - 1;
 		}
 		
-		override internal bool SupportsRotation()
+		override internal bool K5h61Z()
 		{
 			return true;
 		}
 		
-		override internal double GetLowerBound()
+		override internal double Ye4Gy()
 		{
 			return 0.0;
 		}
 		
-		override internal double GetUpperBound()
+		override internal double cl()
 		{
 			return 0.0;
 		}
 		
-		override internal int DecodeRow(int lineIndex, int lineOffset, int count, int[] widths, int threshold, int option)
+		override internal int ck(int lineIndex, int lineOffset, int count, int[] widths, int threshold, int option)
 		{
 			int k;
 			int start = widths[0] == 0?3:1;
@@ -60,7 +66,7 @@ namespace NetCore21BarcodeReaderTrial.Support
 					forward = this.CheckStartPattern(widths, start);
 					if (forward > 0)
 					{
-						this.a(lineIndex, lineOffset, widths, start, 8, threshold, forward, true, option);
+						this.cj(lineIndex, lineOffset, widths, start, 8, threshold, forward, true, option);
 						if (sum < minModule)
 							minModule = sum / 8;
 					}
@@ -71,7 +77,7 @@ namespace NetCore21BarcodeReaderTrial.Support
 					int backward = this.CheckStartPattern(widths, start);
 					if (backward > 0)
 					{
-						this.a(lineIndex, lineOffset, widths, start, 9, threshold, backward, false, option);
+						this.cj(lineIndex, lineOffset, widths, start, 9, threshold, backward, false, option);
 					}
 				}
 				sum -= widths[start] + widths[start + 1];
@@ -81,15 +87,15 @@ namespace NetCore21BarcodeReaderTrial.Support
 			return minModule;
 		}
 		
-		override internal void DecodeBothSides(int index, int[] widths, ScanRow first, ScanRow second)
+		override internal void e2PVZ(int index, int[] widths, ScanRow first, ScanRow second)
 		{
-			int firstLevel = first.e(), secondLevel = second.e();
+			int firstLevel = first.f(), secondLevel = second.f();
 			int level = firstLevel;
 			bool sameLevel = firstLevel == secondLevel;
-			int angle = first.f();
+			int angle = first.btj();
 			bool vertical = angle == 90 || angle == 270;
-			BarcodeRegion firstRegion = first.q();
-			BarcodeRegion secondRegion = second.q();
+			BarcodeRegion firstRegion = first.btk();
+			BarcodeRegion secondRegion = second.btk();
 			this.ExpandRegions(firstRegion, secondRegion, angle);
 			int[] leftCounts, rightCounts = null;
 			if (vertical)
@@ -215,7 +221,7 @@ namespace NetCore21BarcodeReaderTrial.Support
 				}
 			}
 			
-			if (GetLengthIndex(barCount * 2 - 1) == - 1)
+			if (AonGa(barCount * 2 - 1) == - 1)
 				return ;
 			
 			int rightCount = 0;
@@ -261,7 +267,7 @@ namespace NetCore21BarcodeReaderTrial.Support
 				}
 			}
 			
-			if (GetLengthIndex(rightCount * 2 - 1) == - 1)
+			if (AonGa(rightCount * 2 - 1) == - 1)
 				return ;
 			
 			if (!(rightCount == barCount))
@@ -284,8 +290,8 @@ namespace NetCore21BarcodeReaderTrial.Support
 			string text = this.DecodeBars(bars);
 			if (text == null)
 				return ;
-			ArrayList results = this.l();
-			results.Add(new BarcodeResult(text, first, second, this.i()));
+			ArrayList results = this.cn();
+			results.Add(new BarcodeResult(text, first, second, this.cj()));
 		}
 		
 		private void ExpandRegions(BarcodeRegion firstRegion, BarcodeRegion secondRegion, int angle)
@@ -430,7 +436,7 @@ namespace NetCore21BarcodeReaderTrial.Support
 				symbols[pos] = bars[pos * 3 + 2] * 16 + bars[pos * 3 + 3] * 4 + bars[pos * 3 + 4];
 			}
 			ReedSolomonDecoder decoder = new ReedSolomonDecoder();
-			int corrected = decoder.a(symbols, symbolCount - 4, 4);
+			int corrected = decoder.zw(symbols, symbolCount - 4, 4);
 			if (corrected < 0)
 				return null;
 			if (corrected > 0)
@@ -546,7 +552,7 @@ namespace NetCore21BarcodeReaderTrial.Support
 			return 1;
 		}
 		
-		override internal string NormalizeText(string text)
+		override internal string fvNS5(string text)
 		{
 			return text;
 		}

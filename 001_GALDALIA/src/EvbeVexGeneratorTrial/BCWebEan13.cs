@@ -13,11 +13,11 @@ namespace GALDALIA.EvbeVexGeneratorTrial
 	[ToolboxBitmap(typeof(BCWebEan13), "logo.bmp")]
 	public class BCWebEan13 : WebControl
 	{
-		private Ean13.LinearType barcodeType;
+		private NetWinBarcodeGeneratorTrial.Ean13.LinearType barcodeType;
 		private string data;
 		private bool addCheckSum;
 		private bool resizeImage;
-		private Ean13.UnitofMeasurement uom;
+		private NetWinBarcodeGeneratorTrial.Ean13.UnitofMeasurement uom;
 		private float barWidth;
 		private float barHeight;
 		private float leftMargin;
@@ -25,7 +25,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial
 		private float topMargin;
 		private float bottomMargin;
 		private int resolution;
-		private Ean13.Rotation rotate;
+		private NetWinBarcodeGeneratorTrial.Ean13.Rotation rotate;
 		private float imageWidth;
 		private float imageHeight;
 		private Color backgroundColor;
@@ -40,11 +40,11 @@ namespace GALDALIA.EvbeVexGeneratorTrial
 		private float interGap;
 		private float wideNarrowRatio;
 		private bool showStartStopChar;
-		private Native.H01 bearerBars;
+		private NetWinBarcodeGeneratorTrial.Native.G02 bearerBars;
 		private float bearerBarWidth;
 		private bool processTilde;
-		private Native.H00 codabarStartChar;
-		private Native.H00 codabarStopChar;
+		private NetWinBarcodeGeneratorTrial.Native.G01 codabarStartChar;
+		private NetWinBarcodeGeneratorTrial.Native.G01 codabarStopChar;
 		private float barHeightRatio;
 		private Ean13.Ean13 barcode;
 		private string imagePage = "GALDALIA.EvbeVexGeneratorTrial.Ean13.aspx";
@@ -126,7 +126,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial
 			barcode.CBSC = codabarStartChar;
 			barcode.CBEC = codabarStopChar;
 			barcode.SetYRatio = barHeightRatio;
-			barcode.rv();
+			barcode.ApplySettings();
 			output.AddAttribute(HtmlTextWriterAttribute.Src, buildImageUrl(imagePage), false);
 		}
 
@@ -169,7 +169,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial
 
 		[Description("Specify what barcode type will be created.")]
 		[Category("Barcode General")]
-		public Ean13.LinearType SetType
+		public NetWinBarcodeGeneratorTrial.Ean13.LinearType SetType
 		{
 			get
 			{
@@ -239,7 +239,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial
 
 		[Description("Specify the unit of measurement for size settings.")]
 		[Category("Size Settings")]
-		public Ean13.UnitofMeasurement SetUOM
+		public NetWinBarcodeGeneratorTrial.Ean13.UnitofMeasurement SetUOM
 		{
 			get
 			{
@@ -351,7 +351,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial
 
 		[Description("Specify the rotation orientation of barcode image.")]
 		[Category("Size Settings")]
-		public Ean13.Rotation SetRotation
+		public NetWinBarcodeGeneratorTrial.Ean13.Rotation SetRotation
 		{
 			get
 			{

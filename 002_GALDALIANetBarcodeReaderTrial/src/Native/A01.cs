@@ -199,7 +199,6 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
                     }
                 }
             }
-#if PENDING_DECODERS // B04 (PDF417): not in the build yet
             if (this is B04)
             {
                 for (int k = 0; k < this.cc.Count; k += 1)
@@ -211,7 +210,6 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
                     }
                 }
             }
-#endif
         }
 
         internal void bri()

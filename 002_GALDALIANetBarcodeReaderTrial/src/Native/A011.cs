@@ -28,9 +28,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
             ArrayList decoders = new ArrayList();
             if (options.aeg)
             {
-#if PENDING_DECODERS // H06 (Code 128): not in the build yet
                 decoders.Add(new H06());
-#endif
             }
             if (options.aeh)
             {
@@ -80,15 +78,11 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
             }
             if (options.aep)
             {
-#if PENDING_DECODERS // B04 (PDF417): not in the build yet
                 decoders.Add(new B04());
-#endif
             }
             if (options.a)
             {
-#if PENDING_DECODERS // F03 (Code 93): not in the build yet
                 decoders.Add(new F03(options.F));
-#endif
             }
             if (options.A)
             {
@@ -108,9 +102,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
             }
             if (options.C)
             {
-#if PENDING_DECODERS // F04 (AusPost): not in the build yet
                 decoders.Add(new F04(this, 'N'));
-#endif
             }
             if (options.d)
             {
@@ -240,12 +232,10 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
                     decoder.cd = keptOthers;
                 }
                 decoder.brh();
-#if PENDING_DECODERS // B04 (PDF417): not in the build yet
                 if (decoder is B04)
                 {
                     ((B04)decoder).lh(this, history);
                 }
-#endif
                 decoder.cj(degree);
                 IEnumerator edgeEnumerator = decoder.brf().GetEnumerator();
                 while (edgeEnumerator.MoveNext())
@@ -264,13 +254,11 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
                                 var partner = (H02)obj4;
                                 if (!partner.aqi)
                                 {
-#if PENDING_DECODERS // B04 (PDF417): not in the build yet
                                     if (decoder is B04)
                                     {
                                         ((B04)decoder).e2PVZ(0, history, edge, partner);
                                     }
                                     else
-#endif
                                     {
                                         this.ScanBetweenEdges(decoder, edge, partner, history, 0);
                                         this.ScanBetweenEdges(decoder, edge, partner, history, 1);
@@ -615,11 +603,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
                     textBlock.e2PVZ(count, history, p1, p2);
                 }
             }
-#if PENDING_DECODERS // H06 (Code 128): not in the build yet
             if (textBlock is H06 || textBlock is I00)
-#else
-            if (textBlock is I00)
-#endif
             {
                 textBlock.e2PVZ(-1, null, p1, p2);
             }
@@ -1074,6 +1058,16 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
                 return 0;
             }
             return 1;
+        }
+
+        internal int a(int x, int y)
+        {
+            return gk(x, y);
+        }
+
+        internal int a(int xstart, int ystart, int xend, int yend, int[] Xlong, int maxValue, int minValue)
+        {
+            return gk(xstart, ystart, xend, yend, Xlong, maxValue, minValue);
         }
 
         internal int gk(int x, int y)

@@ -8,6 +8,10 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native {
 		internal int f2Crf { get { return fs; } set { fs = value; } }
 		internal int f2Del { get { return ft; } set { ft = value; } }
 		internal int f2BMB { get { return fu; } set { fu = value; } }
+		internal int mi { get { return fr; } set { fr = value; } }
+		internal int mj { get { return fs; } set { fs = value; } }
+		internal int mk { get { return ft; } set { ft = value; } }
+		internal int ml { get { return fu; } set { fu = value; } }
 		
 		/// <summary> Class constructor. </summary>
 		public A07() {

@@ -12,12 +12,12 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
 	{
 		private static bool globalFlag;
 		private E01 source;
-		private B01 reader;
+		private Supports.B01 reader;
 		private bool loaded;
 		private ArrayList pages;
-		private D03 document;
-		private D02 image;
-		private List<D02> images;
+		private Supports.D03 document;
+		private Supports.D02 image;
+		private List<Supports.D02> images;
 		internal static int ko(string path)
 		{
 			return -1;
@@ -77,7 +77,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
 		private B00()
 		{
 		}
-		internal B00(D02 coreImage)
+		internal B00(Supports.D02 coreImage)
 		{
 			image = coreImage;
 		}
@@ -87,7 +87,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
 			try
 			{
 				source = input;
-				reader = new B01();
+				reader = new Supports.B01();
 				reader.amp(source.ya());
 				loaded = false;
 			}
@@ -104,7 +104,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
 				throw new Exception("Cannot input NULL stream!");
 			}
 			source = input;
-			reader = new B01();
+			reader = new Supports.B01();
 			loaded = false;
 		}
 		internal int ko(E01 input)
@@ -114,29 +114,29 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
 				source.b(input.E());
 			}
 			int result = 0;
-			image = new D02();
-			document = new D03();
-			images = new List<D02>();
+			image = new Supports.D02();
+			document = new Supports.D03();
+			images = new List<Supports.D02>();
 			switch (source.E())
 			{
 			case 1:
-				result = G01.vm(image, reader);
+				result = Resources.G01.Decode(image, reader);
 				break;
 			case 2:
-				result = D01.vj(image, reader);
+				result = Resources.D01.Decode(image, reader);
 				break;
 			case 3:
-				result = A03.sg(image, reader);
+				result = Resources.A03.sg(image, reader);
 				break;
 			case 5:
-				result = B06.asl(images, reader);
+				result = Resources.B06.asl(images, reader);
 				break;
 			}
 			return result;
 		}
 		internal int bsg(string path)
 		{
-			int type = D04.vy(path);
+			int type = D04.GetFileType(path);
 			if (type == -1)
 			{
 				return -1;
@@ -154,7 +154,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
 				return 12;
 			}
 			int status = 0;
-			B01 writer = new B01();
+			Supports.B01 writer = new Supports.B01();
 			if (type == 5 || type == 8)
 			{
 				status = writer.amo(path);
@@ -191,7 +191,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
 			}
 			return status;
 		}
-		private int ko(B01 writer, int type)
+		private int ko(Supports.B01 writer, int type)
 		{
 			int result = 0;
 			try
@@ -202,13 +202,13 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
 					result = G02.atv(image, writer);
 					break;
 				case 2:
-					result = D06.aut(image, writer);
+					result = Resources.D06.aut(image, writer);
 					break;
 				case 3:
-					result = A011.atp(image, writer);
+					result = Resources.A011.rf(writer, new Supports.D05 { Header = image.aoj() }, image);
 					break;
 				case 5:
-					result = A09.px(image, writer);
+					result = Resources.A09.px(image, writer);
 					break;
 				}
 			}
@@ -234,11 +234,11 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
 				return new List<Bitmap>();
 			}
 			List<Bitmap> list = new List<Bitmap>();
-			using (List<D02>.Enumerator enumerator = images.GetEnumerator())
+			using (List<Supports.D02>.Enumerator enumerator = images.GetEnumerator())
 			{
 				while (enumerator.MoveNext())
 				{
-					D02 current = enumerator.Current;
+					Supports.D02 current = enumerator.Current;
 					Supports.B00 data = G02.atw(current);
 					if (data != null && data.MemStream != null)
 					{
@@ -256,14 +256,14 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
 			}
 			return pages.Count;
 		}
-		internal D03 CoreDocument
+		internal Supports.D03 CoreDocument
 		{
 			get
 			{
 				return document;
 			}
 		}
-		internal D02 CoreImage
+		internal Supports.D02 CoreImage
 		{
 			get
 			{

@@ -28,7 +28,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
 			this.values = new List<int>();
 		}
 
-		internal string GetName()
+		internal string ya()
 		{
 			return this.name;
 		}
@@ -38,12 +38,12 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
 			this.name = name;
 		}
 
-		internal int GetValue()
+		internal int E()
 		{
 			return this.value;
 		}
 
-		internal void SetValue(int value)
+		internal void b(int value)
 		{
 			this.value = value;
 		}

@@ -2,7 +2,10 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
 {
     /// <summary>
     /// Grey-level histogram of the sampled pixels (adx). The scanners count into adx until e()
-    /// closes it; e() then takes the threshold that best splits the levels into dark and light.
+    /// closes it; e() then takes the threshold that best splits the levels into dark and light
+    /// (Otsu's). That one threshold serves (B()) only when the two classes lie far apart and hold
+    /// most of the spread of the levels; in a photo, uneven lighting and noise spread the light
+    /// class, and the scanners then try the thresholds of aee() in turn.
     /// </summary>
     internal class F05
     {
@@ -10,8 +13,8 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
         private bool done;
         private bool usable;
         private int threshold;
-        private int darkest;
-        private int lightest;
+        private int darkLevel;
+        private int lightLevel;
 
         internal F05()
         {
@@ -45,19 +48,12 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
             done = true;
             long total = 0;
             long sum = 0;
-            darkest = -1;
+            double squares = 0;
             for (int i = 0; i < 256; i++)
             {
                 total += adx[i];
                 sum += (long)i * adx[i];
-                if (adx[i] > 0)
-                {
-                    if (darkest < 0)
-                    {
-                        darkest = i;
-                    }
-                    lightest = i;
-                }
+                squares += (double)i * i * adx[i];
             }
             long darkCount = 0;
             long darkSum = 0;
@@ -83,13 +79,16 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
                     first = t;
                     last = t;
                     contrast = lightMean - darkMean;
+                    darkLevel = (int)darkMean;
+                    lightLevel = (int)lightMean;
                 }
                 else if (between == best)
                 {
                     last = t;
                 }
             }
-            usable = best > 0 && contrast >= 40;
+            double spread = squares * total - (double)sum * sum;
+            usable = best > 0 && contrast >= 40 && best >= spread * 0.8;
             threshold = usable ? (first + last) / 2 + 1 : 128;
         }
 
@@ -103,16 +102,16 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
 
         /// <summary>
         /// Thresholds to try one after another when no single threshold splits the levels: a
-        /// quarter, half and three quarters of the way from the darkest to the lightest level.
+        /// quarter, half and three quarters of the way from the mean dark to the mean light level.
         /// </summary>
         internal int[] aee()
         {
-            if (darkest < 0)
+            if (lightLevel == 0)
             {
                 return new int[0];
             }
-            int range = lightest - darkest;
-            return new int[] { darkest + range / 4, darkest + range / 2, darkest + range * 3 / 4 };
+            int range = lightLevel - darkLevel;
+            return new int[] { darkLevel + range / 4, darkLevel + range / 2, darkLevel + range * 3 / 4 };
         }
     }
 }

@@ -110,7 +110,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
                 int i = code & 0x1ff80;
                 for (int i2 = i; i2 < conPref; i2 += 1 << 7)
                 {
-                    int j2 = J04.aki(i2);
+                    int j2 = HuffmanEncoder.BitReverse(i2);
                     tree[j2] = (short)((-treePtr << 4) | bitLength);
                     treePtr += 1 << (bitLength - 9);
                 }
@@ -122,7 +122,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
                 if (len != 0)
                 { // Fill in huffman table
                     code = nextCode[len];
-                    int dt = J04.aki(code);
+                    int dt = HuffmanEncoder.BitReverse(code);
                     if (len <= 9)
                     {
                         do
@@ -148,7 +148,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
             }
         }
       
-        internal int avj(E01 input)
+        internal int avj(Resources.E01 input)
         {
             int tempId;
             short entry;

@@ -360,7 +360,6 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
         private static List<Bitmap> LoadTiffPages(string fileName)
         {
             List<Bitmap> pages = new List<Bitmap>();
-#if TIFF_CODEC // Native.B00, the TIFF codec, is not in the build yet: until then no page is read here
             try
             {
                 B00 reader = B00.ko(fileName, 5);
@@ -380,7 +379,6 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
             {
                 pages = new List<Bitmap>();
             }
-#endif
             return pages;
         }
 

@@ -4,10 +4,10 @@ namespace GALDALIA.NetBarcodeReaderTrial.Resources
 {
     class A07
     {
-        internal int width;
-        internal int height;
-        internal int bitsPerPixel;
-        internal byte[] imageBytes;
-        internal Object img;
+        internal int mf;
+        internal int mg;
+        internal int mh;
+        internal byte[] mi;
+        internal Object mj;
     }
 }

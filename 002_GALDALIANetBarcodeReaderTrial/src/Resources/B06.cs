@@ -27,12 +27,12 @@ namespace GALDALIA.NetBarcodeReaderTrial.Resources
 		{
 		}
 
-		internal static int asl(List<D02> pages, B01 stream)
+		internal static int asl(List<Supports.D02> pages, Supports.B01 stream)
 		{
 			int result = 0;
 			for (int count = B06.asl(stream), index = 0; index < count; index++)
 			{
-				D02 page = new D02();
+				Supports.D02 page = new Supports.D02();
 				result = B06.asn(page, stream, index);
 				if (page != null)
 				{
@@ -42,13 +42,13 @@ namespace GALDALIA.NetBarcodeReaderTrial.Resources
 			return result;
 		}
 
-		internal static int asm(D02 page, B01 stream)
+		internal static int asm(Supports.D02 page, Supports.B01 stream)
 		{
 			int result = B06.asn(page, stream, 0);
 			return result;
 		}
 
-		internal static int asl(B01 stream)
+		internal static int asl(Supports.B01 stream)
 		{
 			L01 info = new L01();
 			info.rj = null;
@@ -95,7 +95,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Resources
 			return pageCount;
 		}
 
-		internal static int asn(D02 page, B01 stream, int pageIndex)
+		internal static int asn(Supports.D02 page, Supports.B01 stream, int pageIndex)
 		{
 			int target = 0;
 			L01 info = new L01();
@@ -198,13 +198,13 @@ namespace GALDALIA.NetBarcodeReaderTrial.Resources
 					}
 				}
 			}
-			D05 image = new D05();
+			Supports.D05 image = new Supports.D05();
 			if (image == null)
 			{
 				info.rj = null;
 				return 12;
 			}
-			image.Header = new D01();
+			image.Header = new Supports.D01();
 			if (image.Header == null)
 			{
 				return -1;
@@ -212,10 +212,10 @@ namespace GALDALIA.NetBarcodeReaderTrial.Resources
 			B06.FillHeader(info, image.Header);
 			if (image.Header.ani < 24)
 			{
-				image.ColorTable = new D04[1 << image.Header.ani];
+				image.ColorTable = new Supports.D04[1 << image.Header.ani];
 				for (int j = 0; j < image.ColorTable.Length; j++)
 				{
-					image.ColorTable[j] = new D04();
+					image.ColorTable[j] = new Supports.D04();
 				}
 			}
 			if (info.A != 0 && info.a == 3)
@@ -224,11 +224,11 @@ namespace GALDALIA.NetBarcodeReaderTrial.Resources
 			}
 			else if (info.rt == 4 && info.ru == 1)
 			{
-				D00.amu(image);
+				Supports.D00.amu(image);
 			}
 			else if (image.Header.ani < 24)
 			{
-				D00.amv(image);
+				Supports.D00.amv(image);
 			}
 			if (info.ru == 2 && image.Header.ani == 4)
 			{
@@ -449,7 +449,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Resources
 			}
 		}
 
-		private static int ParseTags(B00[] entries, L01 info, short byteOrder, int count, B01 stream)
+		private static int ParseTags(B00[] entries, L01 info, short byteOrder, int count, Supports.B01 stream)
 		{
 			int resolutionUnit = 0;
 			info.rn = 0;
@@ -681,7 +681,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Resources
 			return 0;
 		}
 
-		private static int ReadTagValue(B00 entry, short byteOrder, B01 stream, L01 info)
+		private static int ReadTagValue(B00 entry, short byteOrder, Supports.B01 stream, L01 info)
 		{
 			switch (entry.ait)
 			{
@@ -736,7 +736,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Resources
 			return 0;
 		}
 
-		private static void FillHeader(L01 info, D01 header)
+		private static void FillHeader(L01 info, Supports.D01 header)
 		{
 			if (info.rn == 0 && info.ro == 1728)
 			{
@@ -792,15 +792,15 @@ namespace GALDALIA.NetBarcodeReaderTrial.Resources
 			{
 				header.ani = 24;
 			}
-			header.n = (uint)(D00.amu((int)header.L, (int)((short)header.ani)) * (long)header.m);
+			header.n = (uint)(Supports.D00.amu((int)header.L, (int)((short)header.ani)) * (long)header.m);
 			header.N = (uint)info.b;
 			header.o = (uint)info.B;
 			header.O = 0u;
 			header.p = 0u;
-			info.h = D00.amu((int)header.L, (int)header.ani);
+			info.h = Supports.D00.amu((int)header.L, (int)header.ani);
 		}
 
-		private static int SeekStrip(B01 stream, int strip, L01 info)
+		private static int SeekStrip(Supports.B01 stream, int strip, L01 info)
 		{
 			if (info.H != 0)
 			{
@@ -859,7 +859,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Resources
 			return offset;
 		}
 
-		private static int ReadUncompressed(L01 info, B01 stream, D02 page)
+		private static int ReadUncompressed(L01 info, Supports.B01 stream, Supports.D02 page)
 		{
 			int rowBytes = 0;
 			int passes;
@@ -986,7 +986,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Resources
 			return 0;
 		}
 
-		private static int ReadDeflate(L01 info, B01 stream, D02 page)
+		private static int ReadDeflate(L01 info, Supports.B01 stream, Supports.D02 page)
 		{
 			int[] consumed = new int[1];
 			F01 inflater = new F01();
@@ -1087,7 +1087,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Resources
 			return 0;
 		}
 
-		private static int ReadPackBits(L01 info, B01 stream, D02 page)
+		private static int ReadPackBits(L01 info, Supports.B01 stream, Supports.D02 page)
 		{
 			int readSize = 0;
 			byte[] buffer = new byte[300200];
@@ -1194,7 +1194,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Resources
 			return 0;
 		}
 
-		private static int ReadFax(L01 info, B01 stream, int compression, D02 page)
+		private static int ReadFax(L01 info, Supports.B01 stream, int compression, Supports.D02 page)
 		{
 			byte[] buffer = new byte[300300];
 			if (buffer == null)
@@ -1250,7 +1250,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Resources
 			return result;
 		}
 
-		private static int ReadLzw(L01 info, B01 stream, D02 page)
+		private static int ReadLzw(L01 info, Supports.B01 stream, Supports.D02 page)
 		{
 			byte[] buffer = new byte[301000];
 			if (buffer == null)
@@ -1330,7 +1330,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Resources
 			return 0;
 		}
 
-		private static int ReadOldJpeg(L01 info, B01 stream, D02 page, int byteOrder)
+		private static int ReadOldJpeg(L01 info, Supports.B01 stream, Supports.D02 page, int byteOrder)
 		{
 			int stripCount = (info.rn + info.rp - 1) / info.rp;
 			int[] byteCounts = new int[stripCount * 4 + 1000];
@@ -1389,7 +1389,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Resources
 			return 0;
 		}
 
-		internal static int asl(byte[] row, int rowIndex, int stride, D02 page, L01 info)
+		internal static int asl(byte[] row, int rowIndex, int stride, Supports.D02 page, L01 info)
 		{
 			if (info.rv == 2 || info.rv == 3 || info.rv == 4 || info.rv == 45)
 			{
@@ -1794,7 +1794,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Resources
 			return page.aom(row, rowIndex, info.h);
 		}
 
-		private static int ReadColorMap(int offset, D05 image, B01 stream, L01 info)
+		private static int ReadColorMap(int offset, Supports.D05 image, Supports.B01 stream, L01 info)
 		{
 			if (info.D != 0)
 			{
@@ -1887,7 +1887,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Resources
 			return width;
 		}
 
-		internal static int asn(B01 stream)
+		internal static int asn(Supports.B01 stream)
 		{
 			A08 header = new A08();
 			L01 info = new L01();
@@ -2101,7 +2101,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Resources
 			data[offset] = (byte)(int)(blue * 255.0);
 		}
 
-		private static int ReadOrientation(B01 stream)
+		private static int ReadOrientation(Supports.B01 stream)
 		{
 			int angle = 0;
 			A08 header = new A08();
@@ -2162,7 +2162,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Resources
 			return angle;
 		}
 
-		private static int FindTag(B01 stream, int tag, int[] value, byte[] data, int maxLength, int directoryIndex)
+		private static int FindTag(Supports.B01 stream, int tag, int[] value, byte[] data, int maxLength, int directoryIndex)
 		{
 			A08 header = new A08();
 			L01 info = new L01();
@@ -2259,7 +2259,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Resources
 			return -31;
 		}
 
-		internal static int asl(B01 stream, B00[] entries, int count)
+		internal static int asl(Supports.B01 stream, B00[] entries, int count)
 		{
 			for (int i = 0; i < count; i++)
 			{
@@ -2268,7 +2268,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Resources
 			return 0;
 		}
 
-		private static void ReadEntry(B01 stream, B00 entry)
+		private static void ReadEntry(Supports.B01 stream, B00 entry)
 		{
 			entry.ais = stream.btc();
 			entry.ait = stream.btc();
@@ -2285,7 +2285,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Resources
 			return (short)(value >> 8 & 255 | value << 8);
 		}
 
-		private static byte[] ExtractDirectory(B01 stream, int directoryIndex, int[] status)
+		private static byte[] ExtractDirectory(Supports.B01 stream, int directoryIndex, int[] status)
 		{
 			int[] byteCounts = null;
 			int[] offsets = null;
@@ -2623,7 +2623,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Resources
 			return output;
 		}
 
-		private static int RelocateAndWrite(B01 stream, byte[] data)
+		private static int RelocateAndWrite(Supports.B01 stream, byte[] data)
 		{
 			A08 header = new A08();
 			header.pk = 0;

@@ -8,7 +8,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Resources {
                   private static int clearCode = 256;
                   internal C00() {
                   }
-                  internal static int Decode(B01 reader, byte[] input, int row, int rowSize, byte[] output, int rowCount, D02 target, L01 table) {
+                  internal static int arx(Supports.B01 reader, byte[] input, int row, int rowSize, byte[] output, int rowCount, Supports.D02 target, L01 table) {
                            byte first = 0;
                            D00 state = new D00();
                            int startRow = row;
@@ -133,13 +133,13 @@ namespace GALDALIA.NetBarcodeReaderTrial.Resources {
                                     }
                            }
                   }
-                  private static int FillRemaining(byte[] output, int row, int startRow, int rowCount, D02 target, L01 table) {
+                  private static int FillRemaining(byte[] output, int row, int startRow, int rowCount, Supports.D02 target, L01 table) {
                            while (row - startRow < rowCount) {
                                     B06.asl(output, row++, (short) 0, target, table);
                            }
                            return -3;
                   }
-                  private static int ReadCode(B01 reader, byte[] input, D00 state) {
+                  private static int ReadCode(Supports.B01 reader, byte[] input, D00 state) {
                            int fullRead,
                            pairRead,
                            singleRead;
@@ -191,7 +191,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Resources {
                            state.ka -= state.kc;
                            return code;
                   }
-                  internal static int InitTable(L01 table) {
+                  internal static int arx(L01 table) {
                            table.rw = new L00[4097];
                            if (table.rw == null) {
                                     return -1;

@@ -51,7 +51,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Resources
 
 		internal B03 CurrentComponent;
 
-		internal GALDALIA.NetBarcodeReaderTrial.Supports.BinaryFile Reader;
+		internal GALDALIA.NetBarcodeReaderTrial.Supports.B01 Reader;
 
 		internal byte[] Data;
 

@@ -66,7 +66,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Resources
         /// 
         /// Return the number of bytes copied
         /// </summary>
-        internal int CopyStored(StreamManipulator input, int bytes)
+        internal int CopyStored(E01 input, int bytes)
         {
             bytes = Math.Min(Math.Min(bytes, WSIZE - windowUsed), input.AvailableBytes);
             int copied;

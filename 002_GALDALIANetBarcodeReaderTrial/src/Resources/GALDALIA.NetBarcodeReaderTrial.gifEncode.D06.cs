@@ -96,23 +96,23 @@ namespace GALDALIA.NetBarcodeReaderTrial.Resources
 
             writer.amn((byte)0x2c);
             D02 gifImageDescriptor = new D02();
-            gifImageDescriptor.xr = 0;
-            gifImageDescriptor.xs = 0;
-            gifImageDescriptor.xt = (short)temp1.L;
-            gifImageDescriptor.xu = (short)temp1.m;
+            gifImageDescriptor.Left = 0;
+            gifImageDescriptor.Top = 0;
+            gifImageDescriptor.Width = (short)temp1.L;
+            gifImageDescriptor.Height = (short)temp1.m;
             if (temp1.ani == 1)
-                gifImageDescriptor.xv = 0x0807;
+                gifImageDescriptor.Flags = 0x0807;
             else
-                gifImageDescriptor.xv = (short)((temp1.ani - 1) | (temp1.ani << 8));
+                gifImageDescriptor.Flags = (short)((temp1.ani - 1) | (temp1.ani << 8));
 
             // we need to save this value for later
-            short PACKED_FIELDS = gifImageDescriptor.xv;
+            short PACKED_FIELDS = gifImageDescriptor.Flags;
 
-            writer.amn(gifImageDescriptor.xr, false);
-            writer.amn(gifImageDescriptor.xs, false);
-            writer.amn(gifImageDescriptor.xt, false);
-            writer.amn(gifImageDescriptor.xu, false);
-            writer.amn(gifImageDescriptor.xv, false);
+            writer.amn(gifImageDescriptor.Left, false);
+            writer.amn(gifImageDescriptor.Top, false);
+            writer.amn(gifImageDescriptor.Width, false);
+            writer.amn(gifImageDescriptor.Height, false);
+            writer.amn(gifImageDescriptor.Flags, false);
 
             int iRetNum = WriteImageData(sourceBitmap, writer, (int)temp1.L, (int)temp1.m, PACKED_FIELDS);
             if (iRetNum < 0)

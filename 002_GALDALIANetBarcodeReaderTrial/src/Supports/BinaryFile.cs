@@ -7,7 +7,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Supports
 	/// Wraps a FileStream and keeps its own position; every read seeks there first. Errors are
 	/// caught: callers check the return value or ResultState, which is -1 after a failure.
 	/// </summary>
-	internal class BinaryFile
+	internal class B01
 	{ 
 		private System.IO.FileStream fileStream;
 		private long fileLength;
@@ -16,7 +16,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Supports
 		/// <summary>
 		/// Returns 0 when no file is open or the length cannot be read.
 		/// </summary>
-		internal int GetStreamLength()
+		internal int j()
 		{
 			int result = 0;
 			try
@@ -35,12 +35,12 @@ namespace GALDALIA.NetBarcodeReaderTrial.Supports
 		/// Seek and Skip only move the stored position. Nothing is checked against the file length
 		/// here.
 		/// </summary>
-		internal int Seek(long offset)
+		internal int amn(long offset)
 		{
 			this.position = offset;
 			return (int)this.position;
 		}
-		internal int Skip(long count)
+		internal int amo(long count)
 		{
 			this.position += count;
 			return (int)this.position;
@@ -49,10 +49,10 @@ namespace GALDALIA.NetBarcodeReaderTrial.Supports
 		{
 			// Offset 0 lands on the last byte, e.g. 99 in a 100-byte file. Overflow throws
 			// OverflowException.
-			this.position = checked(this.GetStreamLength() + offset - 1L);
+			this.position = checked(this.j() + offset - 1L);
 			return (int)this.position;
 		}
-		internal byte ReadByte()
+		internal byte amn()
 		{
 			byte result = 0;
 			try
@@ -85,11 +85,11 @@ namespace GALDALIA.NetBarcodeReaderTrial.Supports
 		/// <summary>
 		/// Multi-byte reads and writes without a flag are big-endian.
 		/// </summary>
-		internal ushort ReadUInt16()
+		internal ushort btb()
 		{
-			return this.ReadUInt16(true);
+			return this.amn(true);
 		}
-		internal ushort ReadUInt16(bool bigEndian)
+		internal ushort amn(bool bigEndian)
 		{
 			ushort result = 0;
 			try
@@ -132,11 +132,11 @@ namespace GALDALIA.NetBarcodeReaderTrial.Supports
 				return result;
 			}
 		}
-		internal short ReadInt16()
+		internal short btc()
 		{
-			return this.ReadInt16(true);
+			return this.bte(true);
 		}
-		internal short ReadInt16(bool bigEndian)
+		internal short bte(bool bigEndian)
 		{
 			short result = 0;
 			try
@@ -178,9 +178,9 @@ namespace GALDALIA.NetBarcodeReaderTrial.Supports
 		}
 		internal uint ReadUInt32()
 		{
-			return this.ReadUInt32(true);
+			return this.btf(true);
 		}
-		internal uint ReadUInt32(bool bigEndian)
+		internal uint btf(bool bigEndian)
 		{
 			uint result = 0u;
 			try
@@ -228,11 +228,11 @@ namespace GALDALIA.NetBarcodeReaderTrial.Supports
 				return result;
 			}
 		}
-		internal int ReadInt32()
+		internal int J()
 		{
-			return this.ReadInt32(true);
+			return this.btg(true);
 		}
-		internal int ReadInt32(bool bigEndian)
+		internal int btg(bool bigEndian)
 		{
 			int result = 0;
 			try
@@ -280,7 +280,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Supports
 				return result;
 			}
 		}
-		internal int Read(byte[] buffer, int offset, int count)
+		internal int amq(byte[] buffer, int offset, int count)
 		{
 			int result;
 			try
@@ -316,7 +316,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Supports
 		/// <summary>
 		/// Returns the bytes written, 1, or 0 on failure. Success sets ResultState to 0.
 		/// </summary>
-		internal byte Write(byte value)
+		internal byte amn(byte value)
 		{
 			try
 			{
@@ -338,14 +338,14 @@ namespace GALDALIA.NetBarcodeReaderTrial.Supports
 				return 1;
 			}
 		}
-		internal int Write(ushort value)
+		internal int amn(ushort value)
 		{
-			return this.Write(value, true);
+			return this.amn(value, true);
 		}
 		/// <summary>
 		/// Big-endian writes the high byte first: 0x1234 becomes 12 34.
 		/// </summary>
-		internal int Write(ushort value, bool bigEndian)
+		internal int amn(ushort value, bool bigEndian)
 		{
 			try
 			{
@@ -376,11 +376,11 @@ namespace GALDALIA.NetBarcodeReaderTrial.Supports
 				return 2;
 			}
 		}
-		internal int Write(short value)
+		internal int amn(short value)
 		{
-			return this.Write(value, true);
+			return this.amn(value, true);
 		}
-		internal int Write(short value, bool bigEndian)
+		internal int amn(short value, bool bigEndian)
 		{
 			try
 			{
@@ -411,11 +411,11 @@ namespace GALDALIA.NetBarcodeReaderTrial.Supports
 				return 2;
 			}
 		}
-		internal int Write(uint value)
+		internal int amn(uint value)
 		{
-			return this.Write(value, true);
+			return this.amn(value, true);
 		}
-		internal int Write(uint value, bool bigEndian)
+		internal int amn(uint value, bool bigEndian)
 		{
 			try
 			{
@@ -453,11 +453,11 @@ namespace GALDALIA.NetBarcodeReaderTrial.Supports
 		/// <summary>
 		/// The name differs from the other overloads; it writes big-endian.
 		/// </summary>
-		internal int WriteInt32(int value)
+		internal int amr(int value)
 		{
-			return this.Write(value, true);
+			return this.amn(value, true);
 		}
-		internal int Write(int value, bool bigEndian)
+		internal int amn(int value, bool bigEndian)
 		{
 			try
 			{
@@ -495,7 +495,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Supports
 		/// <summary>
 		/// Length grows when the position passes it.
 		/// </summary>
-		internal int Write(byte[] buffer, int offset, int count)
+		internal int amr(byte[] buffer, int offset, int count)
 		{
 			try
 			{
@@ -521,7 +521,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Supports
 		/// <summary>
 		/// 1 when the file exists; -1 when it does not, the path is null, or the check throws.
 		/// </summary>
-		internal int Exists(string path)
+		internal int amo(string path)
 		{
 			if (path == null)
 			{
@@ -543,7 +543,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Supports
 		/// <summary>
 		/// Length comes from FileInfo before opening. Returns 0 on success and -1 on failure.
 		/// </summary>
-		internal int OpenRead(string path)
+		internal int amp(string path)
 		{
 			if (path == null)
 			{
@@ -567,7 +567,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Supports
 		/// <summary>
 		/// An existing file is deleted first so the new one starts empty.
 		/// </summary>
-		internal int Create(string path)
+		internal int ams(string path)
 		{
 			if (path == null)
 			{
@@ -594,7 +594,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Supports
 		/// A missing file makes FileInfo.Length throw FileNotFoundException, so this returns -1 and
 		/// creates nothing.
 		/// </summary>
-		internal int OpenReadWrite(string path)
+		internal int amt(string path)
 		{
 			if (path == null)
 			{
@@ -618,7 +618,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Supports
 		/// <summary>
 		/// Returns 0 even when closing fails.
 		/// </summary>
-		internal int Close()
+		internal int k()
 		{
 			try
 			{
@@ -653,7 +653,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Supports
 				return this.resultState;
 			}
 		}
-		internal BinaryFile()
+		internal B01()
 		{
 			this.fileStream = null;
 		}

@@ -1,13 +1,13 @@
 using System.Drawing.Imaging;
 namespace GALDALIA.NetBarcodeReaderTrial.Supports
 {
-	internal class BitmapHelper
+	internal class D00
 	{
 		/// <summary>
 		/// Row size in bytes, padded to a multiple of 4. Bit counts not listed, such as 8, use one
 		/// byte per pixel. Width 10 gives 2 then 4 at 1 bit, and 30 then 32 at 24 bits.
 		/// </summary>
-		internal static int GetStride(int width, int bitCount)
+		internal static int amu(int width, int bitCount)
 		{
 			int result = width;
 			if (bitCount == 1)
@@ -40,9 +40,9 @@ namespace GALDALIA.NetBarcodeReaderTrial.Supports
 		/// 1-bit images get black and white. Any other bit count fills 256 entries with gray i in
 		/// entry i, so ColorTable needs 256 slots.
 		/// </summary>
-		internal static void SetGrayscalePalette(D05 bitmap)
+		internal static void amv(D05 bitmap)
 		{
-			if (unchecked(bitmap.Header.BitCount) == 1)
+			if (unchecked(bitmap.Header.ani) == 1)
 			{
 				bitmap.ColorTable[0].avc = 0;
 				bitmap.ColorTable[0].avb = 0;
@@ -72,9 +72,9 @@ namespace GALDALIA.NetBarcodeReaderTrial.Supports
 		/// Entries 0-7 use 200 and entries 8-15 use 255 for each set bit: bit 2 sets avc, bit 1
 		/// avb, bit 0 ava. Entry 12 gives avc 255 and 0 elsewhere.
 		/// </summary>
-		internal static void SetBasicPalette(D05 bitmap)
+		internal static void amu(D05 bitmap)
 		{
-			if (unchecked(bitmap.Header.BitCount) == 1)
+			if (unchecked(bitmap.Header.ani) == 1)
 			{
 				bitmap.ColorTable[0].avc = 0;
 				bitmap.ColorTable[0].avb = 0;
@@ -150,14 +150,14 @@ namespace GALDALIA.NetBarcodeReaderTrial.Supports
 		/// <summary>
 		/// Four bytes per entry: 8 bits gives 1&lt;&lt;10 = 1024 and 1 bit gives 8.
 		/// </summary>
-		internal static int GetPaletteSize(BitmapInfoHeader header)
+		internal static int GetPaletteSize(D01 header)
 		{
 			int result;
-			if (header.BitCount <= 8)
+			if (header.ani <= 8)
 			{
-				result = 1 << header.BitCount + 2;
+				result = 1 << header.ani + 2;
 			}
-			else if (header.BitCount == 16)
+			else if (header.ani == 16)
 			{
 				result = 1024;
 			}

@@ -1,6 +1,6 @@
 namespace GALDALIA.NetBarcodeReaderTrial.Supports
 {
-	internal class BitmapInfoHeader
+	internal class D01
 	{
 		/// <summary>
 		/// The header version is told apart by its Size field, using these values.
@@ -73,50 +73,50 @@ namespace GALDALIA.NetBarcodeReaderTrial.Supports
 
 		internal const uint PixelFormat64bppPArgb = 1851406u;
 
-		internal uint Size;
+		internal uint l;
 
-		internal uint Width;
+		internal uint L;
 
-		internal uint Height;
+		internal uint m;
 
-		internal ushort Planes;
+		internal ushort anh;
 
-		internal ushort BitCount;
+		internal ushort ani;
 
-		internal uint Compression;
+		internal uint M;
 
-		internal uint SizeImage;
+		internal uint n;
 
-		internal uint XPelsPerMeter;
+		internal uint N;
 
-		internal uint YPelsPerMeter;
+		internal uint o;
 
-		internal uint ColorsUsed;
+		internal uint O;
 
-		internal uint ColorsImportant;
-		internal BitmapInfoHeader()
+		internal uint p;
+		internal D01()
 		{
 		}
 		/// <summary>
 		/// All fields are value types, so the copy shares nothing with the original.
 		/// </summary>
-		internal BitmapInfoHeader Clone()
+		internal D01 anj()
 		{
 			checked
 			{
-				return new BitmapInfoHeader
+				return new D01
 				{
-					Size = this.Size,
-					Width = this.Width,
-					Height = this.Height,
-					Planes = this.Planes,
-					BitCount = this.BitCount,
-					Compression = this.Compression,
-					SizeImage = this.SizeImage,
-					XPelsPerMeter = this.XPelsPerMeter,
-					YPelsPerMeter = this.YPelsPerMeter,
-					ColorsUsed = this.ColorsUsed,
-					ColorsImportant = this.ColorsImportant
+					l = this.l,
+					L = this.L,
+					m = this.m,
+					anh = this.anh,
+					ani = this.ani,
+					M = this.M,
+					n = this.n,
+					N = this.N,
+					o = this.o,
+					O = this.O,
+					p = this.p
 				};
 			}
 		}

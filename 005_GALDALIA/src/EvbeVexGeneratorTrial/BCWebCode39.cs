@@ -9,6 +9,7 @@ using System.Collections.Specialized;
 using GALDALIA.EvbeVexGeneratorTrial.Resources;
 using GALDALIA.EvbeVexGeneratorTrial.Supports;
 using GALDALIA.EvbeVexGeneratorTrial.Code39;
+using GALDALIA.NetWinBarcodeGeneratorTrial.Code39;
 
 namespace GALDALIA.EvbeVexGeneratorTrial
 {
@@ -42,11 +43,11 @@ namespace GALDALIA.EvbeVexGeneratorTrial
         private float m_intercharGap;
         private float m_n;
         private bool m_showStartStopChar;
-        private Native.H01 m_ZIF;
+        private NetWinBarcodeGeneratorTrial.Native.G02 m_ZIF;
         private float m_bearerBarWidth;
         private bool m_processTilde;
-        private Native.H00 m_CBSC;
-        private Native.H00 m_CBEC;
+        private NetWinBarcodeGeneratorTrial.Native.G01 m_CBSC;
+        private NetWinBarcodeGeneratorTrial.Native.G01 m_CBEC;
         private float m_barHeightRatio;
 
         private string m_SelfURLName = "GALDALIA.EvbeVexGeneratorTrial.Code39.aspx";
@@ -133,7 +134,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial
             m_code39.CBEC = m_CBEC;
             m_code39.SetYRatio = m_barHeightRatio;
 
-            m_code39.rv();
+            m_code39.ApplySettings();
 
             output.AddAttribute(HtmlTextWriterAttribute.Src, GetResourceUrl(m_SelfURLName), false);
         }

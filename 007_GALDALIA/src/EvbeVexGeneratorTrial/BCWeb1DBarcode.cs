@@ -5,7 +5,8 @@ namespace GALDALIA.EvbeVexGeneratorTrial
     using System.Drawing;
     using System.Web.UI;
 
-    using GALDALIA.EvbeVexGeneratorTrial.All;
+    using GALDALIA.NetWinBarcodeGeneratorTrial.All;
+    using All = GALDALIA.NetWinBarcodeGeneratorTrial.All;
 
     /// <summary>
     /// Asp.Net server control used to represent the one dimensional barcode.
@@ -113,7 +114,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial
             this.barcode.SetYRatio = barHeightRatio;
             // Called after all setters and before the URL is built; the parameters read below
             // depend on it having run.
-            this.barcode.sr();
+            this.barcode.ApplySettings();
             // The src value is written unencoded because each parameter value was already
             // URL-encoded when the query was built.
             output.AddAttribute(HtmlTextWriterAttribute.Src, BuildImageUrl(imageHandlerUrl), false);

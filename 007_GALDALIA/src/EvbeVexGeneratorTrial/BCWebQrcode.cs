@@ -8,7 +8,7 @@ using System.Collections.Specialized;
 using System.Text;
 using System.Web;
 using System.Web.UI.WebControls;
-using GALDALIA.EvbeVexGeneratorTrial.All;
+using GALDALIA.NetWinBarcodeGeneratorTrial.All;
 
 namespace GALDALIA.EvbeVexGeneratorTrial
 {
@@ -94,7 +94,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial
 		protected override void AddAttributesToRender(HtmlTextWriter output)
 		{						
             // The setters in this control do no checks, so an out-of-range value is first seen by
-            // checkProperty below.
+            // ApplySettings below.
             mQrcode.SetData = this.mData;
             mQrcode.ApplyTilde = mApplyTilde;
             mQrcode.SetEncodingMode= this.mEncodingMode;
@@ -122,7 +122,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial
          
             // Must run after every assignment above so it validates the full set of settings, and
             // before the URL is built, because the query string is read from mQrcode's state.
-            mQrcode.checkProperty();
+            mQrcode.ApplySettings();
 
             // false stops the writer from HTML-encoding the URL; the values in it are already
             // URL-encoded by getParameterStr.
@@ -255,7 +255,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial
                 return this.mECI;
             }
 
-            // Not range-checked here; checkProperty sees the value at render time.
+            // Not range-checked here; ApplySettings sees the value at render time.
             set
             {
                 this.mECI = value;
@@ -512,7 +512,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial
                 return this.mResolution;
             }
 
-            // Not validated here; zero or negative values reach checkProperty unchanged.
+            // Not validated here; zero or negative values reach ApplySettings unchanged.
             set
             {
                 this.mResolution = value;

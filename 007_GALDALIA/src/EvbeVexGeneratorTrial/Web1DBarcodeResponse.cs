@@ -6,7 +6,7 @@ using System.Web;
 using System.Web.SessionState;
 using System.Windows.Forms;
 
-using GALDALIA.EvbeVexGeneratorTrial.All;
+using GALDALIA.NetWinBarcodeGeneratorTrial.All;
 
 namespace GALDALIA.EvbeVexGeneratorTrial
 {

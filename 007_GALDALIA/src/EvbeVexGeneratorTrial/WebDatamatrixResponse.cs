@@ -1,7 +1,7 @@
 using System.Collections.Specialized;
 using System.Web;
 using System.IO;
-using GALDALIA.EvbeVexGeneratorTrial.All;
+using GALDALIA.NetWinBarcodeGeneratorTrial.All;
 
 namespace GALDALIA.EvbeVexGeneratorTrial
 {

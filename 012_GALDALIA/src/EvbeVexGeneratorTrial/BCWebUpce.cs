@@ -6,9 +6,9 @@ using System.Collections.Specialized;
 namespace GALDALIA.EvbeVexGeneratorTrial
 {
 	using UpceBarcode = GALDALIA.EvbeVexGeneratorTrial.Upce.Upce;
-	using Rotation = GALDALIA.EvbeVexGeneratorTrial.Upce.Rotation;
-	using LinearType = GALDALIA.EvbeVexGeneratorTrial.Upce.LinearType;
-	using UnitofMeasurement = GALDALIA.EvbeVexGeneratorTrial.Upce.UnitofMeasurement;
+	using Rotation = GALDALIA.NetWinBarcodeGeneratorTrial.Upce.Rotation;
+	using LinearType = GALDALIA.NetWinBarcodeGeneratorTrial.Upce.LinearType;
+	using UnitofMeasurement = GALDALIA.NetWinBarcodeGeneratorTrial.Upce.UnitofMeasurement;
 
 	using System.Web;
 	using System.Web.UI;
@@ -47,11 +47,11 @@ namespace GALDALIA.EvbeVexGeneratorTrial
         private float interGap;
         private float wideToNarrowRatio;
         private bool showStartStopChars;
-        private Native.H01 bearerBars;
+        private NetWinBarcodeGeneratorTrial.Native.G02 bearerBars;
         private float bearerBarWidth;
         private bool processTilde;
-        private Native.H00 codabarStartChar;
-        private Native.H00 codabarStopChar;
+        private NetWinBarcodeGeneratorTrial.Native.G01 codabarStartChar;
+        private NetWinBarcodeGeneratorTrial.Native.G01 codabarStopChar;
         private float barHeightRatio;
 
         private UpceBarcode barcode;
@@ -135,7 +135,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial
             barcode.CBEC = codabarStopChar;
             barcode.SetYRatio = barHeightRatio;
 
-            barcode.rv();
+            barcode.MakeInner();
 
             output.AddAttribute(HtmlTextWriterAttribute.Src, buildImageUrl(imageHandlerUrl), false);
         }

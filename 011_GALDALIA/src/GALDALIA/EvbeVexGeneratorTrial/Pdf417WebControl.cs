@@ -5,7 +5,7 @@ using System.Drawing.Imaging;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using GALDALIA.EvbeVexGeneratorTrial.Pdf417;
+using Pdf417 = GALDALIA.NetWinBarcodeGeneratorTrial.Pdf417;
 using GALDALIA.EvbeVexGeneratorTrial;
 using GALDALIA.EvbeVexGeneratorTrial.Supports;
 using GALDALIA.EvbeVexGeneratorTrial.Native;
@@ -97,7 +97,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial
             _pdf417.SetHeight = _height;
             _pdf417.SetBackgroundColor = _bgColor;
             _pdf417.SetModuleColor = _moduleColor;
-            _pdf417.amk();
+            _pdf417.BuildEngine();
             output.AddAttribute(HtmlTextWriterAttribute.Src,
                 addParamsIfSet(_handlerName), false);
         }

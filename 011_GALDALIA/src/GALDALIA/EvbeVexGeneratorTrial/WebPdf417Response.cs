@@ -1,6 +1,7 @@
 using System.Web;
 using System.Collections.Specialized;
-using GALDALIA.EvbeVexGeneratorTrial.Pdf417;
+using Pdf417 = GALDALIA.NetWinBarcodeGeneratorTrial.Pdf417;
+using GALDALIA.NetWinBarcodeGeneratorTrial.Pdf417;
 using System.IO;
 
 namespace GALDALIA.EvbeVexGeneratorTrial

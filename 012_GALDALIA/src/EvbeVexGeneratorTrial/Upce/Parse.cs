@@ -1,6 +1,6 @@
 using System;
 using GALDALIA.EvbeVexGeneratorTrial.Native;
-using GALDALIA.EvbeVexGeneratorTrial.Supports;
+using GALDALIA.NetWinBarcodeGeneratorTrial.Upce;
 
 namespace GALDALIA.EvbeVexGeneratorTrial.Upce
 {
@@ -13,13 +13,13 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Upce
 				int type = Int32.Parse(strType);
 				if (type < 0 || type > 41)
 				{
-					return LinearType.Auto;
+					return LinearType.CODE128;
 				}
 				return (LinearType) type;
 			}
 			catch (Exception)
 			{
-				return LinearType.Auto;
+				return LinearType.CODE128;
 			}
 		}
 
@@ -69,7 +69,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Upce
 			return defaultRotate;
 		}
 
-		public static Native.H01 ParseSib(string strBearerBars, Native.H01 defaultBearerBars)
+		public static NetWinBarcodeGeneratorTrial.Native.G02 ParseSib(string strBearerBars, NetWinBarcodeGeneratorTrial.Native.G02 defaultBearerBars)
 		{
 			if (strBearerBars == null)
 			{
@@ -77,20 +77,20 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Upce
 			}
 			if (strBearerBars.Equals("0"))
 			{
-				return Native.H01.BearerBarNone;
+				return NetWinBarcodeGeneratorTrial.Native.G02.None;
 			}
 			else if (strBearerBars.Equals("1"))
 			{
-				return Native.H01.BearerBarTop;
+				return NetWinBarcodeGeneratorTrial.Native.G02.Horizontal;
 			}
 			else if (strBearerBars.Equals("2"))
 			{
-				return Native.H01.BearerBarBTB;
+				return NetWinBarcodeGeneratorTrial.Native.G02.Vertical;
 			}
 			return defaultBearerBars;
 		}
 
-		public static Native.H00 ParseCsc(string text, Native.H00 defaultValue)
+		public static NetWinBarcodeGeneratorTrial.Native.G01 ParseCsc(string text, NetWinBarcodeGeneratorTrial.Native.G01 defaultValue)
 		{
 			if (text == null)
 			{
@@ -98,19 +98,19 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Upce
 			}
 			if (text.ToUpper().Equals("A"))
 			{
-				return Native.H00.SymbEntInCsA;
+				return NetWinBarcodeGeneratorTrial.Native.G01.A;
 			}
 			else if (text.ToUpper().Equals("B"))
 			{
-				return Native.H00.SymbEntInCsB;
+				return NetWinBarcodeGeneratorTrial.Native.G01.B;
 			}
 			else if (text.ToUpper().Equals("C"))
 			{
-				return Native.H00.SymbEntInCsC;
+				return NetWinBarcodeGeneratorTrial.Native.G01.C;
 			}
 			else if (text.ToUpper().Equals("D"))
 			{
-				return Native.H00.SymbEntInCsD;
+				return NetWinBarcodeGeneratorTrial.Native.G01.D;
 			}
 			return defaultValue;
 		}

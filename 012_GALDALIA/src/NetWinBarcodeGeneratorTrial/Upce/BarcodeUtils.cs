@@ -217,7 +217,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Upce
 
 
 
-		private static String Convert_Font(Font f)
+		internal static String Convert_Font(Font f)
 		{
 			if (f == null)
 			{

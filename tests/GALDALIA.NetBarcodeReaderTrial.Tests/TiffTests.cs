@@ -1,0 +1,113 @@
+using System;
+using System.Drawing;
+using System.IO;
+using GALDALIA.NetBarcodeReaderTrial.Native;
+using Xunit;
+
+namespace GALDALIA.NetBarcodeReaderTrial.Tests
+{
+    // K00.read on multi-page TIFF files: System.Drawing reads them frame by frame; a TIFF it cannot
+    // open goes to the reader's own codec (K00.LoadTiffPages -> B00 -> the TIFF decoder B06).
+    public class TiffTests
+    {
+        const string First = "4006381333931", Second = "9780201379624";
+        static readonly string[] BothCodes = { "BCTrial006381333931", "BCTrial780201379624" };
+
+        // The page that Page(Second) gives, coded CCITT Group 4 (T.6) by libtiff.
+        static readonly byte[] SecondGroup4 = Convert.FromBase64String("IHGIwIYI0j0Yjwh6PEYjwh4j0YjEYiRGI0jwhiPRiJBGCPRgQ9GL" + new string('/', 294) + "8AEAE=");
+
+        // One bilevel EAN-13 page, 30 rows: modules 3 pixels wide between quiet zones of 10 modules,
+        // bars 0 bits and the background 1 bits.
+        static byte[] Page(string digits, out int width)
+        {
+            string modules = ReaderTests.Ean13(digits);
+            width = (modules.Length + 20) * 3;
+            int rowBytes = (width + 7) / 8;
+            byte[] strip = new byte[rowBytes * 30];
+            for (int y = 0; y < 30; y++)
+                for (int x = 0; x < width; x++)
+                {
+                    int m = x / 3 - 10;
+                    if (m < 0 || m >= modules.Length || modules[m] == '0') strip[y * rowBytes + x / 8] |= (byte)(128 >> x % 8);
+                }
+            return strip;
+        }
+
+        // Writes a little-endian TIFF of 1-bit pages, one strip each: (compression, width, strip).
+        static string WriteTiff(int photometric, params Tuple<int, int, byte[]>[] pages)
+        {
+            var output = new MemoryStream();
+            var writer = new BinaryWriter(output);
+            writer.Write(new byte[] { (byte)'I', (byte)'I', 42, 0, 0, 0, 0, 0 });
+            long link = 4;
+            foreach (var page in pages)
+            {
+                long strip = output.Position;
+                writer.Write(page.Item3);
+                long directory = output.Position;
+                output.Position = link;
+                writer.Write((int)directory);
+                output.Position = directory;
+                int[,] tags = { { 256, page.Item2 }, { 257, 30 }, { 258, 1 }, { 259, page.Item1 }, { 262, photometric },
+                    { 273, (int)strip }, { 277, 1 }, { 278, 30 }, { 279, page.Item3.Length } };
+                writer.Write((short)tags.GetLength(0));
+                for (int i = 0; i < tags.GetLength(0); i++)
+                {
+                    writer.Write((short)tags[i, 0]);
+                    writer.Write((short)4);
+                    writer.Write(1);
+                    writer.Write(tags[i, 1]);
+                }
+                link = output.Position;
+                writer.Write(0);
+            }
+            string file = Path.Combine(Path.GetTempPath(), "pages-" + Guid.NewGuid() + ".tif");
+            File.WriteAllBytes(file, output.ToArray());
+            return file;
+        }
+
+        static Tuple<int, int, byte[]> Uncompressed(string digits)
+        {
+            int width;
+            byte[] strip = Page(digits, out width);
+            return Tuple.Create(1, width, strip);
+        }
+
+        static string[] ReadAndDelete(string file)
+        {
+            try
+            {
+                return K00.read(file, K00.EAN13);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void ReadsEachPageOfTiffThroughSystemDrawing()
+        {
+            // Photometric 1 (black is zero): System.Drawing opens it and the reader takes frame by frame.
+            Assert.Equal(BothCodes, ReadAndDelete(WriteTiff(1, Uncompressed(First), Uncompressed(Second))));
+        }
+
+        [Fact]
+        public void ReadsEachPageThroughOwnCodecWhenSystemDrawingRefusesTiff()
+        {
+            // Photometric 4 (transparency mask): libgdiplus refuses it, so the pages come from the
+            // reader's TIFF decoder, page 1 uncompressed, page 2 through its CCITT Group 4 decoder.
+            string file = WriteTiff(4, Uncompressed(First), Tuple.Create(4, 345, SecondGroup4));
+            Assert.ThrowsAny<Exception>(() => new Bitmap(file));
+            Assert.Equal(BothCodes, ReadAndDelete(file));
+        }
+
+        [Fact]
+        public void TiffThatNoDecoderOpensGivesNoResult()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "broken-" + Guid.NewGuid() + ".tif");
+            File.WriteAllBytes(file, new byte[] { (byte)'X', (byte)'X', 42, 0, 8, 0, 0, 0 });
+            Assert.Empty(ReadAndDelete(file));
+        }
+    }
+}
