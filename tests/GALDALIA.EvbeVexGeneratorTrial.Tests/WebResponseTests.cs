@@ -84,20 +84,10 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Tests
             AssertReadsBack(WebControlTests.Src(new BCWebQrcode { SetData = "HELLO WEB QR", SetImageFormat = ImageFormat.Png }), K00.QRCODE, "HELLO WEB QR");
         }
 
-        // The reader's PDF417 decoder is another issue's work: the image is compared with the WinForms class's
-        // image of the same settings along its last row of codewords, below the trial stamp.
         [Fact]
         public void Pdf417ResponseWritesTheImageOfItsControl()
         {
-            Reply reply = Get(WebControlTests.Src(new Pdf417WebControl { SetData = "HELLO WEB PDF", SetImageFormat = ImageFormat.Png }));
-            Assert.Equal("image/png", ContentType(reply));
-            using (var web = new Bitmap(new MemoryStream(reply.Body)))
-            using (var win = new NetWinBarcodeGeneratorTrial.Pdf417.Pdf417 { SetData = "HELLO WEB PDF" }.GenerateBarcode())
-            {
-                Assert.Equal(win.Size, web.Size);
-                int y = web.Height - 10;
-                Assert.Equal(Enumerable.Range(0, win.Width).Select(x => win.GetPixel(x, y).ToArgb()), Enumerable.Range(0, web.Width).Select(x => web.GetPixel(x, y).ToArgb()));
-            }
+            AssertReadsBack(WebControlTests.Src(new Pdf417WebControl { SetData = "HELLO WEB PDF", SetImageFormat = ImageFormat.Png }), K00.PDF417, "HELLO WEB PDF");
         }
 
         [Fact]

@@ -13,10 +13,9 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Tests
 {
     public class OneDimensionalTests
     {
-        // Bar and space widths in modules, from the symbologies' tables (the reader has no Code 128, Code 93 or Codabar yet).
-        private const string Code128SetBab = "211214" + "121124" + "121421" + "114113" + "2331112"; // start B, a, b, check 95, stop
+        // Bar and space widths in modules, from the symbologies' tables: the reader has no Codabar decoder, and a
+        // read-back can't tell which Code 128 set holds the data.
         private const string Code128SetC1234 = "211232" + "112232" + "131123" + "121241" + "2331112"; // start C, 12, 34, check 82, stop
-        private const string Code93Of93 = "111141" + "141111" + "111411" + "111123" + "111114" + "1111411"; // start, 9, 3, C = L, K = 7, stop
         private const string CodabarA1A = "1133131" + "1" + "1111331" + "1" + "1133131"; // A, gap, 1, gap, A (wide = 3)
 
         private static bool IsBlack(Color c)
@@ -104,7 +103,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Tests
             AssertRenders(() => new Ean8.Ean8().GenerateBarcode(), K00.EAN8, "BCTrial2345670");
             AssertRenders(() => new Code39.Code39 { SetData = "CODE-39" }.GenerateBarcode(), K00.CODE39, "BCTrialODE-39");
             AssertRenders(() => new Planet.Planet { SetX = 2 }.GenerateBarcode(), K00.PLANET, "BCTrial2345678901");
-            AssertRenders(() => new Code128.Code128 { SetData = "ab", SetX = 2 }.GenerateBarcode(), 0, Code128SetBab);
+            AssertRenders(() => new Code128.Code128 { SetData = "Code 128", SetX = 2 }.GenerateBarcode(), K00.CODE128, "BCTrialode 128");
         }
 
         [Fact]
@@ -118,7 +117,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Tests
             Add(new BCWinEan13 { SetData = "400638133393", SetX = 2, SetImageFormat = ImageFormat.Png }, (c, s) => c.SaveAsImage(s), K00.EAN13, "BCTrial006381333931");
             Add(new BCWinEan8 { SetData = "9638507", SetX = 2, SetImageFormat = ImageFormat.Png }, (c, s) => c.SaveAsImage(s), K00.EAN8, "BCTrial6385074");
             Add(new BCWinCode39 { SetData = "WIN 39", SetX = 2, SetImageFormat = ImageFormat.Png }, (c, s) => c.SaveAsImage(s), K00.CODE39, "BCTrialIN 39");
-            Add(new BCWinCode128 { SetData = "ab", SetX = 2, SetImageFormat = ImageFormat.Png }, (c, s) => c.SaveAsImage(s), 0, Code128SetBab);
+            Add(new BCWinCode128 { SetData = "Win 128", SetX = 2, SetImageFormat = ImageFormat.Png }, (c, s) => c.SaveAsImage(s), K00.CODE128, "BCTrialin 128");
             Add(new BCWinPlanet { SetData = "98765432109", SetX = 2, SetImageFormat = ImageFormat.Png }, (c, s) => c.SaveAsImage(s), K00.PLANET, "BCTrial8765432109");
             Add(new BCWin1DBarcode { SetType = LinearType.Interleaved25, SetData = "5678", SetX = 2, SetImageFormat = ImageFormat.Png },
                 (c, s) => c.SaveAsImage(s), K00.INTERLEAVED25, "BCTrial678");
@@ -197,10 +196,10 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Tests
 
         // Engine encoders that no public class names: Code 39 extended, Code 93, Leitcode, ISSN + 2 and + 5, RM4SCC
         // (RSS-14 stacked below).
-        // Reader types (K00): CODE39EX 262144, INTERLEAVED25 64, EAN13 4 (the main part), RM4SCC 16384.
+        // Reader types (K00): CODE39EX 262144, CODE93 512, INTERLEAVED25 64, EAN13 4 (the main part), RM4SCC 16384.
         [Theory]
         [InlineData(4, "Code39 ext!", "", 262144, "BCTrialode39 ext!")]
-        [InlineData(5, "93", "", 0, Code93Of93)]
+        [InlineData(5, "CODE 93", "", 512, "BCTrialODE 93")]
         [InlineData(21, "1234567890123", "", 64, "BCTrial2345678901236")]
         [InlineData(16, "123456789", "12", 4, "BCTrial771234567898")]
         [InlineData(47, "123456789", "12345", 4, "BCTrial771234567898")]

@@ -7,15 +7,13 @@ using System.Linq;
 using System.Windows.Forms;
 using GALDALIA.NetBarcodeReaderTrial.Native;
 using GALDALIA.NetWinBarcodeGeneratorTrial.All;
-using GALDALIA.NetWinBarcodeGeneratorTrial.Pdf417;
 using Xunit;
 
 namespace GALDALIA.NetWinBarcodeGeneratorTrial.Tests
 {
-    // QR Code, Data Matrix and PDF417 through the public classes and controls. QR Code and Data Matrix are
-    // read back with the reader library (its trial mark replaces the first character of the first result);
-    // the trial stamp drawn over the symbol's top-left corner is carried by the symbol's error correction.
-    // The reader has no PDF417 decoder yet, so PDF417 is checked by its modules and codewords.
+    // QR Code, Data Matrix and PDF417 through the public classes and controls, read back with the reader library
+    // (its trial mark replaces the first character of the first result); the trial stamp drawn over the symbol's
+    // top-left corner is carried by the symbol's error correction.
     public class TwoDimensionalTests
     {
         private const string Text = "HELLO WORLD 2D";
@@ -119,77 +117,22 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Tests
             return runs;
         }
 
-        // Reads each row of a PDF417 image (module 2 px, rows 40 px, margin 5 px) in its bottom pixels, below
-        // the trial stamp, and maps each 17-module codeword to its value in the row's cluster.
-        private static int[][] Pdf417Codewords(Bitmap image, int rows, int columns)
-        {
-            var result = new int[rows][];
-            for (int r = 0; r < rows; r++)
-            {
-                List<int> modules = Runs(image, 5 + r * 40 + 37).ConvertAll(w => w / 2);
-                Assert.Equal(new[] { 8, 1, 1, 1, 1, 1, 1, 3 }, modules.Take(8));
-                Assert.Equal(new[] { 7, 1, 1, 3, 1, 1, 1, 2, 1 }, modules.Skip(8 + (columns + 2) * 8));
-                result[r] = new int[columns + 2];
-                for (int c = 0; c < columns + 2; c++)
-                {
-                    long pattern = modules.Skip(8 + c * 8).Take(8).Aggregate(0L, (p, w) => p * 10 + w);
-                    result[r][c] = Enumerable.Range(0, 929).First(v => Supports.C03.EncodeChar(r % 3 * 3, v) == pattern);
-                }
-            }
-            return result;
-        }
-
-        // The codewords must be a PDF417 code word sequence: a multiple of g(x) = (x - 3)(x - 9)...(x - 3^k) mod 929.
-        private static void AssertErrorCorrection(List<int> codewords, int errorCount)
-        {
-            int root = 1;
-            for (int i = 1; i <= errorCount; i++)
-            {
-                root = root * 3 % 929;
-                long value = 0;
-                foreach (int codeword in codewords)
-                    value = (value * root + codeword) % 929;
-                Assert.Equal(0L, value);
-            }
-        }
-
-        private static void AssertPdf417Hello(Bitmap image)
-        {
-            int[][] matrix = Pdf417Codewords(image, 4, 3);
-            // Row indicators of 4 rows, 3 columns, level 1: rows 0 and 3 cluster 0, row 1 cluster 3, row 2 cluster 6.
-            Assert.Equal(new[] { 1, 2 }, new[] { matrix[0][0], matrix[0][4] });
-            Assert.Equal(new[] { 3, 1 }, new[] { matrix[1][0], matrix[1][4] });
-            Assert.Equal(new[] { 2, 3 }, new[] { matrix[2][0], matrix[2][4] });
-            var codewords = matrix.SelectMany(row => row.Skip(1).Take(3)).ToList();
-            // Length 8, text latch, HE, LL, O + pad, three pad codewords; then four error correction codewords.
-            Assert.Equal(new[] { 8, 900, 214, 341, 449, 900, 900, 900 }, codewords.Take(8));
-            AssertErrorCorrection(codewords, 4);
-        }
-
         [Fact]
-        public void Pdf417HoldsTheCodewordsOfItsText()
+        public void Pdf417IsReadBackToItsText()
         {
-            var pdf417 = new Pdf417.Pdf417
-            {
-                SetData = "HELLO", SetRows = 4, SetColumns = 3, SetECL = Pdf417ECL.Level1, SetX = 2, SetXRatio = 0.05f,
-                SetImageFormat = ImageFormat.Png
-            };
+            var pdf417 = new Pdf417.Pdf417 { SetData = Text, SetImageFormat = ImageFormat.Png };
             using (var image = new Bitmap(new MemoryStream(pdf417.GenerateasBytes())))
-                AssertPdf417Hello(image);
+                Assert.Equal(new[] { "BCTrial" + Text.Substring(1) }, Read(image, K00.PDF417));
         }
 
         [Fact]
-        public void BCWinPdf417PaintsAndSavesItsSymbol()
+        public void BCWinPdf417PaintsAndSavesAReadableSymbol()
         {
-            var control = new BCWinPdf417
-            {
-                SetData = "HELLO", SetRows = 4, SetColumns = 3, SetECL = Pdf417ECL.Level1, SetX = 2, SetXRatio = 0.05f,
-                SetImageFormat = ImageFormat.Png
-            };
+            var control = new BCWinPdf417 { SetData = Text, SetImageFormat = ImageFormat.Png };
             using (Bitmap shot = Paint(control))
-                AssertPdf417Hello(shot);
+                Assert.Equal(new[] { "BCTrial" + Text.Substring(1) }, Read(shot, K00.PDF417));
             using (Bitmap saved = Saved(control.SaveAsImage))
-                AssertPdf417Hello(saved);
+                Assert.Equal(new[] { "BCTrial" + Text.Substring(1) }, Read(saved, K00.PDF417));
         }
 
         [Fact]
@@ -234,7 +177,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Tests
             // 5 rows of 6 columns at level 3 hold 13 data codewords.
             var pdf417 = new Pdf417.Pdf417 { SetData = new string('A', 40) };
             using (Bitmap image = pdf417.GenerateBarcode())
-                Assert.NotEqual((17 + 8 * 17 + 18) * 2 + 10, image.Width);
+                Assert.Empty(Read(image, K00.PDF417));
             // The largest rectangle, 16x48, holds 49 codewords.
             var datamatrix = new Datamatrix { SetData = new string('x', 50), SetDatamatrixFormat = DatamatrixFormat.Format8X18 };
             using (Bitmap image = datamatrix.GenerateBarcode())
