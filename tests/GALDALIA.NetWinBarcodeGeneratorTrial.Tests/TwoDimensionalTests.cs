@@ -165,6 +165,28 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Tests
         }
 
         [Fact]
+        public void MicroQrcodeModulesFollowTheStandard()
+        {
+            // No public class selects Micro QR (type 105): the renderer is driven directly. Version 3 is M3-L (15x15);
+            // 22 digits in numeric mode (3) fill it up to its 4-bit last data codeword. The encoder always takes mask
+            // 01; the rows come from another Micro QR implementation given that mask. Row 0 lies under the trial stamp.
+            string[] expected = {
+                "100000101000001", "101110101101000", "101110101011110", "101110101010010", "100000100010000",
+                "111111100111001", "000000001111010", "111100110111100", "000011111100000", "101000011001000",
+                "000000100111100", "110001010100000", "010101010101010", "101000000001000" };
+            var renderer = new Resources.E00();
+            renderer.setType(105);
+            renderer.setData("1234567890123456789013");
+            renderer.setDataMode(3);
+            renderer.setVersion(3);
+            renderer.setBarWidth(20);
+            renderer.setBarHeight(20);
+            using (Bitmap image = renderer.renderBarcode())
+                for (int r = 1; r < 15; r++)
+                    Assert.Equal(expected[r - 1], string.Concat(Enumerable.Range(0, 15).Select(c => image.GetPixel(c * 20 + 10, r * 20 + 10).GetBrightness() < 0.5f ? '1' : '0')));
+        }
+
+        [Fact]
         public void DataTooLongForTheChosenSizeIsRejected()
         {
             // Version 1-M holds 14 alphanumeric characters; the image is then the "invalid" notice, not a symbol.

@@ -12,7 +12,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Resources
     {
         private static int[] PF285 = {3, 2};
         private static int[] PF285_5 = {31, 198, 63, 147, 116};
-        private static int[] PF285_6 = {248, 1, 218, 32, 227, 38};
+        private static int[] PF285_6 = {63, 1, 218, 32, 227, 38};
         private static int[] PF285_7 = {127, 122, 154, 164, 11, 68, 117};
         private static int[] PF285_8 = {255, 11, 81, 54, 239, 173, 200, 24};
         private static int[] PF285_10 = {216, 194, 159, 111, 199, 94, 95, 113, 157, 193};

@@ -124,10 +124,8 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Native
                     return new Supports.B05();
                 case 104:
                     return new Supports.C04();
-#if WITH_2D_ENCODERS
                 case 105:
                     return new Supports.B06();
-#endif
                 default:
                     return null;
             }

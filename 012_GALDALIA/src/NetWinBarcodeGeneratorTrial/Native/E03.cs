@@ -202,12 +202,10 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Native
 			{
 				ab2 = ((B05)this.barcodeSpec).translate2D(codewordSeq);
 			}
-#if WITH_2D_ENCODERS
 			else if (this.barcodeSpec.getType() == F02.MICROQRCODE)
 			{
 				ab2 = ((B06)this.barcodeSpec).translate2D(codewordSeq);
 			}
-#endif
 			else if (this.barcodeSpec.getType() == F02.RSS14STACKED)
 			{
 				ab2 = ((I07)this.barcodeSpec).translate2D(codewordSeq);

@@ -689,10 +689,8 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Native
             }
             else if (mBarcodeEncode.getType() == 105)
             {
-#if WITH_2D_ENCODERS
                 ((Supports.B06)mBarcodeEncode).dataMode = mDataMode;
                 ((Supports.B06)mBarcodeEncode).version = mVersion;
-#endif
             }
 
 #if WITH_2D_ENCODERS

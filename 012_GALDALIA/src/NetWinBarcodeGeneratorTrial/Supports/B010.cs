@@ -6,7 +6,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
 {
     class B010
     {
-        internal static int[] padCodewords(int[] a, int b)
+        internal static int[] cfi(int[] a, int b)
         {
             int j = dataCapacity[b];
             int[] c = new int[j];
@@ -47,6 +47,8 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
 
             GALDALIA.NetWinBarcodeGeneratorTrial.Resources.A00 reedSolomon = new GALDALIA.NetWinBarcodeGeneratorTrial.Resources.A00();
             reedSolomon.process(newCodewords, amountOfCodewords, errCount, 256, 285);
+            // M1/M3: the last data codeword has 4 bits, high for the error correction, low where B012 places them
+            if (ver == 0 || ver == 3 || ver == 4) newCodewords[amountOfCodewords - 1] >>= 4;
 
             return newCodewords;
         }

@@ -81,11 +81,11 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
         {
             for (int i = 0; i < 8; i++)
             {
-                matrix[i + 1][8] = (B012.formatInfoBits[formatIndex] >> i & 1);
+                matrix[i + 1][8] = ((B012.formatInfoBits[formatIndex] ^ 0x5412 ^ 0x4445) >> i & 1);
             }
             for (int i = 8; i < 15; i++)
             {
-                matrix[8][15 - i] = (B012.formatInfoBits[formatIndex] >> i & 1);
+                matrix[8][15 - i] = ((B012.formatInfoBits[formatIndex] ^ 0x5412 ^ 0x4445) >> i & 1);
             }
         }
 

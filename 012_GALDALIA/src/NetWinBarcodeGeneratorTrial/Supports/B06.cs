@@ -9,15 +9,15 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
     {
         public B06()
         {
-            this.minCharLen = 105;
-            this.nv = 3;
-            this.nb = 3;
-            this.modWidMinCap = A00.SYST_MOD_WID_MIN;
-            this.modWidMaxCap = A00.SYST_TYPE;
-            this.modHgtMinCap = A00.SYST_MOD_HGT_MIN;
-            this.modHgtMaxCap = A00.SYST_MOD_HGT_MIN;
-            this.modXCount = 0;
-            this.modYCount = 0;
+            this.bcp = 105;
+            this.bdl = 3;
+            this.bdm = 3;
+            this.bdf = A00.bco;
+            this.bdg = A00.BC_TYPE_FORCE_ON;
+            this.bdh = A00.bcm;
+            this.bdi = A00.bcm;
+            this.bdj = 0;
+            this.bdk = 0;
 
             this.dataMode = 0;
         }
