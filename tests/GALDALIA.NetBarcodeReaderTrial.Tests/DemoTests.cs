@@ -11,7 +11,7 @@ using Xunit;
 
 namespace GALDALIA.NetBarcodeReaderTrial.Tests
 {
-    public class PdfReaderDemoTests
+    public class DemoTests
     {
         // A PDF whose pages hold one row of bars each (1 = a dark module, 2 points wide); "" leaves a page empty.
         static void WritePdf(string file, params string[] pages)
@@ -38,15 +38,10 @@ namespace GALDALIA.NetBarcodeReaderTrial.Tests
             File.WriteAllText(file, pdf.ToString(), Encoding.ASCII);
         }
 
-        [Fact]
-        public void PdfReaderDemoPrintsTheCodeOfEachPageAndPassesAnEmptyPage()
+        // Runs a demo program as its users do: in a folder holding its input file, a key press answering its wait.
+        static string RunDemo(string program, string folder)
         {
-            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(folder);
-            // UPC-A 036000291452 is the EAN-13 0036000291452; the second page holds no code.
-            WritePdf(Path.Combine(folder, "test3.pdf"), ReaderTests.Ean13("0036000291452"), "");
-            string demo = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PdfReaderDemo.exe");
-            var start = new ProcessStartInfo("mono", "\"" + demo + "\"")
+            var start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, program) + "\"")
             {
                 WorkingDirectory = folder, UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true
             };
@@ -56,9 +51,33 @@ namespace GALDALIA.NetBarcodeReaderTrial.Tests
                 string output = process.StandardOutput.ReadToEnd();
                 process.WaitForExit();
                 Assert.Equal(0, process.ExitCode);
-                Assert.Equal("BCTrial36000291452", output.Trim());
+                Directory.Delete(folder, true);
+                return output.Trim();
             }
-            Directory.Delete(folder, true);
+        }
+
+        static string NewFolder()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            return folder;
+        }
+
+        [Fact]
+        public void ReaderDemoPrintsThePdf417InQrcodeJpg()
+        {
+            string folder = NewFolder();
+            new NetWinBarcodeGeneratorTrial.Pdf417.Pdf417 { SetData = "Order 4711", SetX = 2 }.GenerateBarcode(Path.Combine(folder, "Qrcode.jpg"));
+            Assert.Equal("BCTrialrder 4711", RunDemo("ReaderDemo.exe", folder));
+        }
+
+        [Fact]
+        public void PdfReaderDemoPrintsTheCodeOfEachPageAndPassesAnEmptyPage()
+        {
+            string folder = NewFolder();
+            // UPC-A 036000291452 is the EAN-13 0036000291452; the second page holds no code.
+            WritePdf(Path.Combine(folder, "test3.pdf"), ReaderTests.Ean13("0036000291452"), "");
+            Assert.Equal("BCTrial36000291452", RunDemo("PdfReaderDemo.exe", folder));
         }
     }
 }
