@@ -38,6 +38,7 @@ namespace GALDALIA.NetCore21BarcodeGeneratorTrial.All.Demo
             All1D.SetBottomSpace = 5f;
             All1D.SetWidth = 30f;
             All1D.SetHeight = 10f;
+            All1D.SetImageFormat = System.Drawing.Imaging.ImageFormat.Png;
             string filePath = "F://test1.png";
             All1D.GenerateBarcode(filePath);
         }
@@ -50,6 +51,7 @@ namespace GALDALIA.NetCore21BarcodeGeneratorTrial.All.Demo
             PDF417.SetRows = 20;
             PDF417.SetColumns = 20;
             PDF417.SetX = 5.0f;
+            PDF417.SetImageFormat = System.Drawing.Imaging.ImageFormat.Png;
             string filePath = "F://test1.png";
             PDF417.GenerateBarcode(filePath);
         }

@@ -25,6 +25,8 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Tests
                 Assert.Equal(0, process.ExitCode);
             }
             string image = Path.Combine(folder, "F:", "test1.png");
+            byte[] bytes = File.ReadAllBytes(image);
+            Assert.Equal(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }, new[] { bytes[0], bytes[1], bytes[2], bytes[3] });
             // The trial reader marks its first result by replacing the first character.
             Assert.Equal(new[] { "BCTrialWW.SAMPLE-LABELS.EXAMPLE" }, K00.read(image, K00.CODE39));
             using (Bitmap bitmap = new Bitmap(image))
