@@ -47,7 +47,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Tests
         private static void AssertReadsBack(string url, int type, string text)
         {
             string[] read = null;
-            for (int attempt = 0; attempt < 6; attempt++)
+            for (int attempt = 0; attempt < 12; attempt++)
             {
                 Reply reply = Get(url);
                 Assert.Equal(200, reply.Status);

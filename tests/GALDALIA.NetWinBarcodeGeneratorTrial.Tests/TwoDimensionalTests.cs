@@ -12,8 +12,8 @@ using Xunit;
 namespace GALDALIA.NetWinBarcodeGeneratorTrial.Tests
 {
     // QR Code, Data Matrix and PDF417 through the public classes and controls, read back with the reader library
-    // (its trial mark replaces the first character of the first result); the trial stamp drawn over the symbol's
-    // top-left corner is carried by the symbol's error correction.
+    // (its trial mark replaces the first character of the first result). The trial stamp, drawn over the symbol's top
+    // at random, hides a small QR Code's finder patterns: the QR Codes here are drawn with modules of 8 pixels.
     public class TwoDimensionalTests
     {
         private const string Text = "HELLO WORLD 2D";
@@ -52,7 +52,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Tests
         [Fact]
         public void QrcodeIsReadBackToItsText()
         {
-            var qrcode = new Qrcode { SetData = Text };
+            var qrcode = new Qrcode { SetData = Text, SetModuleSize = 8 };
             using (Bitmap image = qrcode.GenerateBarcode())
                 Assert.Equal(new[] { "BCTrial" + Text.Substring(1) }, Read(image, K00.QRCODE));
         }
@@ -60,7 +60,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Tests
         [Fact]
         public void BCWinQrcodePaintsAndSavesAReadableSymbol()
         {
-            var control = new BCWinQrcode { SetData = Text, SetImageFormat = ImageFormat.Png };
+            var control = new BCWinQrcode { SetData = Text, SetModuleSize = 8, SetImageFormat = ImageFormat.Png };
             using (Bitmap shot = Paint(control))
                 Assert.Equal(new[] { "BCTrial" + Text.Substring(1) }, Read(shot, K00.QRCODE));
             using (Bitmap saved = Saved(control.SaveAsImage))
