@@ -18,31 +18,10 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Tests
         private const string Code128SetC1234 = "211232" + "112232" + "131123" + "121241" + "2331112"; // start C, 12, 34, check 82, stop
         private const string CodabarA1A = "1133131" + "1" + "1111331" + "1" + "1133131"; // A, gap, 1, gap, A (wide = 3)
 
-        private static bool IsBlack(Color c)
-        {
-            return c.R < 100 && c.G < 100 && c.B < 100;
-        }
-
         // Widths in modules of the runs along a row (by default halfway down, below the trial stamp), first bar to last.
         private static string Modules(Bitmap image, int moduleWidth, int y = -1)
         {
-            int first = -1, last = -1;
-            if (y < 0) y = image.Height / 2;
-            for (int x = 0; x < image.Width; x++)
-            {
-                if (IsBlack(image.GetPixel(x, y)))
-                {
-                    if (first < 0) first = x;
-                    last = x;
-                }
-            }
-            var runs = new List<int>();
-            for (int x = first; x >= 0 && x <= last; x++)
-            {
-                if (x == first || IsBlack(image.GetPixel(x, y)) != IsBlack(image.GetPixel(x - 1, y)))
-                    runs.Add(0);
-                runs[runs.Count - 1]++;
-            }
+            List<int> runs = UpceTests.RunsAlongRow(image, y < 0 ? image.Height / 2 : y);
             return string.Concat(runs.ConvertAll(r => r % moduleWidth == 0 ? (r / moduleWidth).ToString() : "(" + r + "px)"));
         }
 
@@ -240,7 +219,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Tests
                 {
                     int dark = 0;
                     for (int y = 0; y < image.Height; y++)
-                        if (IsBlack(image.GetPixel(x, y))) dark++;
+                        if (UpceTests.IsBlack(image.GetPixel(x, y))) dark++;
                     Assert.True(dark < 30, "bar found at column " + x);
                 }
                 image.Dispose();

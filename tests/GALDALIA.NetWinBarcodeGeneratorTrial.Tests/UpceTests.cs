@@ -45,13 +45,13 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Tests
             return modules;
         }
 
-        private static bool IsBlack(Color c)
+        internal static bool IsBlack(Color c)
         {
             return c.R < 100 && c.G < 100 && c.B < 100;
         }
 
         // Run lengths of black and white along a row, from its first black pixel to its last.
-        private static List<int> RunsAlongRow(Bitmap image, int y)
+        internal static List<int> RunsAlongRow(Bitmap image, int y)
         {
             int first = -1, last = -1;
             for (int x = 0; x < image.Width; x++)

@@ -152,48 +152,25 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
 			this.digits.Clear();
 			this.digits.Add(code - 10);
 			int position = 7;
-			int digitIndex = 1;
-			while (true)
+			// Digits 1 to 5, the centre guard, digits 7 to 11.
+			for (int digitIndex = 1; digitIndex < 12; digitIndex++)
 			{
-				if (digitIndex > 0 && digitIndex < 6)
+				if (digitIndex == 6)
 				{
-					code = this.lp(runs, position, 4, 7, 0, 9, false);
-					if (code < 0 || code >= 10)
+					if (this.lp(runs, position, 5, 5, 30, 30, false) != 30)
 					{
 						break;
 					}
-					this.digits.Add(code);
-					position += 4;
-					digitIndex++;
+					position += 5;
+					continue;
 				}
-				else
+				code = this.lp(runs, position, 4, 7, 0, 9, false);
+				if (code < 0 || code >= 10)
 				{
-					if (digitIndex == 6)
-					{
-						code = this.lp(runs, position, 5, 5, 30, 30, false);
-						if (code != 30)
-						{
-							break;
-						}
-						position += 5;
-						digitIndex = 7;
-					}
-					else
-					{
-						if (digitIndex <= 6 || digitIndex >= 12)
-						{
-							break;
-						}
-						code = this.lp(runs, position, 4, 7, 0, 9, false);
-						if (code < 0 || code >= 10)
-						{
-							break;
-						}
-						this.digits.Add(code);
-						position += 4;
-						digitIndex++;
-					}
+					break;
 				}
+				this.digits.Add(code);
+				position += 4;
 			}
 			code = this.lp(runs, position, 7, 10, 20, 29, false);
 			if (code < 20)
