@@ -40,8 +40,9 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Tests
         [Fact]
         public void LinearControlRendersItsImagePageWithItsSettings()
         {
-            var control = new BCWeb1DBarcode { SetType = NetWinBarcodeGeneratorTrial.All.LinearType.Interleaved25, SetData = "12345678" };
-            AssertImage(Src(control), "GALDALIA.EvbeVexGeneratorTrial.All1D.aspx", "12345678", "Type=8");
+            var control = new BCWeb1DBarcode { SetType = NetWinBarcodeGeneratorTrial.All.LinearType.Itf14, SetData = "1234567890123", SetItf14BearerBar = NetWinBarcodeGeneratorTrial.All.Itf14BearerBar.Rectangle, SetItf14BearerBarX = 4 };
+            AssertImage(Src(control), "GALDALIA.EvbeVexGeneratorTrial.All1D.aspx", "1234567890123", "Type=11");
+            Assert.Contains("BearerBarWidth=4", Src(control).Split('?', '&'));
         }
 
         [Fact]

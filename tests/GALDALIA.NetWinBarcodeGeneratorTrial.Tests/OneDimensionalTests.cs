@@ -13,7 +13,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Tests
 {
     public class OneDimensionalTests
     {
-        // Bar and space widths in modules, from the symbologies' tables: the reader has no Codabar decoder, and a
+        // Bar and space widths in modules, from the symbologies' tables: the reader reads Codabar only with K00.All set, and a
         // read-back can't tell which Code 128 set holds the data.
         private const string Code128SetC1234 = "211232" + "112232" + "131123" + "121241" + "2331112"; // start C, 12, 34, check 82, stop
         private const string CodabarA1A = "1133131" + "1" + "1111331" + "1" + "1133131"; // A, gap, 1, gap, A (wide = 3)

@@ -105,9 +105,8 @@ namespace GALDALIA.EvbeVexGeneratorTrial
             this.barcode.IG = interGap;
             this.barcode.SetWidetoNarrowXRatio = wideToNarrowRatio;
             this.barcode.SetStartStopCharsVisible = startStopCharsVisible;
-            // The bearer bar width field is not copied, so SetItf14BearerBarX has no effect on the
-            // rendered link.
             this.barcode.SetItf14BearerBar = itf14BearerBar;
+            this.barcode.SetItf14BearerBarX = itf14BearerBarWidth;
             this.barcode.ApplyTilde = applyTilde;
             this.barcode.SetCodabarStartChar = codabarStartChar;
             this.barcode.SetCodabarStopChar = codabarStopChar;

@@ -165,6 +165,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial
       nc.Add("N", barcode.SetWidetoNarrowXRatio + "");
       nc.Add("ShowStartStopChar", barcode.SetStartStopCharsVisible + "");
       nc.Add("BearerBars", ((int) barcode.SetItf14BearerBar) + "" );
+      nc.Add("BearerBarWidth", barcode.SetItf14BearerBarX + "");
       nc.Add("ProcessTilde", barcode.ApplyTilde + "");
       nc.Add("CodabarStartChar", barcode.SetCodabarStartChar.ToString());
       nc.Add("CodabarStopChar", barcode.SetCodabarStopChar.ToString());
