@@ -78,10 +78,13 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Tests
             AssertReadsBack(WebControlTests.Src(control), K00.INTERLEAVED25, "12345678");
         }
 
-        [Fact]
-        public void QrcodeResponseWritesTheImageOfItsControl()
+        [Theory]
+        [InlineData("HELLO WEB QR")]
+        [InlineData("abc")]
+        [InlineData("https://example.org/q?id=42&x=y")]
+        public void QrcodeResponseWritesTheImageOfItsControl(string text)
         {
-            AssertReadsBack(WebControlTests.Src(new BCWebQrcode { SetData = "HELLO WEB QR", SetImageFormat = ImageFormat.Png }), K00.QRCODE, "HELLO WEB QR");
+            AssertReadsBack(WebControlTests.Src(new BCWebQrcode { SetData = text, SetImageFormat = ImageFormat.Png }), K00.QRCODE, text);
         }
 
         [Fact]

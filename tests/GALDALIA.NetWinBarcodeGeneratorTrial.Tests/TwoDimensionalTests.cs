@@ -17,6 +17,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Tests
     public class TwoDimensionalTests
     {
         private const string Text = "HELLO WORLD 2D";
+        private const string Url = "https://example.org/q?id=42&x=y";
 
         // The reader copies the image's resolution, which GDI+ refuses when it is 0 (images drawn by hand).
         private static string[] Read(Bitmap image, int type)
@@ -49,22 +50,26 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Tests
             return new Bitmap(new MemoryStream(stream.ToArray()));
         }
 
-        [Fact]
-        public void QrcodeIsReadBackToItsText()
+        // Data that begins in byte mode carries the default ECI (1) ahead of its byte segment.
+        [Theory]
+        [InlineData(Text)]
+        [InlineData("abc")]
+        [InlineData(Url)]
+        public void QrcodeIsReadBackToItsText(string text)
         {
-            var qrcode = new Qrcode { SetData = Text, SetModuleSize = 8 };
+            var qrcode = new Qrcode { SetData = text, SetModuleSize = 8 };
             using (Bitmap image = qrcode.GenerateBarcode())
-                Assert.Equal(new[] { "BCTrial" + Text.Substring(1) }, Read(image, K00.QRCODE));
+                Assert.Equal(new[] { "BCTrial" + text.Substring(1) }, Read(image, K00.QRCODE));
         }
 
         [Fact]
         public void BCWinQrcodePaintsAndSavesAReadableSymbol()
         {
-            var control = new BCWinQrcode { SetData = Text, SetModuleSize = 8, SetImageFormat = ImageFormat.Png };
+            var control = new BCWinQrcode { SetData = Url, SetModuleSize = 8, SetImageFormat = ImageFormat.Png };
             using (Bitmap shot = Paint(control))
-                Assert.Equal(new[] { "BCTrial" + Text.Substring(1) }, Read(shot, K00.QRCODE));
+                Assert.Equal(new[] { "BCTrial" + Url.Substring(1) }, Read(shot, K00.QRCODE));
             using (Bitmap saved = Saved(control.SaveAsImage))
-                Assert.Equal(new[] { "BCTrial" + Text.Substring(1) }, Read(saved, K00.QRCODE));
+                Assert.Equal(new[] { "BCTrial" + Url.Substring(1) }, Read(saved, K00.QRCODE));
         }
 
         [Fact]

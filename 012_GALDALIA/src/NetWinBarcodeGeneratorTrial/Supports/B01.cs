@@ -18,10 +18,6 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports {
         }
         internal static void bnf(int[] values, int start, int count, B011 buffer, Native.C02 ctrlFuncMgr, bool writeFunctionChars) {
             for (int i = 0; i < count; i++) {
-                Native.C00 eciItem = ctrlFuncMgr.getECICtrlItem(start + i);
-                if (eciItem != null) {
-                    B08.getECICodewordSeq(buffer, eciItem.getValue());
-                }
                 if (values[start + i] >= 1704194 && values[start + i] <= 1704199) {
                     if (writeFunctionChars) {
                         buffer.assign(29, 8);

@@ -204,6 +204,14 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
         }
         private void optimizedBitStreamForByte(int[] src, int off, int len, bool fnc1)
         {
+            for (int i = 0; i < len; i++)
+            {
+                Native.C00 eciItem = mECI.getECICtrlItem(off + i);
+                if (eciItem != null)
+                {
+                    B08.getECICodewordSeq(mBitStream, eciItem.getValue());
+                }
+            }
             mBitStream.assign(PDF417_BYTE_MODE, BITS_SEGMENTID);
             if (fnc1)
             {
