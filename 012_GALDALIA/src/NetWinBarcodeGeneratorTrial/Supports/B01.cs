@@ -16,7 +16,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports {
                 return true;
             return value >= 0 && !(value > 255);
         }
-        internal static void bnf(int[] values, int start, int count, B011 buffer, Native.C02 ctrlFuncMgr, bool writeFunctionChars) {
+        internal static void bnf(int[] values, int start, int count, B011 buffer, bool writeFunctionChars) {
             for (int i = 0; i < count; i++) {
                 if (values[start + i] >= 1704194 && values[start + i] <= 1704199) {
                     if (writeFunctionChars) {

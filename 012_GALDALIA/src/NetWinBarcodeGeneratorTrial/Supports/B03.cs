@@ -139,7 +139,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports {
             bitBuffer.assign(MODE_ALPHANUMERIC, modeIndicatorLength[version]);
             bitBuffer.assign(len, ver_byte_notice_len_idx(2));
 
-            B01.bnf(srcSeq, pos, len, bitBuffer, ctrlFuncMgr, false);
+            B01.bnf(srcSeq, pos, len, bitBuffer, false);
         }
 
         private void encodeKanji(int[] srcSeq, int pos, int len) {

@@ -229,7 +229,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
             {
                 mBitStream.assign(len, getByteSegmentCountBits(MODE_BYTE));
             }
-            B01.bnf(src, off, len, mBitStream, mECI, fnc1);
+            B01.bnf(src, off, len, mBitStream, fnc1);
         }
         private void optimizedBitStreamForNumber(int[] src, int off, int len)
         {
