@@ -42,6 +42,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Native
 						case 42:
 						case 43:
 						case 45:
+						case 46:
 						case 47:
 						case 58:
 							{
