@@ -276,7 +276,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Native
 			{
 				return 105;
 			}
-			if (isControl(data[0]) && isLowercase(data[1]))
+			if (data.Length > 1 && isControl(data[0]) && isLowercase(data[1]))
 			{
 				return 103;
 			}
