@@ -161,7 +161,6 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial
 
 			if(graphics != null)
 			{
-				graphics.Dispose();
 				graphics = null;
 			}
 
@@ -206,6 +205,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial
 			get{ return setData; }
 			set{ 
 					setData = value; 
+					this.Invalidate();
 				}
 		}
 		[Description("Automatically add check digit to barcode encoded data. Optional for Code39 and Interleaved25."), Category("Barcode General")]
