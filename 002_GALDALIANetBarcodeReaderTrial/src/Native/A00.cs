@@ -268,20 +268,21 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
 				sign = dy > 0 ? 1 : -1; 
 			}
 			int maxWidth = 0;
+			IList widths;
 			if (finder.kw() != null) {
-				IList widths = finder.kw().btl();
+				widths = finder.kw().btl();
 				for (int k = 0; k < widths.Count; k ++) {
 					Point l = (Point)widths[k];
 					if (l.ft > maxWidth) {
 						maxWidth = l.ft;
 					}
 				}
-				widths = finder.bsl().btl();
-				for (int m = 0; m < widths.Count; m ++) {
-					Point l = (Point)widths[m];
-					if (l.fu > maxWidth) {
-						maxWidth = l.fu;
-					}
+			}
+			widths = finder.bsl().btl();
+			for (int m = 0; m < widths.Count; m ++) {
+				Point l = (Point)widths[m];
+				if (l.fu > maxWidth) {
+					maxWidth = l.fu;
 				}
 			}
 			double  atanBG = Math.Atan(slope);
