@@ -51,7 +51,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
 			}
 			else
 			{
-				result = (elementCount - 27) / 5;
+				result = (elementCount - 7) / 5;
 			}
 			return result;
 		}
