@@ -243,7 +243,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
                         = lp(widths, startIndex, 4, 7, 0, 9, false);
               
                     if (mapIndex < 0 || mapIndex >= 10)
-                        break;
+                        return;
               
                     symbols.Add(mapIndex);
                     
@@ -258,7 +258,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
               
                     // is this center marker correct ? 
                     if (mapIndex != 30)
-                        break;
+                        return;
               
                     startIndex += 5;
                     mode = 5;
