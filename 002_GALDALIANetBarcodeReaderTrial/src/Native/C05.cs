@@ -379,7 +379,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native {
                             }
                             else
                             {
-                                str = str + ((char)((value + upperShift)));
+                                str = str + ((char)(((value + 0x60) + upperShift)));
                             }
                             upperShift = 0;
                             shiftSet = -1;
