@@ -59,7 +59,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
                     if (match > 0)
                     {
                         this.cj(a, b, d, start, 8, e, match, true, f);
-                        if (width < result)
+                        if ((width / 8) < result)
                         {
                             result = width / 8;
                         }
@@ -497,11 +497,11 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
                     }
                     mask = mask << 1;
                 }
-                if (count == 8)
+                if ((count == 8) || (count == 11))
                 {
                     a[i] ^= 0x1fff;
                     inverted |= bit;
-                    count = 5;
+                    count = 13 - count;
                 }
                 else if ((count != 5) && (count != 2))
                 {
