@@ -114,7 +114,6 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
             {
                 return false;
             }
-            int matches = 0;
             foreach (object obj in votes.Keys)
             {
                 string candidate = (string)obj;
@@ -122,6 +121,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
                 {
                     return true;
                 }
+                int matches = 0;
                 for (int i = 0; i < length; i++)
                 {
                     if (b[i] == candidate[i])
@@ -129,8 +129,12 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
                         matches++;
                     }
                 }
+                if (matches >= length / 2)
+                {
+                    return true;
+                }
             }
-            return matches >= length / 2;
+            return false;
         }
 
         internal bool ty(A01 b)
