@@ -166,7 +166,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
             double dRow = 0;
             double dCol = 0;
             F06 maxPoint = null;
-            int maxScore = -1;
+            int maxScore = int.MinValue;
             do
             {
                 int score = 0;
