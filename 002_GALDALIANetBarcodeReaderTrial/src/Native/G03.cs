@@ -211,14 +211,14 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
             digits.Clear();
             digits.Add(i - 20);
             int j = 7;
-            // A failed middle digit breaks out early, so the list may hold fewer than six digits
-            // when the end lookup succeeds.
+            // A failed middle digit ends decoding of the row, so the list never holds fewer than
+            // six digits when the end lookup succeeds.
             for (int k = 1; k < 5; k++)
             {
                 i = lp(widths, j, 4, 7, 0, 19, true);
                 if (i < 0 || i >= 20)
                 {
-                    break;
+                    return;
                 }
                 digits.Add(i);
                 j += 4;
