@@ -58,7 +58,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
                     if (match > 0)
                     {
                         cj(row, column, widths, start, 8, orientation, match, true, mode);
-                        if (total < result)
+                        if (total / 8 < result)
                         {
                             result = total / 8;
                         }
