@@ -72,7 +72,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
 						if (match > 0)
 						{
 							cj(row, offset, runs, start, 8, direction, match, true, flags);
-							if (sum < result)
+							if (sum / 8 < result)
 							{
 								result = sum / 8;
 							}
@@ -85,7 +85,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
 					if (match > 0)
 					{
 						cj(row, offset, runs, start, 9, direction, match, false, flags);
-						if (sum < result)
+						if (sum / 9 < result)
 						{
 							result = sum / 9;
 						}
