@@ -368,7 +368,11 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native {
                                              break;
                                     }
                                     runs.RemoveAt(worstIndex);
-                                    AddPoint((double) (-worstX), (double) (-worstY));
+                                    sumX -= worstX;
+                                    sumY -= worstY;
+                                    sumXY -= (double) worstX * worstY;
+                                    sumXX -= (double) worstX * worstX;
+                                    sumYY -= (double) worstY * worstY;
                                     widthSum -= worstWidth;
                            }
                            if (vertical) {
