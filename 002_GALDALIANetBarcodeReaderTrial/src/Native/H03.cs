@@ -46,6 +46,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
 				graphics.DrawImage(source, new Point(0, 0));
 				graphics.Dispose();
 				ReadPixels(converted);
+				converted.Dispose();
 			}
 			apw = new int[width];
 			apx = new int[height];
