@@ -292,7 +292,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
                     code = lp(widths, position, 4, 7, 0, 19, false);
                     if (code < 0 || code >= 20)
                     {
-                        break;
+                        return false;
                     }
                     digits.Add(code);
                     position += 4;
@@ -303,7 +303,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
                     code = lp(widths, position, 5, 5, 50, 50, false);
                     if (code != 50)
                     {
-                        break;
+                        return false;
                     }
                     position += 5;
                     step = 7;
