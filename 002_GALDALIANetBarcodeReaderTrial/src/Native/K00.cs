@@ -319,7 +319,14 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
                             string[] pageResults = null;
                             try
                             {
-                                pageResults = K00.read(current, barcodeType, setting);
+                                try
+                                {
+                                    pageResults = K00.read(current, barcodeType, setting);
+                                }
+                                finally
+                                {
+                                    current.Dispose();
+                                }
                             }
                             catch (OutOfMemoryException)
                             {
@@ -517,7 +524,14 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
                             K02[] pageResults = null;
                             try
                             {
-                                pageResults = K00.readInDetails(current, barcodeType, setting);
+                                try
+                                {
+                                    pageResults = K00.readInDetails(current, barcodeType, setting);
+                                }
+                                finally
+                                {
+                                    current.Dispose();
+                                }
                             }
                             catch (OutOfMemoryException)
                             {
@@ -549,31 +563,6 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
                 return null;
             }
 
-            try
-            {
-                Bitmap marked = new Bitmap(bitmap);
-                Graphics graphics = Graphics.FromImage(marked);
-                if (results != null)
-                {
-                    float penWidth = (float)(System.Math.Min(bitmap.Width, bitmap.Height) / 100.0);
-                    for (int j = 0; j < results.Length; j++)
-                    {
-                        Pen pen = new Pen(new SolidBrush(Color.Red), penWidth);
-                        graphics.DrawLine(pen, results[j].X1, results[j].Y1, results[j].X2, results[j].Y2);
-                        pen = new Pen(new SolidBrush(Color.Green), penWidth);
-                        graphics.DrawLine(pen, results[j].X2, results[j].Y2, results[j].X3, results[j].Y3);
-                        pen = new Pen(new SolidBrush(Color.Purple), penWidth);
-                        graphics.DrawLine(pen, results[j].X3, results[j].Y3, results[j].X4, results[j].Y4);
-                        pen = new Pen(new SolidBrush(Color.Blue), penWidth);
-                        graphics.DrawLine(pen, results[j].X4, results[j].Y4, results[j].X1, results[j].Y1);
-                    }
-                }
-                marked.Save(@"E:\Barcodes\~Debug\" + Path.GetFileName(fileName) + ".bmp");
-                marked.Dispose();
-            }
-            catch (Exception)
-            {
-            }
             if (bitmap != null)
             {
                 bitmap.Dispose();
