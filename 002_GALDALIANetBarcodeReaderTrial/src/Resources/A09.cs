@@ -779,7 +779,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Resources
             }
             GALDALIA.NetBarcodeReaderTrial.Supports.D04[] palette = image.aol();
             int index = 0x0;
-            if (info.ani == 0x8 || info.ani == 0x4)
+            if (info.ani == 0x8)
             {
                 int level = 0x0;
                 for (; index != 1 << info.ani; index++)
@@ -992,9 +992,9 @@ namespace GALDALIA.NetBarcodeReaderTrial.Resources
                 }
                 if (pos < width)
                 {
-                    break;
+                    // Row not finished; go on with the next element
                 }
-                if (state.gs >= 0x3e8)
+                else if (state.gs >= 0x3e8)
                 {
                     result = FlushBits(writer, compression, 0x0, state, firstFlush);
                     firstFlush = 0x0;
