@@ -169,7 +169,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Resources
             {
                 state.axs += 1;
             }
-            WriteCode(output, 257, state, a);
+            status = WriteCode(output, 257, state, a);
             if (status < 0)
             {
                 return -9;
