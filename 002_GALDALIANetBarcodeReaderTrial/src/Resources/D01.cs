@@ -572,9 +572,12 @@ namespace GALDALIA.NetBarcodeReaderTrial.Resources
 				Supports.D00.amv(image);
 			}
 			stream.amn((long)fileHeader.qy);
-			sink.aol(image);
-			ReadRows(image, stream, sink, topDown);
-			return 0;
+			int status = sink.aol(image);
+			if (status < 0)
+			{
+				return status;
+			}
+			return ReadRows(image, stream, sink, topDown);
 		}
 
 		private static int ReadRows(Supports.D05 image, Supports.B01 stream, Supports.D02 sink, bool topDown)
@@ -589,16 +592,30 @@ namespace GALDALIA.NetBarcodeReaderTrial.Resources
 			{
 				for (int row = 0; row < image.Header.m; row++)
 				{
-					stream.amq(line, 0, line.Length);
-					sink.aom(line, row, line.Length);
+					if (stream.amq(line, 0, line.Length) != line.Length)
+					{
+						return -1;
+					}
+					int status = sink.aom(line, row, line.Length);
+					if (status < 0)
+					{
+						return status;
+					}
 				}
 			}
 			else
 			{
 				for (int row = (int)image.Header.m - 1; row >= 0; row--)
 				{
-					stream.amq(line, 0, line.Length);
-					sink.aom(line, row, line.Length);
+					if (stream.amq(line, 0, line.Length) != line.Length)
+					{
+						return -1;
+					}
+					int status = sink.aom(line, row, line.Length);
+					if (status < 0)
+					{
+						return status;
+					}
 				}
 			}
 			return 0;
@@ -690,7 +707,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
 				}
 				else
 				{
-					if (fileName.EndsWith(".jpg"))
+					if (fileName.EndsWith(".jpg") || fileName.EndsWith(".jpeg"))
 					{
 						result = 3;
 					}
@@ -702,7 +719,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
 						}
 						else
 						{
-							if (fileName.EndsWith(".tif"))
+							if (fileName.EndsWith(".tif") || fileName.EndsWith(".tiff"))
 							{
 								result = 5;
 							}
