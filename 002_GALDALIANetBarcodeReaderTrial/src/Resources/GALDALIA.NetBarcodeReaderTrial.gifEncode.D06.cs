@@ -292,7 +292,6 @@ namespace GALDALIA.NetBarcodeReaderTrial.Resources
                     CurCode = st;
             }
 
-            if (CurCode == st)
             {
                 readPos = WriteCode(tempBuf, CurCode, gifBitFile, writer, reverseBits);
                 if (readPos < 0) return -9;
