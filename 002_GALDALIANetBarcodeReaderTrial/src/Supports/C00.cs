@@ -90,7 +90,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Supports
             {
                 throw new ArgumentOutOfRangeException("count", "cannot be negative");
             }
-            if (offset >= buffer.Length)
+            if (offset > buffer.Length)
             {
                 throw new ArgumentOutOfRangeException("offset", "not a valid index into buffer");
             }
