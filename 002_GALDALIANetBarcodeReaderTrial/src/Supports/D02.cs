@@ -34,6 +34,10 @@ internal int l()
     {
         return 1;
     }
+    if (this.bitmap.ColorTable == null)
+    {
+        return 1;
+    }
     if (this.bitmap.Header.ani == 8)
     {
         if ((this.bitmap.ColorTable[0].avc & 255) > 40)
@@ -122,12 +126,12 @@ internal int aol(D05 source)
         this.bitmap.ColorTable = new D04[source.ColorTable.Length];
         System.Array.Copy(source.ColorTable, 0, this.bitmap.ColorTable, 0, this.bitmap.ColorTable.Length);
     }
-    if (source.Header.n == 0u)
+    if (this.bitmap.Header.n == 0u)
     {
         int stride = D00.amu((int)this.bitmap.Header.L, this.bitmap.Header.ani);
-        source.Header.n = this.bitmap.Header.m * (uint)stride;
+        this.bitmap.Header.n = this.bitmap.Header.m * (uint)stride;
     }
-    this.bitmap.Data = new byte[source.Header.n];
+    this.bitmap.Data = new byte[this.bitmap.Header.n];
     return 0;
 }
 
