@@ -36,6 +36,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Native
 				   || (a == '*')
 				   || (a == '+')
 				   || (a == '-')
+				   || (a == '.')
 				   || (a == '/')
 				   || (a == ':');
 		}
