@@ -290,7 +290,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Native
 				return 105;
 			}
 
-			if (IsControlChar(a[0]) && IsLowerCase(a[1]))
+			if (a.Length > 1 && IsControlChar(a[0]) && IsLowerCase(a[1]))
 			{
 				return 103;
 			}
