@@ -246,6 +246,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial
             nameValueCollection.Add("N", barcode.SetWidetoNarrowXRatio + "");
             nameValueCollection.Add("ShowStartStopChar", barcode.SetStartStopCharsVisible + "");
             nameValueCollection.Add("BearerBars", ((int)barcode.ZIF) + "");
+            nameValueCollection.Add("BearerBarWidth", barcode.XMY + "");
             nameValueCollection.Add("ProcessTilde", barcode.ApplyTilde + "");
             nameValueCollection.Add("CodabarStartChar", barcode.CBSC + "");
             nameValueCollection.Add("CodabarStopChar", barcode.CBEC + "");
