@@ -176,7 +176,6 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial
 
             if (graphics != null)
             {
-                graphics.Dispose();
                 graphics = null;
             }
 			
