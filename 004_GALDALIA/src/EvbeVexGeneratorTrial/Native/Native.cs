@@ -548,7 +548,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Native
                 return START_C;
 
             // Start A for a leading control character followed by lower case
-            if (isAscii(refDataStream[0]) && isExtAscii(refDataStream[1]))
+            if (refDataStream.Length >= 2 && isAscii(refDataStream[0]) && isExtAscii(refDataStream[1]))
                 return START_A;
             return START_B;
         }
