@@ -335,7 +335,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Native
 					return START_C;
 				}
 			}
-			if (IsCodeAOnly(srcValue[0]) && IsCodeBOnly(srcValue[1]))
+			if (srcValue.Length > 1 && IsCodeAOnly(srcValue[0]) && IsCodeBOnly(srcValue[1]))
 			{
 				return START_A;
 			}
