@@ -242,7 +242,6 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial
 
             if (graphics != null)
             {
-                graphics.Dispose();
                 graphics = null;
             }
         }
