@@ -127,6 +127,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial
             // false stops the writer from HTML-encoding the URL; the values in it are already
             // URL-encoded by getParameterStr.
             output.AddAttribute(HtmlTextWriterAttribute.Src, getHandlerUrl(mHandlerFileName), false);
+            base.AddAttributesToRender(output);
 		}
 
 		/// <summary>
