@@ -279,7 +279,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Native
 			{
 				return 105;
 			}
-			if (IsControl(message[0]) && IsLowercase(message[1]))
+			if (message.Length >= 2 && IsControl(message[0]) && IsLowercase(message[1]))
 			{
 				return 103;
 			}
