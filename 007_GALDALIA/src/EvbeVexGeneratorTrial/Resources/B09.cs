@@ -297,7 +297,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Resources
 					i++;
 					continue;
 				}
-				int nextMode = checkNextMode(inputMsgSeq, startIndex+i, length);
+				int nextMode = checkNextMode(inputMsgSeq, i, length);
 				if (nextMode != mModeMode)
 				{
 					mModeMode = nextMode;
@@ -316,7 +316,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Resources
 				{}
 				else
 				{
-					int nextMode = checkNextMode(inputMsgSeq, startIndex+i, length);
+					int nextMode = checkNextMode(inputMsgSeq, i, length);
 					if (nextMode != mModeMode)
 					{
 						mModeMode = nextMode;
@@ -336,7 +336,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Resources
 				{}
 				else
 				{
-					int nextMode  = checkNextMode(inputMsgSeq, startIndex+i, length);
+					int nextMode  = checkNextMode(inputMsgSeq, i, length);
 					if (nextMode != mModeMode)
 					{
 						mModeMode = nextMode;
@@ -358,7 +358,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Resources
 			{	
 				if (!isSpecialGroup(inputMsgSeq[i]))
 				{
-					int nextMode  = checkNextMode(inputMsgSeq, startIndex+i, length);
+					int nextMode  = checkNextMode(inputMsgSeq, i, length);
 					if (nextMode != mModeMode)
 					{
 						mModeMode = nextMode;
@@ -383,7 +383,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Resources
 				{}
 				else
 				{
-					int nextMode  = checkNextMode(inputMsgSeq, startIndex+i, length);
+					int nextMode  = checkNextMode(inputMsgSeq, i, length);
 					if (nextMode != mModeMode)
 					{
 						mModeMode = nextMode;
@@ -406,7 +406,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Resources
 			{
 				if (inputMsgSeq[i] < 0 || inputMsgSeq[i] > 255)
 				{
-					int nextMode  = checkNextMode(inputMsgSeq, startIndex+i, length);
+					int nextMode  = checkNextMode(inputMsgSeq, i, length);
 					if (nextMode != mModeMode)
 					{
 						mModeMode = nextMode;
