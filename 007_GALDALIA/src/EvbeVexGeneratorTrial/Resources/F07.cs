@@ -17,7 +17,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Resources
 			mDefaultXModuleWidth = Native.A00.PDF_MIN_X_INCH;
 			mDefaultYModuleHeight = Native.A00.PDF_MIN_Y_INCH;
 			mDefaultMinXModuleWidth = Native.A00.PDF_MIN_X_INCH;
-			mDefaultMinYModuleHeight = Native.A00.PDF_MIN_X_INCH;
+			mDefaultMinYModuleHeight = Native.A00.PDF_MIN_Y_INCH;
 			mDefaultExtraWidthDepth = 0;
 			mDefaultExtraHeightBetweenLayers = 0;
 		}
