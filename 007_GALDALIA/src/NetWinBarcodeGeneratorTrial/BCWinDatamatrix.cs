@@ -60,6 +60,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial
         {
             updateValue();
             GenerateBarcode(e.Graphics);
+            base.OnPaint(e);
         }
 
         /// <summary>
@@ -110,12 +111,11 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial
             objDM.SetDPI = (int)graphics.DpiX;
             objDM.GenerateBarcode(graphics);
             objDM.SetDPI = _tempdpi;
-            // The Graphics passed in is disposed here, including the one from PaintEventArgs.
-            // Callers must not use it after this returns. Setting the parameter to null only
+            // The Graphics passed in is not disposed here; it stays owned by the caller or the
+            // framework. Setting the parameter to null only
             // clears the local copy.
             if (graphics != null)
             {
-                graphics.Dispose();
                 graphics = null;
             }
 
