@@ -118,7 +118,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial
         #region "Public Functions"
         /// <summary>
         /// Draws onto the given surface, then resizes the control to fit the symbol. The Graphics
-        /// is disposed before returning, so callers cannot use it afterwards.
+        /// stays owned by the caller (or the framework) and is not disposed here.
         /// </summary>
         public void GenerateBarcode(Graphics graphics)
         {
@@ -133,13 +133,6 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial
             barcodeQrcode.SetDPI = (int)graphics.DpiX;
             barcodeQrcode.GenerateBarcode(graphics);
             barcodeQrcode.SetDPI = dpi;
-            if (graphics != null)
-            {
-                // The passed Graphics is disposed here, including the one that OnPaint hands in
-                // from PaintEventArgs.
-                graphics.Dispose();
-                graphics = null;
-            }
             // For RotateNoneClockwise and RotateUp the control takes the symbol's width and
             // height; for any other rotation the two are swapped.
             if (SetRotation == Rotation.RotateNoneClockwise || SetRotation == Rotation.RotateUp)
