@@ -137,7 +137,6 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial
 
             if (graphics != null)
             {
-                graphics.Dispose();
                 graphics = null;
             }
 
