@@ -141,12 +141,6 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial
 
             m_qrcode.SetDPI = savedDPI;
 
-            if (graphics != null)
-            {
-                graphics.Dispose();
-                graphics = null;
-            }
-
             if (this.SetRotation == All2D.Rotation.RotateNoneClockwise || this.SetRotation == All2D.Rotation.RotateUp)
             {
                 this.Width = m_qrcode.GetBarcodeWidthinPixel();
