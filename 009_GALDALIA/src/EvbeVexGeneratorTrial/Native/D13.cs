@@ -32,7 +32,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Native
 
             if ((a >= '0' && a <= '9') || (a >= 'A' && a <= 'Z')
                     || a == ' ' || a == '$' || a == '%' || a == '*'
-                    || a == '+' || a == '-' || a == '/'
+                    || a == '+' || a == '-' || a == '.' || a == '/'
                     || a == ':') {
                 return true;
             }
