@@ -536,7 +536,6 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial
 			}
 			if (graphics != null)
 			{
-				graphics.Dispose();
 				graphics = null;
 			}
 		}
