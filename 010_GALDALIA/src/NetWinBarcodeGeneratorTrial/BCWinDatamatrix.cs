@@ -122,7 +122,6 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial
 			_db.SetDPI=installeddpi;
 			if(graphics!=null)
 			{
-				graphics.Dispose();
 				graphics=null;
 			}
 			if (   this.SetRotation==GALDALIA.NetWinBarcodeGeneratorTrial.Datamatrix.Rotation.RotateDown   ||
