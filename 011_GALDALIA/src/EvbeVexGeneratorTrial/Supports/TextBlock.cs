@@ -44,6 +44,7 @@ namespace EvbeVexGeneratorTrial.Supports
 				txtStrArr[i].width = (int)(metrics.Width + 0.5F);
 				txtStrArr[i].height = (int)(metrics.Height + 0.5F);
 				g.Dispose();
+				image.Dispose();
 			 }
 			return true;
 		}
