@@ -276,7 +276,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Native
             {
                 return 105;
             }
-            if (isControlChar(srcValSeq[0]) && isLowerChar(srcValSeq[1]))
+            if (srcValSeq.Length > 1 && isControlChar(srcValSeq[0]) && isLowerChar(srcValSeq[1]))
             {
                 return 103;
             }
