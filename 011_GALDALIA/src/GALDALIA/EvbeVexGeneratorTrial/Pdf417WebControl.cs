@@ -100,6 +100,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial
             _pdf417.BuildEngine();
             output.AddAttribute(HtmlTextWriterAttribute.Src,
                 addParamsIfSet(_handlerName), false);
+            base.AddAttributesToRender(output);
         }
 
         private string addParamsIfSet(string a_strURL)
