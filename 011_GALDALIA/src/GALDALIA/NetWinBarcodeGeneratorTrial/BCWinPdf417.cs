@@ -111,11 +111,6 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial
             barcode.SetDPI = (int)graphics.DpiX;
             barcode.GenerateBarcode(graphics);
             barcode.SetDPI = iBackupDPI;
-            if (graphics != null)
-            {
-                graphics.Dispose();
-                graphics = null;
-            }
 
             if ((SetRotation == Rotation.RotateDown) || (SetRotation == Rotation.RotateUp))
             {
