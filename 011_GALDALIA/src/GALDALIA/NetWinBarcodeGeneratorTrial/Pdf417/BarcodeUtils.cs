@@ -179,6 +179,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Pdf417
                 FontStyle style = defaultFont.Style;
 
                 Font newDefaultFont = new Font(defaultFont, defaultFont.Style);
+                newDefaultFont.Dispose();
 
 
                 if (name.Trim().Equals(""))
@@ -396,8 +397,12 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Pdf417
         public static int getSizePixelfromInch(int resolution, float sizeInch, bool allow0)
         {
 
-            float sizeCM = (float)(2.54 * sizeInch);
-            return getSizePixelfromCM(resolution, sizeCM, allow0);
+            int returnSizePixel = (int)(sizeInch * resolution);
+            if (!allow0 && returnSizePixel < 1)
+            {
+                returnSizePixel = 1;
+            }
+            return returnSizePixel;
         }
 
         public static float getSizeCM(int resolution, int sizePixel)
@@ -409,8 +414,10 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Pdf417
 
         public static float getSystemResolution()
         {
-            Bitmap temp = new Bitmap(1000, 1000);
-            return temp.HorizontalResolution;
+            using (Bitmap temp = new Bitmap(1000, 1000))
+            {
+                return temp.HorizontalResolution;
+            }
         }
 
 
