@@ -165,7 +165,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Native {
             for (int i = 0; i < MESSAGE_LENGTH; i++) {
                 // Check for numeric data
                 int dataIndex = codewordSeq[i] - 48;
-                if ((dataIndex >= 0) | (dataIndex <= 9)) {
+                if ((dataIndex >= 0) && (dataIndex <= 9)) {
                     int parityBit = (upceNumberSystem == 0) ? PARITY_NUMBERSYS_0[checkDigit][i] : PARITY_NUMBERSYS_1[checkDigit][i];
                     if (parityBit == PARITY_ODD) {
                         count = insertTranslationInstructions(val, count, A02.NUMBERS_ODD[dataIndex], false, false);
