@@ -91,7 +91,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Native {
             // Numbers
             for (int i = 0; i < 4; i++) {
                 int dataIndex = codewordSeq[i] - 48;
-                if ((dataIndex >= 0) | (dataIndex <= 9)) {
+                if ((dataIndex >= 0) && (dataIndex <= 9)) {
                     // left
                     count = insertTranslationInstructions(val, count, A02.NUMBERS_ODD[dataIndex], false, false);
                 }
@@ -104,7 +104,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Native {
 
             for (int i = 4; i < 8; i++) {
                 int dataIndex = codewordSeq[i] - 48;
-                if ((dataIndex >= 0) | (dataIndex <= 9)) {
+                if ((dataIndex >= 0) && (dataIndex <= 9)) {
                     // right
                     count = insertTranslationInstructions(val, count, A02.NUMBERSTWO[dataIndex], false, true);
                 }
