@@ -184,6 +184,10 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Native
 				{
 					if ((maskedModules[row][col] != current) || (col == size - 1))
 					{
+						if (maskedModules[row][col] == current)
+						{
+							runLength++;
+						}
 						penalty += (runLength >= 5) ? (3 + runLength - 5) : 0;
 						current = maskedModules[row][col];
 						runLength = 1;
@@ -201,6 +205,10 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Native
 				{
 					if ((maskedModules[row][col] != current) || (row == size - 1))
 					{
+						if (maskedModules[row][col] == current)
+						{
+							runLength++;
+						}
 						penalty += (runLength >= 5) ? (3 + runLength - 5) : 0;
 						current = maskedModules[row][col];
 						runLength = 1;
