@@ -86,7 +86,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Native
 				return true;
 			}
 			
-			if ((a >= '0' && a <= '9') || (a >= 'A' && a <= 'Z') || a == ' ' || a == '$' || a == '%' || a == '*' || a == '+' || a == '-' || a == '/' || a == ':')
+			if ((a >= '0' && a <= '9') || (a >= 'A' && a <= 'Z') || a == ' ' || a == '$' || a == '%' || a == '*' || a == '+' || a == '-' || a == '.' || a == '/' || a == ':')
 				return true;
 			return false;
 		}
