@@ -11,7 +11,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Native
                 result[0] = 927;
                 result[1] = eciVal;
             }
-            else if (eciVal < 810899)
+            else if (eciVal < 810900)
             {
                 result = new int[3];
                 result[0] = 926;
