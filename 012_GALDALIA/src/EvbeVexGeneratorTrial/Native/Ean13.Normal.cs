@@ -261,8 +261,6 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Native
 
                 position = AppendElements(bars, position, AddOnSeparator, false, false);
             }
-            SetHeights(bars, contentStart, position, 4, AddOnHeightRatio);
-
             int lastDigit = content[4] - '0';
             if (lastDigit >= 0 || lastDigit <= 9)
             {
@@ -275,6 +273,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Native
                     position = AppendElements(bars, position, EvenPatterns[lastDigit], true, false);
                 }
             }
+            SetHeights(bars, contentStart, position, 4, AddOnHeightRatio);
 
             return bars;
         }
@@ -388,7 +387,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Native
                 new int[] { Odd, Even, Even, Odd, Odd },
                 new int[] { Odd, Odd, Even, Even, Odd },
                 new int[] { Odd, Odd, Odd, Even, Even },
-                new int[] { Odd, Even, Odd, Even, Even },
+                new int[] { Odd, Even, Odd, Even, Odd },
                 new int[] { Odd, Even, Odd, Odd, Even },
                 new int[] { Odd, Odd, Even, Odd, Even }
             };
