@@ -389,7 +389,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Native
 				// There are four successive digits at the beginning
 				return 105;
 			
-			else if (isControl(a[0]) && isLower(a[1]))
+			else if (a.Length >= 2 && isControl(a[0]) && isLower(a[1]))
 				// A Control or a @ Large letter
 				return 103;
 			else
