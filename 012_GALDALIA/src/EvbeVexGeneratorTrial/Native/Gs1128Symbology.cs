@@ -109,7 +109,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Native
                 {
                     if (codewordSeq[i] < FirstVariableAiMarker || codewordSeq[i] > LastVariableAiMarker)
                     {
-                        filtered[count++] = codewordSeq[i];
+                        filtered[count++] = codewordSeq[i] == Fnc1 ? Fnc1Value : codewordSeq[i];
                     }
                 }
             }
