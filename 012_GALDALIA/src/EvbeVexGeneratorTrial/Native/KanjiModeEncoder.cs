@@ -28,7 +28,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Native
 
         private static int compactKanji(int value)
         {
-            int shifted = value > 0x9ffc ? value - 0x8140 : value - 0xc140;
+            int shifted = value > 0x9ffc ? value - 0xc140 : value - 0x8140;
             return ((shifted >> 8) & 255) * 192 + (shifted & 255);
         }
 
