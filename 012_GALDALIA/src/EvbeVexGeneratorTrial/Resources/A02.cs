@@ -138,10 +138,10 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Resources
                 pdf417part[j] = new GALDALIA.EvbeVexGeneratorTrial.Supports.C04();
                 int k = (b[LBL[j][0] - 65] >> LBL[j][1]) & 1;
                 int l = (b[LBL[j][2] - 65] >> LBL[j][3]) & 1;
-                if ((k + (l << 1)) == 0) _setBar(pdf417part, j, BAR_SPACE, j >= max);
-                if ((k + (l << 1)) == 1) _setBar(pdf417part, j, BAR_BLACK, j >= max);
-                if ((k + (l << 1)) == 2) _setBar(pdf417part, j, BAR_ASCENDER, j >= max);
-                if ((k + (l << 1)) == 3) _setBar(pdf417part, j, BAR_DESCENDER, j >= max);
+                if ((k + (l << 1)) == 0) _setBar(pdf417part, j, BAR_SPACE, j >= max - 1);
+                if ((k + (l << 1)) == 1) _setBar(pdf417part, j, BAR_BLACK, j >= max - 1);
+                if ((k + (l << 1)) == 2) _setBar(pdf417part, j, BAR_ASCENDER, j >= max - 1);
+                if ((k + (l << 1)) == 3) _setBar(pdf417part, j, BAR_DESCENDER, j >= max - 1);
             }
             return pdf417part;
         }
