@@ -282,7 +282,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Resources
                 }
                 else
                 {
-                    int tmpBase = getEstimatedBase(valSeq, sPos + curPos, len);
+                    int tmpBase = getEstimatedBase(valSeq, curPos, len);
                     if (tmpBase != m_curBase)
                     {
                         m_curBase = tmpBase;
@@ -305,7 +305,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Resources
                 }
                 else if (valSeq[curPos] < 0 || valSeq[curPos] > 255)
                 {
-                    int tmpBase = getEstimatedBase(valSeq, sPos + curPos, len);
+                    int tmpBase = getEstimatedBase(valSeq, curPos, len);
                     if (tmpBase != m_curBase)
                     {
                         m_curBase = tmpBase;
@@ -328,7 +328,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Resources
                 }
                 else if (valSeq[curPos] < 0 || valSeq[curPos] > 255)
                 {
-                    int tmpBase = getEstimatedBase(valSeq, sPos + curPos, len);
+                    int tmpBase = getEstimatedBase(valSeq, curPos, len);
                     if (tmpBase != m_curBase)
                     {
                         m_curBase = tmpBase;
@@ -347,7 +347,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Resources
             {
                 if (!isBinInt(valSeq[curPos]))
                 {
-                    int tmpBase = getEstimatedBase(valSeq, sPos + curPos, len);
+                    int tmpBase = getEstimatedBase(valSeq, curPos, len);
                     if (tmpBase != m_curBase)
                     {
                         m_curBase = tmpBase;
@@ -368,7 +368,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Resources
             {
                 if (!isNum(valSeq[curPos]))
                 {
-                    int tmpBase = getEstimatedBase(valSeq, sPos + curPos, len);
+                    int tmpBase = getEstimatedBase(valSeq, curPos, len);
                     if (tmpBase != m_curBase)
                     {
                         m_curBase = tmpBase;
@@ -389,7 +389,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Resources
             {
                 if (valSeq[curPos] < 0 || valSeq[curPos] > 255)
                 {
-                    int tmpBase = getEstimatedBase(valSeq, sPos + curPos, len);
+                    int tmpBase = getEstimatedBase(valSeq, curPos, len);
                     if (tmpBase != m_curBase)
                     {
                         m_curBase = tmpBase;
@@ -450,11 +450,11 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Resources
                 }
                 else if (isBinHex(curVal))
                 {
-                    f0 += (float)Math.Floor(f0) + 2f;
+                    f0 = (float)Math.Ceiling(f0) + 2f;
                 }
                 else
                 {
-                    f0 += (float)Math.Floor(f0) + 1f;
+                    f0 = (float)Math.Ceiling(f0) + 1f;
                 }
                 if (isText(curVal))
                 {
