@@ -97,7 +97,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Resources
 
         public C04[][] translate2D(int[] codewordSeq)
         {
-            C04[][] barMatrix1 = encodeRightGuardBarMatrix(defaultLinearType);
+            C04[][] barMatrix1 = encodeRightGuardBarMatrix(codewordSeq);
             if (barMatrix1 == null || barMatrix1.Length <= 0 || barMatrix1[0].Length <= 0)
             {
                 return null;
