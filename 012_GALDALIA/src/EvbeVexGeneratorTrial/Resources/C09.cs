@@ -28,7 +28,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Resources
                 word[i] = 0;
                 for (j = 0; j < 8; j++) {
                     word[i] = word[i] << 1;
-                    word[i] = word[i] + bStr[i*8+j];
+                    if (i*8+j < bStr.Length) word[i] = word[i] + bStr[i*8+j];
                 }
             }
 
