@@ -19,7 +19,12 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Resources
             int j, k, n;
             int count, loops, blockLen;
             int resultIndex = 0;
-            initDimLookupTable();
+            int[][] table;
+            lock (dimLookupTable)
+            {
+                initDimLookupTable();
+                table = (int[][])dimLookupTable.Clone();
+            }
             int[] result = new int[(bStr.Length / 69 + 2) * 7];
 
             k = 0;
@@ -38,7 +43,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Resources
                     if (bStr[k + loops - j - 1] == 1)
                     {
                         for (n = 0; n < blockLen; ++n)
-                            result[resultIndex + n] += dimLookupTable[j][n + 7 - blockLen];
+                            result[resultIndex + n] += table[j][n + 7 - blockLen];
                     }
                 }
                 for (j = blockLen - 1; j > 0; --j)
