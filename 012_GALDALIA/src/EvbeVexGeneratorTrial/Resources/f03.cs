@@ -320,8 +320,8 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Resources
             else
             {
                 Supports.F03 gs1Element1 = gs1Elements.getElementAtIndex(1);
-                if (!gs1Element1.getAIStr().Equals("3920") && !gs1Element1.getAIStr().Equals("3921")
-                    && !gs1Element1.getAIStr().Equals("3922") && !gs1Element1.getAIStr().Equals("3923"))
+                if (!gs1Element1.getAIStr().Equals("3930") && !gs1Element1.getAIStr().Equals("3931")
+                    && !gs1Element1.getAIStr().Equals("3932") && !gs1Element1.getAIStr().Equals("3933"))
                     return false;
             }
             return true;
@@ -376,6 +376,9 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Resources
                 return ISO_24724_NOT_SUPPORT;
 
             Supports.F03 gs1Element1 = gs1Elements.getElementAtIndex(1);
+            int weightValue;
+            if (System.Int32.TryParse(gs1Element1.getDataContent(), out weightValue) && weightValue > 99999)
+                return ISO_24724_NOT_SUPPORT;
             // Weight kg
             if (gs1Element1.getAIStr().Equals("3100") || gs1Element1.getAIStr().Equals("3101")
                 || gs1Element1.getAIStr().Equals("3102") || gs1Element1.getAIStr().Equals("3103")
