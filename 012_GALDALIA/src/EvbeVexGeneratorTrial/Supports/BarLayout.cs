@@ -112,13 +112,13 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Supports
                         }
                     }
 
+                    if (maxWidth < offsetX)
+                    {
+                        maxWidth = offsetX;
+                    }
+
                     if (j < bars2D.Length - 1)
                     {
-                        if (maxWidth < offsetX)
-                        {
-                            maxWidth = offsetX;
-                        }
-
                         offsetX = 0;
                     }
 
@@ -189,7 +189,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Supports
 
             if (bar.abstractBar.getModuleHeight() > 0)
             {
-                bar.height = (int)bar.abstractBar.getModuleHeight() * moduleWidthPixels;
+                bar.height = (int)(bar.abstractBar.getModuleHeight() * moduleWidthPixels);
             }
 
             bar.y = y;
