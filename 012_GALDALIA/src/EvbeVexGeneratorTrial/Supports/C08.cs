@@ -46,6 +46,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Native
                 textStrs[i].width = (int)(_textSize.Width + 0.5f);
                 textStrs[i].height = (int)(_textSize.Height + 0.5f);
                 gf.Dispose();
+                img.Dispose();
             }
             return true;
         }
