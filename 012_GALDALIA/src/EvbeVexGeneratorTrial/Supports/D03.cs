@@ -238,7 +238,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Supports
             {
                 throw new D01(D01.ERR_MSG_INVALID_PARAMETERS);
             }
-            return flag;
+            return num == 0 && flag;
         }
 
         public bool renderBarcode(Graphics graphics)
@@ -681,7 +681,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Supports
                 this.barcodeDimension.seteee(messagePos);
                 this.barcodeDimension.setfff(trialMsgPosition);
                 Graphics graphics = Graphics.FromImage(this.barcodeImage);
-
+                graphics.Dispose();
                 graphics = Graphics.FromImage(this.barcodeImage);
                 this.barcodeDimension.paint(graphics,rotate,msgHeight);
                 //add for rotate
@@ -726,6 +726,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Supports
                       msgLocationY=num-msgHeight;
                    }
                 
+                   graphics.Dispose();
                    graphics=Graphics.FromImage(this.barcodeImage);
                    graphics.DrawString(this.trialMsg,D00.getFontSize(this.trialFont, resolution, UOM),new SolidBrush(this.trialColor),msgLocationX,msgLocationY);
                 }  
@@ -741,9 +742,10 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Supports
 
         private int writeToImageFile(string imageFile)
         {
+            System.IO.FileStream fooImageFile = null;
             try
             {
-                System.IO.FileStream fooImageFile = System.IO.File.Open(imageFile, System.IO.FileMode.Create, System.IO.FileAccess.ReadWrite); ;
+                fooImageFile = System.IO.File.Open(imageFile, System.IO.FileMode.Create, System.IO.FileAccess.ReadWrite); ;
                 if (barcodeImage != null)
                 {
                     Bitmap image = new Bitmap(barcodeImage.Width, barcodeImage.Height,
@@ -765,6 +767,10 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Supports
             }
             catch (Exception)
             {
+                if (fooImageFile != null)
+                {
+                    fooImageFile.Close();
+                }
                 return ERR_UNDEFINED;
             }
             return 0;
@@ -819,19 +825,28 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Supports
                 width += exMsgWidth;
                 height += exMsgHeight;
                 graphics.Dispose();
+                exMsg_Image.Dispose();
             }
             barcodeImage = new Bitmap(width, height,
                 System.Drawing.Imaging.PixelFormat.Format32bppArgb);
 
             Graphics graphics_1 = Graphics.FromImage(barcodeImage);  //分配空白画布大小
-            graphics_1.FillRectangle(new SolidBrush(color), 0, 0, width, height);
+            using (SolidBrush backBrush = new SolidBrush(color))
+            {
+                graphics_1.FillRectangle(backBrush, 0, 0, width, height);
+            }
 
             if (this.exMsg.Length > 0)
             {
+                graphics_1.Dispose();
                 graphics_1 = Graphics.FromImage(this.barcodeImage);
-                graphics_1.DrawString(this.exMsg, D00.getFontSize(this.exFont, resolution, UOM), new SolidBrush(this.exColor), border4W,
-                    border4O);
+                using (SolidBrush exBrush = new SolidBrush(this.exColor))
+                {
+                    graphics_1.DrawString(this.exMsg, D00.getFontSize(this.exFont, resolution, UOM), exBrush, border4W,
+                        border4O);
+                }
             }
+            graphics_1.Dispose();
             this.imageWidth = width;
             this.imageHeight = height;
         }
