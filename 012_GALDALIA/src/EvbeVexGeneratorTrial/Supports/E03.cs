@@ -103,7 +103,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Supports
             {
                 int first = digits[i] - '0';
                 int second = digits[i + 1] - '0';
-                if (first >= 0 | first <= 9 && second >= 0 | second <= 9)
+                if (first >= 0 && first <= 9 && second >= 0 && second <= 9)
                 {
                     //1桁目をバー、2桁目をスペースに交互に割り当てる
                     int[] pair = new int[BARS_PER_DIGIT * 2];
