@@ -372,8 +372,10 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Upce
         public static float getSystemResolution()
         {
             Bitmap bitmap;
-            bitmap = new Bitmap(1000, 1000);
-            return bitmap.HorizontalResolution;
+            using (bitmap = new Bitmap(1000, 1000))
+            {
+                return bitmap.HorizontalResolution;
+            }
         }
 
 		#endregion
