@@ -213,6 +213,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial
 			params_Renamed.Add("N", (barcode.SetWidetoNarrowXRatio) + "");
 			params_Renamed.Add("ShowStartStopChar", (barcode.SetStartStopCharsVisible) + "");
 			params_Renamed.Add("BearerBars", ((int)barcode.ZIF) + "");
+			params_Renamed.Add("BearerBarWidth", (barcode.XMY) + "");
 			params_Renamed.Add("ProcessTilde", (barcode.ApplyTilde) + "");
 			params_Renamed.Add("CodabarStartChar", barcode.CBSC .ToString());
 			params_Renamed.Add("CodabarStopChar", barcode.CBEC.ToString());
