@@ -271,7 +271,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Native
 			{
 				return 105;
 			}
-			if (isControlChar(values[0]) && isLowercase(values[1]))
+			if (values.Length > 1 && isControlChar(values[0]) && isLowercase(values[1]))
 			{
 				return 103;
 			}
