@@ -125,9 +125,14 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Native {
 
             aSum = ((11 - aSum % 11) % 11);
 
-            int[] tmp = new int[a.Length + 1];
+            int[] tmp = new int[a.Length + (aSum == 10 ? 2 : 1)];
 
-            tmp[a.Length] = aSum + 48;
+            if (aSum == 10) {
+                tmp[a.Length] = 1 + 48;
+                tmp[a.Length + 1] = 0 + 48;
+            } else {
+                tmp[a.Length] = aSum + 48;
+            }
 
             System.Array.Copy(a, 0, tmp, 0, a.Length);
 
