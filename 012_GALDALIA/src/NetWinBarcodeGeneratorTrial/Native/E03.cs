@@ -580,7 +580,8 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Native
 			}
 
 			// set the whole panel drawn only with background color
-			graphics.FillRectangle(new SolidBrush(this.color), 0, 0, panelWidth, panelHeight);
+			using (SolidBrush panelBrush = new SolidBrush(this.color))
+				graphics.FillRectangle(panelBrush, 0, 0, panelWidth, panelHeight);
 
 			this.paintBarcode(graphics);
 		}  // end of paint
@@ -640,25 +641,31 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Native
 		private void paintBarcode(Graphics graphics)
 		{
 			// The color of the barcode panel
-			graphics.FillRectangle(new SolidBrush(this.color), x, y, width, height);
+			using (SolidBrush panelBrush = new SolidBrush(this.color))
+				graphics.FillRectangle(panelBrush, x, y, width, height);
 
 			// bearer bars
 			if (this.bearerBar.width > 0 && this.bearerBar.height > 0)
 			{
 				if (this.bearerBar.topWidth > 0)
-					graphics.FillRectangle(new SolidBrush(this.bearerBar.color), x + this.bearerBar.x, y + this.bearerBar.y, this.bearerBar.width, this.bearerBar.topWidth);
+					using (SolidBrush bearerBrush = new SolidBrush(this.bearerBar.color))
+						graphics.FillRectangle(bearerBrush, x + this.bearerBar.x, y + this.bearerBar.y, this.bearerBar.width, this.bearerBar.topWidth);
 				if (this.bearerBar.bottomWidth > 0)
-					graphics.FillRectangle(new SolidBrush(this.bearerBar.color), x + this.bearerBar.x, y + this.quietZone.y + this.quietZone.height, this.bearerBar.width, this.bearerBar.bottomWidth);
+					using (SolidBrush bearerBrush = new SolidBrush(this.bearerBar.color))
+						graphics.FillRectangle(bearerBrush, x + this.bearerBar.x, y + this.quietZone.y + this.quietZone.height, this.bearerBar.width, this.bearerBar.bottomWidth);
 				if (this.bearerBar.leftWidth > 0)
-					graphics.FillRectangle(new SolidBrush(this.bearerBar.color), x + this.bearerBar.x, y + this.bearerBar.y, this.bearerBar.leftWidth, this.bearerBar.height);
+					using (SolidBrush bearerBrush = new SolidBrush(this.bearerBar.color))
+						graphics.FillRectangle(bearerBrush, x + this.bearerBar.x, y + this.bearerBar.y, this.bearerBar.leftWidth, this.bearerBar.height);
 				if (this.bearerBar.rightWidth > 0)
-					graphics.FillRectangle(new SolidBrush(this.bearerBar.color), x + this.quietZone.x + this.quietZone.width, y + this.bearerBar.y, this.bearerBar.rightWidth, this.bearerBar.height);
+					using (SolidBrush bearerBrush = new SolidBrush(this.bearerBar.color))
+						graphics.FillRectangle(bearerBrush, x + this.quietZone.x + this.quietZone.width, y + this.bearerBar.y, this.bearerBar.rightWidth, this.bearerBar.height);
 			}
 
 			// quiet zone
 			if (this.quietZone.width > 0 && this.quietZone.height > 0)
 			{
-				graphics.FillRectangle(new SolidBrush(this.quietZone.color), x + this.quietZone.x, y + this.quietZone.y, this.quietZone.width, this.quietZone.height);
+				using (SolidBrush quietBrush = new SolidBrush(this.quietZone.color))
+					graphics.FillRectangle(quietBrush, x + this.quietZone.x, y + this.quietZone.y, this.quietZone.width, this.quietZone.height);
 			}
 
 			this.symbol.paint(graphics, x, y);
@@ -669,7 +676,8 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Native
 			// demo text
 			if (this.demoTextEnabled && isDemoTextShown() && demoTextState == 0)
 			{
-				graphics.DrawString(demoText, demoTextFont, new SolidBrush(demoTextColor), (float)(x + symbol.x), (float)(y + symbol.y));
+				using (SolidBrush demoBrush = new SolidBrush(demoTextColor))
+					graphics.DrawString(demoText, demoTextFont, demoBrush, (float)(x + symbol.x), (float)(y + symbol.y));
 			}
 		}
 
