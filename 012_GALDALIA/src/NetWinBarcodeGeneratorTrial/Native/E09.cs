@@ -103,12 +103,12 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Native
 							num += getIntervalWidthInPixel(moduleWidthInPixel);
 						}
 					}
+					if (num3 < num)
+					{
+						num3 = num;
+					}
 					if (k < bars2D.Length - 1)
 					{
-						if (num3 < num)
-						{
-							num3 = num;
-						}
 						num = 0;
 					}
 					if (bars2D[k][0].abstractBar.getModuleHeight() > 0.0)
@@ -172,7 +172,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Native
 			}
 			if (borderBar.abstractBar.getModuleHeight() > 0f)
 			{
-				borderBar.height = (int)borderBar.abstractBar.getModuleHeight() * moduleWidthInPixel;
+				borderBar.height = (int)(borderBar.abstractBar.getModuleHeight() * (double)moduleWidthInPixel);
 			}
 			borderBar.y = y;
 			switch (borderBar.abstractBar.getTypeEx())
