@@ -312,9 +312,11 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Native
                 }
             }
 
-            if (SaveBarcodeToImageFile(imageFile) != 0 && mExceptionMode == 1)
+            if (SaveBarcodeToImageFile(imageFile) != 0)
             {
-                throw new F01(F01.ERR_MSG_INVALID_PARAMETERS);
+                if (mExceptionMode == 1)
+                    throw new F01(F01.ERR_MSG_INVALID_PARAMETERS);
+                return false;
             }
 
             return bReturn;
@@ -442,10 +444,13 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Native
         private bool StartEncode()
         {
             _mMessageEntity.getFeatureSupport().setTilde(mProcessTilde);
+            mExceptionWidth = 0;
+            mExceptionHeight = 0;
+            int fnc1Mode = mFnc1Mode;
 
             if (mSelectBarcodeType == 26)
             {
-                mFnc1Mode = 1;
+                fnc1Mode = 1;
             }
 
             if (mSelectBarcodeType == 201 ||
@@ -454,11 +459,11 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Native
             {
                 if (mLinearType == 26)
                 {
-                    mFnc1Mode = 1;
+                    fnc1Mode = 1;
                 }
             }
 
-            if (mFnc1Mode == 1)
+            if (fnc1Mode == 1)
             {
                 if (mSelectBarcodeType != 26 &&
                     mSelectBarcodeType != 102 &&
@@ -827,6 +832,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Native
                 mToolkit.seteee(iFreq);
                 mToolkit.setfff(bPos);
                 Graphics g = Graphics.FromImage(bmpBarcode);
+                g.Dispose();
                 g = Graphics.FromImage(bmpBarcode);
                 mToolkit.paint(g, mRotate, tHeight);
 
@@ -892,9 +898,10 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Native
 
         private int SaveBarcodeToImageFile(String imageFile)
         {
+            FileStream fileOut = null;
             try
             {
-                FileStream fileOut = System.IO.File.Open(imageFile, FileMode.Create, FileAccess.ReadWrite);
+                fileOut = System.IO.File.Open(imageFile, FileMode.Create, FileAccess.ReadWrite);
 
                 if (bmpBarcode != null)
                 {
@@ -917,6 +924,8 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Native
             }
             catch (Exception)
             {
+                if (fileOut != null)
+                    fileOut.Close();
                 return ERR_UNDEFINED;
             }
 
@@ -988,10 +997,12 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Native
 
             if (mExceptionMessage.Length > 0)
             {
+                g.Dispose();
                 g = Graphics.FromImage(bmpBarcode);
                 g.DrawString(mExceptionMessage, F00.getFontSize(mExceptionFont, mResolution, mUOM),
                                         new SolidBrush(mExceptionColor), paddingLR, paddingTB);
             }
+            g.Dispose();
             mExceptionWidth = gWidth;
             mExceptionHeight = gHeight;
         }
