@@ -76,7 +76,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
             new int[]{ OddParity, EvenParity, EvenParity, OddParity, OddParity },
             new int[]{ OddParity, OddParity, EvenParity, EvenParity, OddParity },
             new int[]{ OddParity, OddParity, OddParity, EvenParity, EvenParity },
-            new int[]{ OddParity, EvenParity, OddParity, EvenParity, EvenParity },
+            new int[]{ OddParity, EvenParity, OddParity, EvenParity, OddParity },
             new int[]{ OddParity, EvenParity, OddParity, OddParity, EvenParity },
             new int[]{ OddParity, OddParity, EvenParity, OddParity, EvenParity }};
 
