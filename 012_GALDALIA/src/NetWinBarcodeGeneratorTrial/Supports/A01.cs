@@ -79,7 +79,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports{
 		//Translate the next 6 characters
 		for(int i = 1; i <= 6; i++) {
             int number = codewordSeq[i] - '0';
-            if(number >= 0 | number <= 9)
+            if(number >= 0 && number <= 9)
             {
 				if(bmz[codeword][i-1] == bmt)
 				{
@@ -97,7 +97,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports{
 
 		for(int i = 7; i <= 12; i++) {
             int number = codewordSeq[i] - '0';
-            if(number >= 0 | number <= 9)
+            if(number >= 0 && number <= 9)
 				  offset = bmw(barSpaceElementList, offset, bms[number], false, true);
 		}
 
