@@ -66,7 +66,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports {
             J = I;
             for (int i = 0; i < 6; i++) {
                 int d = (codewordSeq[i] - 48);
-                if (d >= 0 | d <= 9) {
+                if (d >= 0 && d <= 9) {
                     I = bmw(e, I, A00.bmq[d], false, false);
                 }
             }
@@ -78,7 +78,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports {
 
             for (int i = 6; i < 12; i++) {
                 int d = (codewordSeq[i] - 48);
-                if (d >= 0 | d <= 9) {
+                if (d >= 0 && d <= 9) {
                     I = bmw(e, I, A00.bms[d], false, true);
                 }
             }
