@@ -144,7 +144,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
             for (int index = 0; index < bql; ++index)
             {
                 int num4 = codewordSeq[index] - 48;
-                if (num4 >= 0 | num4 <= 9)
+                if (num4 >= 0 && num4 <= 9)
                 {
                     int num6 = this.bqq == 0 ? bqo[bcId][index] : bqp[bcId][index];
                     if (num6 == bqm)
