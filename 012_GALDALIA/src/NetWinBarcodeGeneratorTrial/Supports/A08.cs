@@ -61,7 +61,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
             for (int index = 0; index < 4; ++index)
             {
                 int num4 = codewordSeq[index] - 48;
-                if (num4 >= 0 | num4 <= 9)
+                if (num4 >= 0 && num4 <= 9)
                     num2 = this.bmw(barCode, num2, A00.bmq[num4], false, false);
             }
             this.bmw(barCode, num3, num2, 3, this.bct);
@@ -70,7 +70,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
             for (int index = 4; index < 8; ++index)
             {
                 int num4 = codewordSeq[index] - 48;
-                if (num4 >= 0 | num4 <= 9)
+                if (num4 >= 0 && num4 <= 9)
                     num5 = this.bmw(barCode, num5, A00.bms[num4], false, true);
             }
             this.bmw(barCode, num6, num5, 3, this.bct);
