@@ -75,6 +75,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
                 value == 42 ||
                 value == 43 || 
                 value == 45 ||
+                value == 46 ||
                 value == 47 || 
                 value == 58;
         }
