@@ -37,8 +37,6 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports {
                 }
             }
 
-            retMode = 1;
-
             return retMode;
         }
 
