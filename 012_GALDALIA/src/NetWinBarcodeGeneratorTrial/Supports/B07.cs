@@ -274,6 +274,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
                 {
                     if (this.moduleMatrix[i][j] != f0 || j == this.size - 1)
                     {
+                        k += this.moduleMatrix[i][j] == f0 ? 1 : 0;
                         dabs += k >= 5 ? B07.N1 + k - 5 : 0;
                         f0 = this.moduleMatrix[i][j];
                         k = 1;
@@ -293,6 +294,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
                 {
                     if (this.moduleMatrix[j][i] != f0 || j == this.size - 1)
                     {
+                        k += this.moduleMatrix[j][i] == f0 ? 1 : 0;
                         dabs += k >= 5 ? B07.N1 + k - 5 : 0;
                         f0 = this.moduleMatrix[j][i];
                         k = 1;
