@@ -136,7 +136,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports {
             int i;
             for (i = 0; i < count; i++) {
                 if (isText(values[start + i])) {
-                    if (countText(values, start + i, count - i) < 5)
+                    if (countText(values, start + i, count - i) < 5 && !(isDigit(values[start + i]) && countDigits(values, start + i, count - i) >= 13))
                         continue;
                     break;
                 }
