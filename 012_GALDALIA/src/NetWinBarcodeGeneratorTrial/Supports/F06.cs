@@ -31,12 +31,15 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
 
     public static int[] base928RadixConversion(byte[] bStr)
     {
-      InitializePowerTable();
-      var digits = new int[(bStr.Length / 69 + 2) * 7];
-      var count = ConvertToBase928(bStr, digits, bStr.Length);
-      var result = new int[count];
-      System.Array.Copy(digits, 0, result, 0, count);
-      return result;
+      lock (PowerTable)
+      {
+        InitializePowerTable();
+        var digits = new int[(bStr.Length / 69 + 2) * 7];
+        var count = ConvertToBase928(bStr, digits, bStr.Length);
+        var result = new int[count];
+        System.Array.Copy(digits, 0, result, 0, count);
+        return result;
+      }
     }
 
     private static void InitializePowerTable()
