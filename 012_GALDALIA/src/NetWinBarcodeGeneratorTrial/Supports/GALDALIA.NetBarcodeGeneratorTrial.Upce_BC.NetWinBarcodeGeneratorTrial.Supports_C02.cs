@@ -16,7 +16,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
                 unitSeq[0] = 927;
                 unitSeq[1] = eciVal;
             }
-            else if (eciVal < 810899)
+            else if (eciVal < 810900)
             {
                 unitSeq = new int[3];
                 unitSeq[0] = 926;
