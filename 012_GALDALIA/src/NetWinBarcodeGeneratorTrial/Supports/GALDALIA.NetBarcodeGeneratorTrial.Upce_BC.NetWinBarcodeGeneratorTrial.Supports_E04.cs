@@ -30,7 +30,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports.Encodation
                     ww += eciSeq.Length;
                 }
 
-                if (i < length - 1 && (sourceSeq[offset + i] >= 48 && sourceSeq[offset + i] <= 57) && (sourceSeq[offset + i + 1] >= 48 && sourceSeq[offset + i + 1] <= 57))
+                if (i < length - 1 && (sourceSeq[offset + i] >= 48 && sourceSeq[offset + i] <= 57) && (sourceSeq[offset + i + 1] >= 48 && sourceSeq[offset + i + 1] <= 57) && aECICtrl.getECICtrlItem(offset + i + 1) == null)
                 {
                     int g = (sourceSeq[offset + i] - 48) * 10 + (sourceSeq[offset + i + 1] - 48);
                     tmpSeq[++ww] = g + 130;
