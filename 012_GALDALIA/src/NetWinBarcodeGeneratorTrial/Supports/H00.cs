@@ -39,6 +39,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
             Graphics tmpGraphics = Graphics.FromImage(tmpImage);
             SizeF actualSize = tmpGraphics.MeasureString("A", a);
             tmpGraphics.Dispose();
+            tmpImage.Dispose();
             return actualSize.Height;
         }
     }
