@@ -59,7 +59,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
             int[] validMsgSeqVal = null;
             if (srcValSeq.Length == dataLength)
             {
-                if (srcValSeq[0] == '0' || srcValSeq[0] == '1')
+                if (srcValSeq[0] >= '0' && srcValSeq[0] <= '9')
                 {
                     validMsgSeqVal = new int[dataLength];
                     Array.Copy(srcValSeq, 0, validMsgSeqVal, 0, dataLength);
