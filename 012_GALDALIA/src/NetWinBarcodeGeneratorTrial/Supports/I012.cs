@@ -285,16 +285,16 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
                 switch (q + (r << 1))
                 {
                     case 0:
-                        setBar(o, p, BAR_TRACKER, p >= BAR_COUNT);
+                        setBar(o, p, BAR_TRACKER, p >= BAR_COUNT - 1);
                         break;
                     case 1:
-                        setBar(o, p, BAR_DESCENDER, p >= BAR_COUNT);
+                        setBar(o, p, BAR_DESCENDER, p >= BAR_COUNT - 1);
                         break;
                     case 2:
-                        setBar(o, p, BAR_ASCENDER, p >= BAR_COUNT);
+                        setBar(o, p, BAR_ASCENDER, p >= BAR_COUNT - 1);
                         break;
                     case 3:
-                        setBar(o, p, BAR_FULL, p >= BAR_COUNT);
+                        setBar(o, p, BAR_FULL, p >= BAR_COUNT - 1);
                         break;
                 }
             }
