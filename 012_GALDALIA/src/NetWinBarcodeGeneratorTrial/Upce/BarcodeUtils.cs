@@ -77,7 +77,8 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Upce
 
 			str = str.ToLower();
 
-			return Int32.Parse(str);
+			int result;
+			return Int32.TryParse(str, out result) ? result : defaultValue;
 
 		}
 
@@ -181,6 +182,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Upce
 				float size = defaultFont.Size;
 				FontStyle style = defaultFont.Style;
 				Font f = new Font(defaultFont, defaultFont.Style);
+				f.Dispose();
 
 
 				if (name.Trim().Equals(""))
@@ -420,8 +422,10 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Upce
 		#region Environment
 		public static float getSystemResolution()
 		{
-			Bitmap bm = new Bitmap(1000, 1000);
-			return bm.HorizontalResolution;
+			using (Bitmap bm = new Bitmap(1000, 1000))
+			{
+				return bm.HorizontalResolution;
+			}
 		}
 		#endregion
 	}
