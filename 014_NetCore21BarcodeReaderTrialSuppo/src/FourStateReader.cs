@@ -67,7 +67,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
 					if (forward > 0)
 					{
 						this.cj(lineIndex, lineOffset, widths, start, 8, threshold, forward, true, option);
-						if (sum < minModule)
+						if (sum / 8 < minModule)
 							minModule = sum / 8;
 					}
 				}
