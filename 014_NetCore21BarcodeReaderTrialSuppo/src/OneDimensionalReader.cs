@@ -57,7 +57,7 @@ namespace NetCore21BarcodeReaderTrial.Support
 					if (forward > 0)
 					{
 						this.a(lineIndex, lineOffset, widths, start, 8, threshold, forward, true, option);
-						if (sum < minModule)
+						if (sum / 8 < minModule)
 							minModule = sum / 8;
 					}
 				}
