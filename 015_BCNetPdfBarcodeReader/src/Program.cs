@@ -20,8 +20,7 @@ namespace BCNetPdfBarcodeReader {
             DOC.SetDPI = 72;
             //Convert Pdf to the image with the DPI
             System.Drawing.Image img = DOC.ConvertToImage(0, 2500, 1000);
-            // The renderer's Image is copied into a Bitmap because Recognize takes a Bitmap;
-            // neither object is disposed, so each call holds both until collection.
+            // The renderer's Image is copied into a Bitmap because Recognize takes a Bitmap.
             System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(img);
 
             //Recognizes any barcodes in the bitmap image and returns them in an array
@@ -30,6 +29,8 @@ namespace BCNetPdfBarcodeReader {
             foreach (string str in strs) {
                 Console.WriteLine(str);
             }
+            bitmap.Dispose();
+            img.Dispose();
             // Blocks until a key press so the printed codes stay visible before the console
             // closes.
             Console.ReadKey();
@@ -58,6 +59,8 @@ namespace BCNetPdfBarcodeReader {
                     // line came from cannot be told from the output.
                     Console.WriteLine(str);
                 }
+                bitmap.Dispose();
+                img.Dispose();
             }
             // The wait comes once after the loop, so every page is scanned before the program
             // pauses.
