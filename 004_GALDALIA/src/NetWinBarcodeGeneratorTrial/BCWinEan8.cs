@@ -162,7 +162,6 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial
 
             if (graphics != null)
             {                
-                graphics.Dispose();
                 graphics = null;
             }
 		}

@@ -153,12 +153,10 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial
                 this.Height = objBCAll1D.GetBarcodeWidthinPixel();
             }
 
-            // Disposal happens after the size is read, so the generator's size queries do not
-            // depend on the Graphics. Setting the parameter to null only affects the local
-            // variable.
+            // The Graphics stays owned by the caller or the framework. Setting the parameter to
+            // null only affects the local variable.
             if (graphics != null)
             {
-                graphics.Dispose();
                 graphics = null;
             }
         }

@@ -112,7 +112,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial
         #region "Public Functions"
         /// <summary>
         /// Draws onto the given surface, then resizes the control to fit the symbol. The Graphics
-        /// is disposed before returning, so callers cannot use it afterwards.
+        /// stays owned by the caller (or the framework) and is not disposed here.
         /// </summary>
         public void GenerateBarcode(Graphics graphics)
         {
@@ -129,9 +129,6 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial
             barcodePdf417.SetDPI = dpi;
             if (graphics != null)
             {
-                // The passed Graphics is disposed here, including the one that OnPaint hands in
-                // from PaintEventArgs.
-                graphics.Dispose();
                 graphics = null;
             }
             // For RotateNoneClockwise and RotateUp the control takes the symbol's width and

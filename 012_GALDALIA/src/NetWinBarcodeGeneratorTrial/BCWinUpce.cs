@@ -182,7 +182,6 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial
             // clean up graphics context
             if (graphics != null)
             {
-                graphics.Dispose();
                 graphics = null;
             }
         }
