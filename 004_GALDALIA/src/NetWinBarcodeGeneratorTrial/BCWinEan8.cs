@@ -94,6 +94,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial
 		protected override void OnPaint(System.Windows.Forms.PaintEventArgs e)
 		{
             GenerateBarcode(e.Graphics);
+            base.OnPaint(e);
 		}
 
         /// <summary>

@@ -78,6 +78,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial
             // GenerateBarcode copies the settings over again, so this call repeats that work.
             InitializeParam();
             GenerateBarcode(e.Graphics);
+            base.OnPaint(e);
         }
         #endregion
 

@@ -475,6 +475,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial
 		protected override void OnPaint(PaintEventArgs e)
 		{
 			GenerateBarcode(e.Graphics);
+			base.OnPaint(e);
 		}
 
 		private void applySettings()

@@ -117,6 +117,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial
         protected override void OnPaint(PaintEventArgs e)
         {
             this.GenerateBarcode(e.Graphics);
+            base.OnPaint(e);
         }
         private void AssignDefaultValuestoBarcodeGenerationInstance()
         {

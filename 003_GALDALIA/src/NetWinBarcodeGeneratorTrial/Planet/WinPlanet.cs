@@ -96,6 +96,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial
         protected override void  OnPaint(PaintEventArgs e)
         {   
             GenerateBarcode(e.Graphics);
+            base.OnPaint(e);
         }
 
         /// <summary>

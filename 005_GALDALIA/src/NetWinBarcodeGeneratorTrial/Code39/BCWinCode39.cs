@@ -162,6 +162,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial
         protected override void OnPaint(PaintEventArgs e)
         {
             this.GenerateBarcode(e.Graphics);
+            base.OnPaint(e);
         }
         #endregion
 

@@ -72,6 +72,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial
         {
             ApplySettings();
             this.GenerateBarcode(e.Graphics);
+            base.OnPaint(e);
         }
 
         private void ApplySettings()
