@@ -128,6 +128,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial
 			barcode.SetYRatio = barHeightRatio;
 			barcode.ApplySettings();
 			output.AddAttribute(HtmlTextWriterAttribute.Src, buildImageUrl(imagePage), false);
+			base.AddAttributesToRender(output);
 		}
 
 		private string buildImageUrl(string page)

@@ -137,6 +137,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial
             m_code39.ApplySettings();
 
             output.AddAttribute(HtmlTextWriterAttribute.Src, GetResourceUrl(m_SelfURLName), false);
+            base.AddAttributesToRender(output);
         }
 
         private string GetResourceUrl(string url)

@@ -117,6 +117,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial
             // The src value is written unencoded because each parameter value was already
             // URL-encoded when the query was built.
             output.AddAttribute(HtmlTextWriterAttribute.Src, BuildImageUrl(imageHandlerUrl), false);
+            base.AddAttributesToRender(output);
         }
 
         /// <summary>

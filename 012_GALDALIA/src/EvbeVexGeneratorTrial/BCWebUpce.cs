@@ -138,6 +138,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial
             barcode.MakeInner();
 
             output.AddAttribute(HtmlTextWriterAttribute.Src, buildImageUrl(imageHandlerUrl), false);
+            base.AddAttributesToRender(output);
         }
 
         private string buildImageUrl(string c)
