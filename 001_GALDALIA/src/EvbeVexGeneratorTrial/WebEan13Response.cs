@@ -201,6 +201,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial
 			urlNVC.Add("N", barcode.SetWidetoNarrowXRatio + "");
 			urlNVC.Add("ShowStartStopChar", barcode.SetStartStopCharsVisible + "");
 			urlNVC.Add("BearerBars", ((int) barcode.ZIF) + "");
+			urlNVC.Add("BearerBarWidth", barcode.XMY + "");
 			urlNVC.Add("ProcessTilde", barcode.ApplyTilde + "");
 			urlNVC.Add("CodabarStartChar", barcode.CBSC.ToString());
 			urlNVC.Add("CodabarStopChar", barcode.CBEC.ToString());

@@ -241,6 +241,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial
             nameValue.Add("N", barcode.SetWidetoNarrowXRatio + "");
             nameValue.Add("ShowStartStopChar", barcode.SetStartStopCharsVisible + "");
             nameValue.Add("BearerBars", ((int)(barcode.ZIF)) + "");
+            nameValue.Add("BearerBarWidth", barcode.XMY + "");
             nameValue.Add("ProcessTilde", barcode.ApplyTilde + "");
             nameValue.Add("CodabarStartChar", barcode.CBSC.ToString());
             nameValue.Add("CodabarStopChar", barcode.CBEC.ToString());

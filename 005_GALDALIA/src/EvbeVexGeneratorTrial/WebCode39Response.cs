@@ -264,6 +264,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial
 			result.Add("N", barcode.SetWidetoNarrowXRatio + "");
 			result.Add("ShowStartStopChar", barcode.SetStartStopCharsVisible + "");
 			result.Add("BearerBars", (int)(barcode.ZIF) + "");
+			result.Add("BearerBarWidth", barcode.XMY + "");
 			result.Add("ProcessTilde", barcode.ApplyTilde + "");
 			result.Add("CodabarStartChar", (barcode.CBSC).ToString());
 			result.Add("CodabarStopChar", (barcode.CBEC).ToString());

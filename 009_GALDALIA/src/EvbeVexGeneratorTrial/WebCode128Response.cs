@@ -281,6 +281,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial
             values.Add("N", barcode.SetWidetoNarrowXRatio.ToString());
             values.Add("ShowStartStopChar", barcode.SetStartStopCharsVisible.ToString());
             values.Add("BearerBars", ((int)barcode.ZIF).ToString());
+            values.Add("BearerBarWidth", barcode.XMY.ToString());
             values.Add("ProcessTilde", barcode.ApplyTilde.ToString());
             values.Add("CodabarStartChar", barcode.CBSC.ToString());
             values.Add("CodabarStopChar", barcode.CBEC.ToString());
