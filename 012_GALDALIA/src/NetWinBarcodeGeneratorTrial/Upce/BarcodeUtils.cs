@@ -408,8 +408,8 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Upce
 
 		public static int getSizePixelfromInch(int resolution, float sizeInch, bool allow0)
 		{
-			float cm = (Single) (2.54 * sizeInch);
-			return getSizePixelfromCM(resolution, cm, allow0);
+			int pixel = (Int32) (sizeInch * resolution);
+			return (!allow0 && pixel < 1) ? 1 : pixel;
 		}
 
 		public static float getSizeCM(int resolution, int sizePixel)
