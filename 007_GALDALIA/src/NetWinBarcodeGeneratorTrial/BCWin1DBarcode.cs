@@ -209,7 +209,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial
 		[System.ComponentModel.Category("Barcode General")]
 		public string SetData {
 			get { return _setData; }
-			set { _setData = value; }
+			set { _setData = value; this.Invalidate(); }
 		}
 		[System.ComponentModel.Description("Automatically add check digit to barcode encoded data. Optional for Code39 and Interleaved25.")]
 		[System.ComponentModel.Category("Barcode General")]

@@ -53,8 +53,8 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial
             base.Dispose(disposing);
         }
         /// <summary>
-        /// Painting always regenerates from the current fields. Changing a property does not
-        /// repaint by itself; the caller must invalidate or refresh the control to see the change.
+        /// Painting always regenerates from the current fields. Setting the data repaints the
+        /// control; after changing another property the caller invalidates or refreshes it.
         /// </summary>
         protected override void OnPaint(System.Windows.Forms.PaintEventArgs e)
         {
@@ -177,7 +177,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial
         public string SetData
         {
             get { return _setdata; }
-            set { _setdata = value; }
+            set { _setdata = value; this.Invalidate(); }
         }
         [System.ComponentModel.Description("Enable it to specify special characters in Datamatrix input data.")]
         [System.ComponentModel.Category("Barcode General")]

@@ -178,7 +178,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial
         public string SetData
         {
             get { return m_SetData; }
-            set { m_SetData = value; }
+            set { m_SetData = value; this.Invalidate(); }
         }
         [DescriptionAttribute("Enable it to specify special characters in Qrcode input data.")]
         [CategoryAttribute("Barcode General")]

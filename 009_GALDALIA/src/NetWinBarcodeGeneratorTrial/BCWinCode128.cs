@@ -106,6 +106,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial
 			set
 			{
 				data = value;
+				this.Invalidate();
 			}
 		}
 

@@ -232,7 +232,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial
         public string SetData
         {
             get { return setData; }
-            set{ setData = value;}
+            set{ setData = value; this.Invalidate();}
         }
         /// <summary>
         /// Adds the check digit automatically.

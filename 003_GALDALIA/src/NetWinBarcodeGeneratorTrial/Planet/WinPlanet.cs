@@ -238,6 +238,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial
             set
             {
                 this.data = value;
+                this.Invalidate();
             }
         }
 

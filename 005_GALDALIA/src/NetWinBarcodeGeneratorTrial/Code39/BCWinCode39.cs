@@ -303,7 +303,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial
         public string SetData
         {
             get { return this.mData; }
-            set { this.mData = value; }
+            set { this.mData = value; this.Invalidate(); }
         }
 
         [Category("Barcode General"), Description("Automatically add check digit to barcode encoded data. Optional for Code39 and Interleaved25.")]

@@ -154,6 +154,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial
             set
             {
                 data = value;
+                this.Invalidate();
             }
         }
 
