@@ -64,7 +64,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Resources
 			for (int i = 0; i < codewordSeq.Length; i++)
 			{
 				int tmp = codewordSeq[i] - '0';
-				if (tmp >= 0 | tmp <= 9)
+				if (tmp >= 0 && tmp <= 9)
 					index = fillBars(retArray, index, digitPatterns[tmp], false);
 			}
 			

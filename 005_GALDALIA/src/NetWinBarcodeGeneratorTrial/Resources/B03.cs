@@ -56,7 +56,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Resources
             for (int i = 0; i < codewordSeq.Length; i++)
             {
                 int symbolVal = codewordSeq[i] - 48; //固定+48
-                if (symbolVal >= 0 | symbolVal <= 9)
+                if (symbolVal >= 0 && symbolVal <= 9)
                 {
                     barCounter = expressElementsValue(barcodeModules, barCounter, NumberValues[symbolVal], false);
                 }

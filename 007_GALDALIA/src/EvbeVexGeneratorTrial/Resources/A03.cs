@@ -115,7 +115,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Resources
                 // Each codeword must be an ASCII digit. Subtracting 48 selects its LENGTH_TABLE
                 // row, and any other value would index outside the table.
                 int data = codewordSeq[i] - 48;
-                if (data >= 0 | data <= 9)
+                if (data >= 0 && data <= 9)
                 {
                     lineCount = storeBar(retVal, lineCount, LENGTH_TABLE[data]
                         , false);

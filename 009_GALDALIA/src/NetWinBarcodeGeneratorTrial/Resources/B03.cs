@@ -63,7 +63,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Resources
 			for (int j = 0; j < codewordSeq.Length; j++)
 			{
 				int digit = codewordSeq[j] - 48;
-				if (digit >= 0 | digit <= 9)
+				if (digit >= 0 && digit <= 9)
 				{
 					position = appendBars(entities, position, digitPatterns[digit]);
 				}

@@ -74,7 +74,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Resources
             for (int i = 0; i < codewordSeq.Length; i++)
             {
                 int v = codewordSeq[i] - '0';
-                if (v >= 0 | v <= 9) count = setNumBars(barColorElementSeq, count, NUMERIC_LIST[v], false);
+                if (v >= 0 && v <= 9) count = setNumBars(barColorElementSeq, count, NUMERIC_LIST[v], false);
             }
             setNumBars(barColorElementSeq, count, STOP_NUMERIC_STYLE, true);
             return barColorElementSeq;

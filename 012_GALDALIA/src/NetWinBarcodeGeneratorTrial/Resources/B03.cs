@@ -65,7 +65,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Resources
             for(int i=0; i<codewordSeq.Length;i++)
             {
                 int ch = codewordSeq[i]- 0x30;
-                if(ch >= 0 | ch <= 9)
+                if(ch >= 0 && ch <= 9)
                 {
                     ind = appendPattern(barCodeWordSeq, ind, PATTERNS[ch], false);
                 }

@@ -200,7 +200,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
             int second = (digits[1] - '0');
             int value = (first * 10 + second);
             dataStart = position;
-            if (first >= 0 | first <= 9)
+            if (first >= 0 && first <= 9)
             {
                 if (value % 4 < 2)
                 {
@@ -214,7 +214,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
 
             position = AppendElements(bars, position, AddOnSeparator, false, false);
 
-            if (second >= 0 | second <= 9)
+            if (second >= 0 && second <= 9)
             {
                 if (value % 2 == 0)
                 {
@@ -267,7 +267,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
             for (dataPos = 0; dataPos < 4; dataPos++)
             {
                 dataDigit = (digits[dataPos] - '0');
-                if (dataDigit >= 0 | dataDigit <= 9)
+                if (dataDigit >= 0 && dataDigit <= 9)
                 {
                     if (FiveDigitParity[checksum][dataPos] == OddParity)
                     {
@@ -283,7 +283,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
             SetHeights(bars, dataStart, position, 4, AddOnHeightRatio);
 
             int lastDigit = (digits[4] - '0');
-            if (lastDigit >= 0 | lastDigit <= 9)
+            if (lastDigit >= 0 && lastDigit <= 9)
             {
                 if (FiveDigitParity[checksum][4] == OddParity)
                 {

@@ -160,7 +160,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
       for (var i = 0; i < codewordSeq.Length; i++)
       {
         var digit = codewordSeq[i] - 48;
-        if (digit >= 0 | digit <= 9)
+        if (digit >= 0 && digit <= 9)
         {
           position = AppendBars(bars, position, DigitPatterns[digit], false);
         }

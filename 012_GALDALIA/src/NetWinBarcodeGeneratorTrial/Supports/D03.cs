@@ -175,7 +175,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
             for (int i = 0; i < codewordSeq.Length; i++)
             {
                 int num2 = codewordSeq[i] - 48;
-                if (num2 >= 0 | num2 <= 9)
+                if (num2 >= 0 && num2 <= 9)
                 {
                     num = this.appendBars(array, num, digitPatterns[num2], false);
                 }

@@ -170,7 +170,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Resources
 			for (int j = 0; j < codewordSeq2.Length; j += 2) {
 				int num2 = codewordSeq2[j] - 48;
 				int num3 = codewordSeq2[j + 1] - 48;
-				if ((num2 >= 0 | num2 <= 9) && (num3 >= 0 | num3 <= 9)) {
+				if ((num2 >= 0 && num2 <= 9) && (num3 >= 0 && num3 <= 9)) {
 					int[] array2 = new int[DigitBarSymbology.ElementsPerDigit * 2];
 					for (int k = 0; k < DigitBarSymbology.ElementsPerDigit; k++) {
 						array2[k * 2] = DigitBarSymbology.DigitPatterns[num2][k];
