@@ -90,7 +90,8 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Native
 		{
 			if (textStr == null || textStr.Length == 0)
 				return;
-			graphics.DrawString(textStr, font, new SolidBrush(color), x + this.x, y + this.y);
+			using (SolidBrush brush = new SolidBrush(color))
+				graphics.DrawString(textStr, font, brush, x + this.x, y + this.y);
 		}
 	}
 }

@@ -18,7 +18,8 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Native
 		{
 			if (width > 0 && height > 0)
 			{
-				graphics.FillRectangle(new SolidBrush(color), x + this.x, y + this.y, width, height);
+				using (SolidBrush brush = new SolidBrush(color))
+					graphics.FillRectangle(brush, x + this.x, y + this.y, width, height);
 			}
 		}
 	}

@@ -988,19 +988,21 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Native
                 gWidth += overLenUsed;
                 gHeight += tHeightUsed;
                 dummyGraphics.Dispose();
+                dummyImage.Dispose();
             }
 
             bmpBarcode = new Bitmap(gWidth, gHeight, PixelFormat.Format32bppArgb);
             Graphics g = Graphics.FromImage(bmpBarcode);
-            g.FillRectangle(new SolidBrush(backColor),
-                                0, 0, gWidth, gHeight);
+            using (SolidBrush backBrush = new SolidBrush(backColor))
+                g.FillRectangle(backBrush, 0, 0, gWidth, gHeight);
 
             if (mExceptionMessage.Length > 0)
             {
                 g.Dispose();
                 g = Graphics.FromImage(bmpBarcode);
-                g.DrawString(mExceptionMessage, F00.getFontSize(mExceptionFont, mResolution, mUOM),
-                                        new SolidBrush(mExceptionColor), paddingLR, paddingTB);
+                using (SolidBrush exBrush = new SolidBrush(mExceptionColor))
+                    g.DrawString(mExceptionMessage, F00.getFontSize(mExceptionFont, mResolution, mUOM),
+                                        exBrush, paddingLR, paddingTB);
             }
             g.Dispose();
             mExceptionWidth = gWidth;
