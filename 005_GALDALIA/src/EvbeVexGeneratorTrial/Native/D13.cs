@@ -27,7 +27,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Native
 				|| (a >= 1704210 && a <= 1704215)
 				|| (a >= 48 && a <= 57) || (a >= 65 && a <= 90) || (a == 32)
 				|| (a == 36) || (a == 37) || (a == 42) || (a == 43) || (a == 45)
-				|| (a == 47) || (a == 58))
+				|| (a == 46) || (a == 47) || (a == 58))
 			{
 				return true;
 			}

@@ -26,7 +26,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Native
             if ((ch >= '0' && ch <= '9') ||
               (ch >= 'A' && ch <= 'Z') ||
               ch == ' ' || ch == '$' || ch == '%' ||
-              ch == '*' || ch == '+' || ch == '-' || ch == '/' || ch == ':')
+              ch == '*' || ch == '+' || ch == '-' || ch == '.' || ch == '/' || ch == ':')
             {
                 return true;
             }
