@@ -89,7 +89,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
                     if (found > 0)
                     {
                         cj(srcId, k, lineInfo, rb, 8, lineWidth, found, true, density);
-                        if (sumW < minWidth)
+                        if (sumW / 8 < minWidth)
                         {
                             minWidth = sumW / 8;
                         }
@@ -102,7 +102,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
                     if (found > 0)
                     {
                         cj(srcId, k, lineInfo, rb, 9, lineWidth, found, false, density);
-                        if (sumW < minWidth)
+                        if (sumW / 9 < minWidth)
                         {
                             minWidth = sumW / 9;
                         }
