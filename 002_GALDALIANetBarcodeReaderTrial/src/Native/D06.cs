@@ -159,7 +159,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
 				{
 					if (this.lp(runs, position, 5, 5, 30, 30, false) != 30)
 					{
-						break;
+						return;
 					}
 					position += 5;
 					continue;
@@ -167,7 +167,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
 				code = this.lp(runs, position, 4, 7, 0, 9, false);
 				if (code < 0 || code >= 10)
 				{
-					break;
+					return;
 				}
 				this.digits.Add(code);
 				position += 4;
