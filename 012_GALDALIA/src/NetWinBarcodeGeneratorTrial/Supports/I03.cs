@@ -505,10 +505,10 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
             }
 			
             GALDALIA.NetWinBarcodeGeneratorTrial.Resources.D02 element2 = gs1Message.getElementAtIndex(1);
-            if (element2.getAIStr().Equals("3920") || 
-                element2.getAIStr().Equals("3921") || 
-                element2.getAIStr().Equals("3922") || 
-                element2.getAIStr().Equals("3923"))
+            if (element2.getAIStr().Equals("3930") || 
+                element2.getAIStr().Equals("3931") || 
+                element2.getAIStr().Equals("3932") || 
+                element2.getAIStr().Equals("3933"))
             {
                 return true;
             }
@@ -587,6 +587,11 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
             }
 			
             GALDALIA.NetWinBarcodeGeneratorTrial.Resources.D02 element2 = gs1Message.getElementAtIndex(1);
+            int weightValue;
+            if (System.Int32.TryParse(element2.getDataContent(), out weightValue) && weightValue > 99999)
+            {
+                return MODE_ERROR;
+            }
             // 3100 - 3109 (Mode 7, 9, 11 or 13)
             if (element2.getAIStr().Equals("3100") || 
                 element2.getAIStr().Equals("3101") || 
