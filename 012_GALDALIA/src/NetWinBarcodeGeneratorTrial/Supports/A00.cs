@@ -280,8 +280,6 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
                 }
                 position = AppendElements(bars, position, AddOnSeparator, false, false);
             }
-            SetHeights(bars, dataStart, position, 4, AddOnHeightRatio);
-
             int lastDigit = (digits[4] - '0');
             if (lastDigit >= 0 && lastDigit <= 9)
             {
@@ -294,6 +292,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
                     position = AppendElements(bars, position, EvenParityPatterns[lastDigit], true, false);
                 }
             }
+            SetHeights(bars, dataStart, position, 4, AddOnHeightRatio);
 
             return bars;
         }
