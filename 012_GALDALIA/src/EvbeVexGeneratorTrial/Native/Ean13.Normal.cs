@@ -192,7 +192,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Native
 
             contentStart = position;
 
-            if (first >= 0 || first <= 9)
+            if (first >= 0 && first <= 9)
             {
                 if (value % 4 < 2)
                 {
@@ -206,7 +206,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Native
 
             position = AppendElements(bars, position, AddOnSeparator, false, false);
 
-            if (second >= 0 || second <= 9)
+            if (second >= 0 && second <= 9)
             {
                 if (value % 2 == 0)
                 {
@@ -247,7 +247,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Native
             for (int j = 0; j < 4; j++)
             {
                 int digit = content[j] - '0';
-                if (digit >= 0 || digit <= 9)
+                if (digit >= 0 && digit <= 9)
                 {
                     if (AddOn5Parity[checksum][j] == Odd)
                     {
@@ -262,7 +262,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Native
                 position = AppendElements(bars, position, AddOnSeparator, false, false);
             }
             int lastDigit = content[4] - '0';
-            if (lastDigit >= 0 || lastDigit <= 9)
+            if (lastDigit >= 0 && lastDigit <= 9)
             {
                 if (AddOn5Parity[checksum][4] == Odd)
                 {
@@ -475,7 +475,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Native
             for (int j = 1; j <= 6; j++)
             {
                 int digit = codewordSeq[j] - '0';
-                if (digit >= 0 || digit <= 9)
+                if (digit >= 0 && digit <= 9)
                 {
                     if (Ean13Encoder.LeadingDigitParity[leadingDigit][j - 1] == EanNormalEncoder.Odd)
                     {
@@ -493,7 +493,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Native
             for (int k = 7; k <= 12; k++)
             {
                 int digit = codewordSeq[k] - '0';
-                if (digit >= 0 || digit <= 9)
+                if (digit >= 0 && digit <= 9)
                 {
                     position = AppendElements(bars, position, EanNormalEncoder.RightPatterns[digit], false, true);
                 }
