@@ -474,13 +474,11 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Resources
 				} 
 				else if (isGBK(value))
 				{
-					// A non-digit adds the floored running total plus a constant, so numeric cost
-					// grows fast once non-digits appear.
-					pureBitCountForNumeric += (float)Math.Floor(pureBitCountForNumeric) + 2;
+					pureBitCountForNumeric = (float)Math.Ceiling(pureBitCountForNumeric) + 2;
 				} 
 				else
 				{
-					pureBitCountForNumeric += (float)Math.Floor(pureBitCountForNumeric) + 1;
+					pureBitCountForNumeric = (float)Math.Ceiling(pureBitCountForNumeric) + 1;
 				}
 				if (isNumericGroup(value))
 				{
