@@ -200,21 +200,21 @@ namespace EvbeVexGeneratorTrial.Resources
                 switch (digit0bit + digit1bit * 2)
                 {
                     case 0:
-                        setGm1CodeStatus(codeWordVals, k, E_SB, k >= g_GM1BarSpaceCount);
+                        setGm1CodeStatus(codeWordVals, k, E_SB, k >= g_GM1BarSpaceCount - 1);
                         break;
                     case 1:
 
-                        setGm1CodeStatus(codeWordVals, k, E_T, k >= g_GM1BarSpaceCount);
+                        setGm1CodeStatus(codeWordVals, k, E_T, k >= g_GM1BarSpaceCount - 1);
 
                         break;
                     case 2:
 
-                        setGm1CodeStatus(codeWordVals, k, E_B, k >= g_GM1BarSpaceCount);
+                        setGm1CodeStatus(codeWordVals, k, E_B, k >= g_GM1BarSpaceCount - 1);
 
                         break;
                     case 3:
 
-                        setGm1CodeStatus(codeWordVals, k, E_TB, k >= g_GM1BarSpaceCount);
+                        setGm1CodeStatus(codeWordVals, k, E_TB, k >= g_GM1BarSpaceCount - 1);
 
                         break;
                 }
