@@ -360,18 +360,19 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Supports
         private bool generateBarcodeImage()
         {
             this.barcodeContent.getFeatureSupport().setTilde(this.processTilde);
+            int fnc1Mode = this.func1Mode;
             if (this.Type == 26)
             {
-                this.func1Mode = 1;
+                fnc1Mode = 1;
             }
             if (this.Type == 201 || this.Type == 202 || this.Type == 203)
             {
                 if (this.linearType == 26)
                 {
-                    this.func1Mode = 1;
+                    fnc1Mode = 1;
                 }
             }
-            if (this.func1Mode == 1)
+            if (fnc1Mode == 1)
             {
                 if (this.Type == 26 || this.Type == 102 || this.Type == 103 || this.linearType == 26)
                 {
