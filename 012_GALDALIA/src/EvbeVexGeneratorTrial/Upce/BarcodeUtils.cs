@@ -72,7 +72,8 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Upce
         {
             string val = parseParamterString(queryString, names, defaultValue + "");
             val = val.ToLower();
-            return int.Parse(val);
+            int result;
+            return int.TryParse(val, out result) ? result : defaultValue;
         }
 
         public static float parseParamterFloat(NameValueCollection queryString, string[] names, float defaultValue)

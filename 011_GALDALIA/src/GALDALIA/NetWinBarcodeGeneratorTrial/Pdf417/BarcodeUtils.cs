@@ -72,7 +72,8 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Pdf417
             string value = parseParamterString(queryString, names, defaultValue + "");
             value = value.ToLower();
 
-            return int.Parse(value);           
+            int result;
+            return int.TryParse(value, out result) ? result : defaultValue;
         }
 
         public static float parseParamterFloat(NameValueCollection queryString, string[] names, float defaultValue)
