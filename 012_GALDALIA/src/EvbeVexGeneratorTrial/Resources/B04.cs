@@ -72,7 +72,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Resources
 
                 if (i < len - 1 &&
                     Msg[offset + i] >= '0' && Msg[offset + i] <= '9' &&
-                    Msg[offset + i + 1] >= '0' && Msg[offset + i + 1] <= '9')
+                    Msg[offset + i + 1] >= '0' && Msg[offset + i + 1] <= '9' && ECIModeDef.getECICtrlItem(offset + i + 1) == null)
                 {
 
                     int _a = (Msg[offset + i] - 48) * 10;
