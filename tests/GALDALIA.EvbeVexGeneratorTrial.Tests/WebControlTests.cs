@@ -63,5 +63,31 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Tests
         {
             AssertImage(Src(new BCWebUpce { SetData = "123456", SetImageFormat = System.Drawing.Imaging.ImageFormat.Gif }), "GALDALIA.EvbeVexGeneratorTrial.Upce.aspx", "123456", "ImageFormat=gif");
         }
+
+        [Fact]
+        public void ControlsRenderTheirIdAndClass()
+        {
+            foreach (WebControl control in new WebControl[] { new BCWebEan13(), new BCWebCode39(), new BCWeb1DBarcode(), new BCWebUpce(), new BCWebQrcode(), new Pdf417WebControl() })
+            {
+                control.ID = "code";
+                control.CssClass = "barcode";
+                var html = new StringWriter();
+                control.RenderControl(new HtmlTextWriter(html));
+                Assert.Contains("id=\"code\"", html.ToString());
+                Assert.Contains("class=\"barcode\"", html.ToString());
+                Assert.StartsWith("GALDALIA.EvbeVexGeneratorTrial.", Src(control));
+            }
+        }
+
+        [Fact]
+        public void ResponsesWriteTheBearerBarWidthTheyRead()
+        {
+            Assert.Equal("3", WebEan13Response.PrepareHttpString1D(new Ean13.Ean13 { XMY = 3 })["BearerBarWidth"]);
+            Assert.Equal("3", WebEan8Response.PrepareHttpString1D(new Ean8.Ean8 { XMY = 3 })["BearerBarWidth"]);
+            Assert.Equal("3", WebCode39Response.PrepareHttpString1D(new Code39.Code39 { XMY = 3 })["BearerBarWidth"]);
+            Assert.Equal("3", WebCode128Response.PrepareHttpString1D(new Code128.Code128 { XMY = 3 })["BearerBarWidth"]);
+            Assert.Equal("3", WebUpceResponse.PrepareHttpString1D(new Upce.Upce { XMY = 3 })["BearerBarWidth"]);
+            Assert.Equal("3", WebPlanetResponse.PrepareHttpString1D(new Planet.Planet { XMY = 3 })["BearerBarWidth"]);
+        }
     }
 }

@@ -59,6 +59,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Tests
         [InlineData(37, "12345678901", 8192, "BCTrial2345678901")]
         [InlineData(39, "SN34RD1A", 16384, "BCTrialN34RD1A")]
         [InlineData(36, "01234567094987654321", 65536, "BCTrial1234567094987654321")]
+        [InlineData(36, "53379777234994544928", 65536, "BCTrial3379777234994544928")] // a character inverted to 11 of 13 bars
         public void LinearSymbologiesAreRead(int engineType, string data, int readerType, string expected)
         {
             AssertReads(() => Render(engineType, data), readerType, expected);
@@ -141,6 +142,13 @@ namespace GALDALIA.NetBarcodeReaderTrial.Tests
         public void DatamatrixIsRead()
         {
             AssertReads(() => new Datamatrix { SetData = "Data Matrix 2024" }.GenerateBarcode(), K00.DATAMATRIX, "BCTrialata Matrix 2024");
+        }
+
+        [Fact]
+        public void DatamatrixTextModeKeepsBraces()
+        {
+            AssertReads(() => new Datamatrix { SetData = "ab{c}~", SetEncodingMode = DatamatrixEncodingMode.Text }.GenerateBarcode(),
+                K00.DATAMATRIX, "BCTrialb{c}~");
         }
 
         // AusPost 4-state bars: 0 full, 1 ascender, 2 descender, 3 tracker.

@@ -172,5 +172,24 @@ namespace GALDALIA.NetBarcodeReaderTrial.Tests
             Assert.InRange(details[0].X1, 20, 60);
             Assert.InRange(details[0].X2, 300, 340);
         }
+
+        [Fact]
+        public void DetailsFromFileLeaveNoDebugImage()
+        {
+            string name = "ean13-" + Guid.NewGuid() + ".png";
+            string file = Path.Combine(Path.GetTempPath(), name);
+            Bars(Ean13("4006381333931")).Save(file, ImageFormat.Png);
+            string debug = Path.Combine(Directory.GetCurrentDirectory(), @"E:\Barcodes\~Debug\" + name + ".bmp");
+            try
+            {
+                Assert.Equal("BCTrial006381333931", K00.readInDetails(file, K00.EAN13)[0].Data);
+                Assert.False(File.Exists(debug));
+            }
+            finally
+            {
+                File.Delete(file);
+                File.Delete(debug);
+            }
+        }
     }
 }

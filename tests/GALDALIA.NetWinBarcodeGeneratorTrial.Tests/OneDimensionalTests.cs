@@ -202,6 +202,34 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Tests
         }
 
         [Fact]
+        public void FiveDigitAddOnWithChecksumSevenEndsInOddParity()
+        {
+            // "00009": checksum (9 * 3) % 10 = 7, parity OEOEO; the last digit 9 in odd parity is space 3, bar 1, space 1, bar 2.
+            using (Bitmap image = Render(47, "123456789", "00009"))
+                Assert.EndsWith("3112", Modules(image, 2));
+        }
+
+        [Fact]
+        public void Code128RendersAfterGs1128AndOfOneControlCharacter()
+        {
+            // A renderer reused after GS1-128 does not keep its forced FNC1.
+            var renderer = new Renderer();
+            renderer.setBarWidth(2);
+            renderer.setBarHeight(60);
+            renderer.setExceptionMode(2);
+            renderer.setExceptionMessage("Invalid Settings");
+            renderer.setType(26);
+            renderer.setData("(01)12345678901231");
+            renderer.renderBarcode().Dispose();
+            renderer.setType(22);
+            renderer.setData("Code 128");
+            AssertRenders(() => renderer.renderBarcode(), K00.CODE128, "BCTrialode 128");
+            // A lone TAB: start B, Code A, HT, check, stop; not the "Invalid Settings" notice.
+            using (Bitmap image = Render(22, "\t"))
+                Assert.Equal("211214" + "311141" + "142112" + "112133" + "2331112", Modules(image, 2));
+        }
+
+        [Fact]
         public void BadInputGivesTheInvalidSettingsNotice()
         {
             var images = new List<Bitmap>

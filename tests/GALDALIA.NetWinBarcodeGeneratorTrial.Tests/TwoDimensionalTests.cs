@@ -210,5 +210,38 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Tests
             using (Bitmap image = datamatrix.GenerateBarcode())
                 Assert.Empty(Read(image, K00.DATAMATRIX));
         }
+
+        // GenerateBarcode(Graphics) draws on a Graphics that its caller (or OnPaint's PaintEventArgs) owns, and
+        // painting a control raises its Paint event.
+        [Fact]
+        public void ControlsLeaveTheCallersGraphicsUsableAndRaisePaint()
+        {
+            var draws = new Action<Graphics>[]
+            {
+                g => new BCWinEan13 { SetData = "400638133393" }.GenerateBarcode(g),
+                g => new BCWinEan8 { SetData = "1234567" }.GenerateBarcode(g),
+                g => new BCWinUpce { SetData = "123456" }.GenerateBarcode(g),
+                g => new BCWinCode39 { SetData = "WIN 39" }.GenerateBarcode(g),
+                g => new BCWinCode128 { SetData = "Win 128" }.GenerateBarcode(g),
+                g => new BCWinPlanet { SetData = "98765432109" }.GenerateBarcode(g),
+                g => new BCWin1DBarcode { SetData = "WIN 1D" }.GenerateBarcode(g),
+                g => new BCWinQrcode { SetData = Text }.GenerateBarcode(g),
+                g => new BCWinDatamatrix { SetData = Text }.GenerateBarcode(g),
+                g => new BCWinPdf417 { SetData = Text }.GenerateBarcode(g),
+            };
+            foreach (Action<Graphics> draw in draws)
+                using (var page = new Bitmap(600, 600))
+                using (Graphics g = Graphics.FromImage(page))
+                {
+                    draw(g);
+                    g.FillRectangle(Brushes.Red, 0, 0, 1, 1); // the caller draws on after the barcode
+                    Assert.Equal(Color.Red.ToArgb(), page.GetPixel(0, 0).ToArgb());
+                }
+            var datamatrix = new BCWinDatamatrix { SetData = Text };
+            bool painted = false;
+            datamatrix.Paint += (s, e) => painted = true;
+            Paint(datamatrix).Dispose();
+            Assert.True(painted);
+        }
     }
 }
