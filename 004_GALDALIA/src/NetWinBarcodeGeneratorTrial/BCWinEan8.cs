@@ -197,7 +197,7 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial
         public string SetData
 		{
             get { return _data; }
-            set { _data = (string)value; this.Invalidate(); }
+            set { _data = value; this.Invalidate(); }
 		}
 
         [Category("Barcode General"), Description("Automatically add check digit to barcode encoded data. Optional for Code39 and Interleaved25.")]
