@@ -6,17 +6,16 @@ using BitMatrix = GALDALIA.NetBarcodeReaderTrial.Native.A011;
 using ScanRow = GALDALIA.NetBarcodeReaderTrial.Native.H02;
 using BarcodeRegion = GALDALIA.NetBarcodeReaderTrial.Native.A07;
 using BarcodeResult = GALDALIA.NetBarcodeReaderTrial.Native.D05;
-using ReedSolomonDecoder = GALDALIA.NetBarcodeReaderTrial.Native.E03;
 namespace GALDALIA.NetBarcodeReaderTrial.Native
 {
-	internal class F04:RowReaderBase
+	internal class FourStateReader:RowReaderBase
 	{
 		private BitMatrix pic;
 		private char encodation;
 		private char[] compactTable = new char[]{'A', 'B', 'C', ' ', 'D', 'E', 'F', '#', 'G', 'H', 'I', 'a', 'b', 'c', 'd', 'e', 'J', 'K', 'L', 'f', 'M', 'N', 'O', 'g', 'P', 'Q', 'R', 'h', 'i', 'j', 'k', 'l', 'S', 'T', 'U', 'm', 'V', 'W', 'X', 'n', 'Y', 'Z', '0', 'o', 'p', 'q', 'r', 's', '1', '2', '3', 't', '4', '5', '6', 'u', '7', '8', '9', 'v', 'w', 'x', 'y', 'z'};
 		private char[] digitTable = new char[]{'0', '1', '2', ' ', '3', '4', '5', ' ', '6', '7', '8', ' ', '9'};
 		
-		internal F04(BitMatrix p, char encodation)
+		internal FourStateReader(BitMatrix p, char encodation)
 		{
 			this.pic = p;
 			this.encodation = encodation;

@@ -10,7 +10,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
         private H03 image;
         private int width;
         private int height;
-        private F05 levels;
+        private GrayHistogram levels;
         private ArrayList previousResults;
         bool fineScan;
 
@@ -19,7 +19,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
             image = new H03(img, minX, maxX, minY, maxY);
             width = img.Width;
             height = img.Height;
-            levels = new F05();
+            levels = new GrayHistogram();
             fineScan = false;
         }
 
@@ -28,7 +28,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
             ArrayList decoders = new ArrayList();
             if (options.aeg)
             {
-                decoders.Add(new H06());
+                decoders.Add(new Code128Reader());
             }
             if (options.aeh)
             {
@@ -62,7 +62,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
             }
             if (options.ael)
             {
-                decoders.Add(new I00());
+                decoders.Add(new Ean13Reader());
             }
             if (options.aem)
             {
@@ -82,7 +82,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
             }
             if (options.a)
             {
-                decoders.Add(new F03(options.F));
+                decoders.Add(new Code93Reader(options.F));
             }
             if (options.A)
             {
@@ -98,11 +98,11 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
             }
             if (options.c)
             {
-                decoders.Add(new H05(this));
+                decoders.Add(new Rm4sccReader(this));
             }
             if (options.C)
             {
-                decoders.Add(new F04(this, 'N'));
+                decoders.Add(new FourStateReader(this, 'N'));
             }
             if (options.d)
             {
@@ -603,7 +603,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
                     textBlock.e2PVZ(count, history, p1, p2);
                 }
             }
-            if (textBlock is H06 || textBlock is I00)
+            if (textBlock is Code128Reader || textBlock is Ean13Reader)
             {
                 textBlock.e2PVZ(-1, null, p1, p2);
             }

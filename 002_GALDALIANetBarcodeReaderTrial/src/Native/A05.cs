@@ -103,7 +103,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
 		/// </param>
 		/// <param name="histogram">Grey level histogram used to adjust the threshold.
 		/// </param>
-          internal void fp(A011 image, int threshold, System.Collections.ArrayList results, F05 histogram)
+          internal void fp(A011 image, int threshold, System.Collections.ArrayList results, GrayHistogram histogram)
           {
               if (width < cellWidth || height < cellHeight) return;
 
@@ -402,7 +402,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
               return new G04(xs, ys, 4);
           }
 
-          private int MeasureCells(A011 image, int threshold, int rows, int columns, int[][] cells, F05 histogram)
+          private int MeasureCells(A011 image, int threshold, int rows, int columns, int[][] cells, GrayHistogram histogram)
           {
               threshold = this.FillCells(image, threshold, rows, columns, cells, histogram);
               if (histogram.b())
@@ -425,7 +425,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
               return this.FillCells(image, threshold, rows, columns, cells, histogram);
           }
 
-          private int FillCells(A011 image, int threshold, int rows, int columns, int[][] cells, F05 histogram)
+          private int FillCells(A011 image, int threshold, int rows, int columns, int[][] cells, GrayHistogram histogram)
           {
               int x = 0;
               bool histogramDone = histogram.b();
@@ -591,7 +591,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
               return new I01(bestColumn, bestRow);
           }
 
-        private A07 GrowRegion(int column, int row, int[][] cells, F05 histogram)
+        private A07 GrowRegion(int column, int row, int[][] cells, GrayHistogram histogram)
         {
             var rowCount = cells.Length;
             var columnCount = cells[0].Length;

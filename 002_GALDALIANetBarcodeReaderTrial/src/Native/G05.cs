@@ -73,7 +73,7 @@ override internal void e2PVZ(int a, int[] b, H02 c, H02 d)
 {
 }
 
-internal void aof(A011 image, int threshold, System.Collections.ArrayList results, F05 binarizer)
+internal void aof(A011 image, int threshold, System.Collections.ArrayList results, GrayHistogram binarizer)
 {
     int[] runs = new int[(this.width + this.height <= 100) ? 100 : (this.width + this.height)];
     int[] buffer = new int[System.Math.Max(this.width, this.height)];

@@ -10,7 +10,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
     /// Characters are told apart by their edge-to-edge distances, so that bars printed too wide or too
     /// narrow still read.
     /// </summary>
-    class H06 : A01
+    class Code128Reader : A01
     {
         private string[] patterns = new string[]
         {
@@ -30,7 +30,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
         private const int StopCode = 106;
         private ArrayList codes;
 
-        public H06()
+        public Code128Reader()
         {
             codes = new ArrayList();
             ch = 0;
@@ -132,7 +132,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
         /// <summary>
         /// The first of patterns (bar and space widths in modules, from index first on) whose edge-to-edge
         /// distances, bar to next bar and space to next space, match those of the elements at offset; -1 if
-        /// none does. F03 reads Code 93 with it too.
+        /// none does. Code93Reader reads Code 93 with it too.
         /// </summary>
         internal static int Decode(string[] patterns, int first, int[] widths, int offset, int elements, int modules)
         {

@@ -3,7 +3,7 @@ using System.Collections;
 
 namespace GALDALIA.NetBarcodeReaderTrial.Native
 {
-    internal class I00 : B06
+    internal class Ean13Reader : B06
     {
         private const int CenterGuardPattern = 11111;
 
@@ -27,7 +27,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
 
         private Hashtable accumulatedCounts;
 
-        public I00()
+        public Ean13Reader()
         {
             oddPatterns = new int[10]
             {

@@ -9,7 +9,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
     /// character and a termination bar: each character 3 bars and 3 spaces over 9 modules. Characters
     /// 43 to 46 are the shifts ($), (%), (/) and (+) of full ASCII.
     /// </summary>
-    class F03 : A01
+    class Code93Reader : A01
     {
         private string[] patterns = new string[]
         {
@@ -24,7 +24,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
         private ArrayList codes;
         private bool checksum;
 
-        public F03(bool checkSumFlag)
+        public Code93Reader(bool checkSumFlag)
         {
             codes = new ArrayList();
             checksum = checkSumFlag;
@@ -114,7 +114,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
 
         private int Decode(int[] widths, int offset)
         {
-            return H06.Decode(patterns, 0, widths, offset, 6, 9);
+            return Code128Reader.Decode(patterns, 0, widths, offset, 6, 9);
         }
 
         private static int CheckValue(string values, int end, int maxWeight)

@@ -3,12 +3,12 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
     /// <summary>
     /// デコードエンジンの実装に用いられます
     /// </summary>
-    internal class E03
+    internal class ReedSolomonDecoder
     {
         /// <summary>
         /// Creates and initializes a new instance of RS.
         /// </summary>
-        internal E03()
+        internal ReedSolomonDecoder()
         {
             primitivePolynomial = 67; /* Prime degree polynomial 1000011 */
 

@@ -4,10 +4,10 @@ using GALDALIA.NetBarcodeReaderTrial.Supports;
 
 namespace GALDALIA.NetBarcodeReaderTrial.Native
 {
-    class H05 : A01
+    class Rm4sccReader : A01
     {
         private A011 _scan;
-        internal H05(A011 scan)
+        internal Rm4sccReader(A011 scan)
         {
             this._scan = scan;
             this.ch = 15;

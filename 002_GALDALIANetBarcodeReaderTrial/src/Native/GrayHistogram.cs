@@ -7,7 +7,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
     /// most of the spread of the levels; in a photo, uneven lighting and noise spread the light
     /// class, and the scanners then try the thresholds of aee() in turn.
     /// </summary>
-    internal class F05
+    internal class GrayHistogram
     {
         internal int[] adx;
         private bool done;
@@ -16,7 +16,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
         private int darkLevel;
         private int lightLevel;
 
-        internal F05()
+        internal GrayHistogram()
         {
             adx = new int[256];
             done = false;
