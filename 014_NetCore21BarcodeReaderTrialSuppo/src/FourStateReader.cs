@@ -3,7 +3,6 @@ using System.Collections;
 using System.Drawing.Imaging;
 using RowReaderBase = GALDALIA.NetBarcodeReaderTrial.Native.A01;
 using BitMatrix = GALDALIA.NetBarcodeReaderTrial.Native.A011;
-using ScanRow = GALDALIA.NetBarcodeReaderTrial.Native.H02;
 using BarcodeRegion = GALDALIA.NetBarcodeReaderTrial.Native.A07;
 using BarcodeResult = GALDALIA.NetBarcodeReaderTrial.Native.D05;
 namespace GALDALIA.NetBarcodeReaderTrial.Native
@@ -86,7 +85,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
 			return minModule;
 		}
 		
-		override internal void e2PVZ(int index, int[] widths, ScanRow first, ScanRow second)
+		override internal void e2PVZ(int index, int[] widths, EdgeLine first, EdgeLine second)
 		{
 			int firstLevel = first.f(), secondLevel = second.f();
 			int level = firstLevel;

@@ -53,7 +53,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
 
         internal abstract int ck(int p0, int p1, int p2, int[] p3, int p4, int p5);
 
-        internal abstract void e2PVZ(int p0, int[] p1, H02 p2, H02 p3);
+        internal abstract void e2PVZ(int p0, int[] p1, EdgeLine p2, EdgeLine p3);
         
         internal abstract string fvNS5(string p0);
 
@@ -67,7 +67,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
 
         protected bool ci;
 
-        protected H02 cj(int x, int y, int[] runs, int start, int count, int angle, int kind, bool primary, int variant)
+        protected EdgeLine cj(int x, int y, int[] runs, int start, int count, int angle, int kind, bool primary, int variant)
         {
             int width = 0;
             for (    int k = 0; k < count;    k += 1)
@@ -111,11 +111,11 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
             ArrayList openPatterns = (primary
             ?	this.openPrimary
             :	this.openSecondary);
-            H02 pattern = null;
+            EdgeLine pattern = null;
             bool found = false;
             for (    int k = openPatterns.Count - 1;    k >= 0;    k += -1)
             {
-                pattern = (H02)openPatterns[    k];
+                pattern = (EdgeLine)openPatterns[    k];
                 if (pattern.btj()    == angle && pattern.n()    == kind && pattern.f()    == variant && (pattern.N()    > width * 2 / 3 && pattern.N()    < width * 3 / 2) && (this.ci || pattern.arg(region, this is G05)))
                 {
                     pattern.arh(region);
@@ -125,7 +125,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
             }
             if (!found)
             {
-                pattern = new H02(angle, kind, region, primary, (primary
+                pattern = new EdgeLine(angle, kind, region, primary, (primary
                 ?	this.Ye4Gy()
                 :	this.cl()), count, variant);
                 patterns.Add(pattern);
@@ -141,7 +141,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
             :	this.openSecondary);
             for (    int k = 0;    k < openPatterns.Count;    k += 1)
             {
-                H02 pattern = (H02)openPatterns[k];
+                EdgeLine pattern = (EdgeLine)openPatterns[k];
                 if (pattern != null && !pattern.ari(position))
                 {
                     openPatterns.RemoveAt(k--);
@@ -154,7 +154,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
             ArrayList kept = new ArrayList();
             for (    int k = 0;    k < this.cc.Count;    k += 1)
             {
-                H02    pattern = (H02)this.cc[    k];
+                EdgeLine    pattern = (EdgeLine)this.cc[    k];
                 if (pattern.d())
                 {
                     kept.Add(    pattern);
@@ -164,7 +164,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
             kept = new ArrayList();
             for (    int k = 0;    k < this.cd.Count;    k += 1)
             {
-                H02    pattern = (H02)this.cd[    k];
+                EdgeLine    pattern = (EdgeLine)this.cd[    k];
                 if (pattern.d())
                 {
                     kept.Add(    pattern);
@@ -179,19 +179,19 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
             {
                 foreach (object item in this.cc)
                 {
-                    ((H02)item).i();
+                    ((EdgeLine)item).i();
                 }
                 foreach (object item in this.cd)
                 {
-                    ((H02)item).i();
+                    ((EdgeLine)item).i();
                 }
             }
             for (int k = 0; k < this.cc.Count; k += 1)
             {
-                H02 first = (H02)this.cc[k];
+                EdgeLine first = (EdgeLine)this.cc[k];
                 for (int j = 0; j < this.cd.Count; j += 1)
                 {
-                    H02 second = (H02)this.cd[j];
+                    EdgeLine second = (EdgeLine)this.cd[j];
                     if (first.arg(second, mode, this.ch))
                     {
                         first.arg(second);
@@ -203,7 +203,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
             {
                 for (int k = 0; k < this.cc.Count; k += 1)
                 {
-                    H02 first = (H02)this.cc[k];
+                    EdgeLine first = (EdgeLine)this.cc[k];
                     if (first.ark() == null)
                     {
                         first.arg(first);
@@ -216,11 +216,11 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
         {
             foreach (object item in this.cc)
             {
-                ((H02)item).j();
+                ((EdgeLine)item).j();
             }
             foreach (object item in this.cd)
             {
-                ((H02)item).j();
+                ((EdgeLine)item).j();
             }
         }
 
@@ -228,11 +228,11 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
         {
             foreach (object item in this.cc)
             {
-                ((H02)item).c();
+                ((EdgeLine)item).c();
             }
             foreach (object item in this.cd)
             {
-                ((H02)item).c();
+                ((EdgeLine)item).c();
             }
         }
 
@@ -258,8 +258,8 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
                 int score = result.D();
                 if (score != 0)
                 {
-                    H02 start = result.bst();
-                    H02 stop = result.bsr();
+                    EdgeLine start = result.bst();
+                    EdgeLine stop = result.bsr();
                     for (int j = 0; j < this.results.Count; j += 1)
                     {
                         D05 other = (D05)this.results[j];
@@ -268,8 +268,8 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
                             int otherScore = other.D();
                             if (otherScore != 0)
                             {
-                                H02 otherStart = other.bst();
-                                H02 otherStop = other.bsr();
+                                EdgeLine otherStart = other.bst();
+                                EdgeLine otherStop = other.bsr();
                                 if (otherStart == start && otherStop == stop)
                                 {
                                     if (score < otherScore)
@@ -298,7 +298,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
             this.results = kept;
         }
 
-        internal D05 cj(ArrayList codes, H02 start, H02 stop)
+        internal D05 cj(ArrayList codes, EdgeLine start, EdgeLine stop)
         {
             string text = "";
             foreach (object code in codes)

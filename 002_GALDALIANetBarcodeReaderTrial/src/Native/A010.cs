@@ -1,8 +1,8 @@
 namespace GALDALIA.NetBarcodeReaderTrial.Native
 {
     /// <summary>
-    /// Pattern an edge line (H02) may carry: the segment it spans. H02.Matches pairs two lines
-    /// only when their patterns meet; H02.Extend moves the pattern's segment out from the line.
+    /// Pattern an edge line (EdgeLine) may carry: the segment it spans. EdgeLine.Matches pairs two lines
+    /// only when their patterns meet; EdgeLine.Extend moves the pattern's segment out from the line.
     /// </summary>
     internal class A010
     {

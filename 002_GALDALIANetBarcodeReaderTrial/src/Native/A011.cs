@@ -211,7 +211,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
                     while (enumerator2.MoveNext())
                     {
                         object obj = enumerator2.Current;
-                        var edge = (H02)obj;
+                        var edge = (EdgeLine)obj;
                         if (!this.gk(edge))
                         {
                             keptEdges.Add(edge);
@@ -223,7 +223,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
                     while (enumerator3.MoveNext())
                     {
                         object obj2 = enumerator3.Current;
-                        var edge = (H02)obj2;
+                        var edge = (EdgeLine)obj2;
                         if (!this.gk(edge))
                         {
                             keptOthers.Add(edge);
@@ -241,7 +241,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
                 while (edgeEnumerator.MoveNext())
                 {
                     object obj3 = edgeEnumerator.Current;
-                    var edge = (H02)obj3;
+                    var edge = (EdgeLine)obj3;
                     if (!edge.aqi)
                     {
                         ArrayList partners = edge.ark();
@@ -251,7 +251,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
                             while (partnerEnumerator.MoveNext())
                             {
                                 object obj4 = partnerEnumerator.Current;
-                                var partner = (H02)obj4;
+                                var partner = (EdgeLine)obj4;
                                 if (!partner.aqi)
                                 {
                                     if (decoder is B04)
@@ -436,7 +436,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
             return mergedCount;
         }
 
-        private void ScanBetweenEdges(A01 textBlock, H02 p1, H02 p2, int[] history, int mode)
+        private void ScanBetweenEdges(A01 textBlock, EdgeLine p1, EdgeLine p2, int[] history, int mode)
         {
             int direction = p1.btj();
             int threshold1 = p1.f();
@@ -1010,7 +1010,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
             }
         }
 
-        internal bool gk(H02 parts)
+        internal bool gk(EdgeLine parts)
         {
             foreach (object obj in previousResults)
             {

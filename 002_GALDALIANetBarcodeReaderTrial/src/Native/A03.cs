@@ -139,7 +139,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
 			}
 			return minWidth;
 		}
-		internal override void e2PVZ(int count, int[] widths, H02 startPoint, H02 endPoint)
+		internal override void e2PVZ(int count, int[] widths, EdgeLine startPoint, EdgeLine endPoint)
 		{
 			int code = this.DecodePair(widths, 0, 14, 18, -1, 256, 511);
 			bool noStart = code < 256 || code >= 512;

@@ -155,7 +155,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
 			}
 			return minWidth;
 		}
-		internal override void e2PVZ(int count, int[] widths, H02 startPoint, H02 endPoint)
+		internal override void e2PVZ(int count, int[] widths, EdgeLine startPoint, EdgeLine endPoint)
 		{
 			int code = this.DecodeCharacter(widths, 0, -1, 16, 19);
 			bool noStart = code < 16 || code > 19;

@@ -87,7 +87,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
             return (-1);
         }
 
-        internal override void e2PVZ(int index, int[] values, H02 first, H02 second)
+        internal override void e2PVZ(int index, int[] values, EdgeLine first, EdgeLine second)
         {
             return;
         }

@@ -5,11 +5,11 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
 {
 	internal class B03
 	{
-		private H02 startMark;
-		private H02 stopMark;
+		private EdgeLine startMark;
+		private EdgeLine stopMark;
 		private F06 center;
 		private bool used;
-		public B03(H02 start, H02 stop)
+		public B03(EdgeLine start, EdgeLine stop)
 		{
 			A07 startBounds = start.btn();
 			A07 stopBounds = stop.btn();
@@ -31,11 +31,11 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
 		{
 			return center;
 		}
-		internal H02 kw()
+		internal EdgeLine kw()
 		{
 			return startMark;
 		}
-		internal H02 bsl()
+		internal EdgeLine bsl()
 		{
 			return stopMark;
 		}

@@ -94,7 +94,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
             this.image = image;
         }
 
-        internal override void e2PVZ(int count, int[] widths, H02 start, H02 stop)
+        internal override void e2PVZ(int count, int[] widths, EdgeLine start, EdgeLine stop)
         {
             // Image point = origin + (a, c) * u + (b, d) * v for the column u and row v of the symbol.
             int direction = start.btj();
@@ -141,7 +141,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
         /// Top and bottom end of an edge in symbol coordinates, moved along the rows by shift (from the
         /// outer side of the start or stop pattern to the codewords).
         /// </summary>
-        private static ResultPoint[] Corners(H02 edge, int originX, int originY, int a, int b, int c, int d, int shift)
+        private static ResultPoint[] Corners(EdgeLine edge, int originX, int originY, int a, int b, int c, int d, int shift)
         {
             F06[] ends = { edge.arj(), edge.ari() };
             ResultPoint[] points = new ResultPoint[2];

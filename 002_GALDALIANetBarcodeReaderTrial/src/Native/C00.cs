@@ -214,8 +214,8 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
         internal override void e2PVZ( 
             int elemCount, //elem count
             int[] widths, //image data
-            H02 image,
-            H02 flipImage)
+            EdgeLine image,
+            EdgeLine flipImage)
         {
             int digit = AonGa(elemCount); //digit count
 

@@ -218,8 +218,8 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
         internal override void e2PVZ( 
             int elemCount,
             int[] widths, 
-            H02 image, 
-            H02 flipImage)
+            EdgeLine image, 
+            EdgeLine flipImage)
         {
             int mapIndex= lp(widths, 0, 7, 10, 10, 19, false);
             

@@ -1,6 +1,6 @@
 using System;
 using System.Collections;
-using Line = GALDALIA.NetBarcodeReaderTrial.Native.H02;
+using Line = GALDALIA.NetBarcodeReaderTrial.Native.EdgeLine;
 
 namespace GALDALIA.NetBarcodeReaderTrial.Native
 {

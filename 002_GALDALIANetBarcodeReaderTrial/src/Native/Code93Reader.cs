@@ -89,7 +89,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
             return minWidth;
         }
 
-        internal override void e2PVZ(int count, int[] widths, H02 start, H02 stop)
+        internal override void e2PVZ(int count, int[] widths, EdgeLine start, EdgeLine stop)
         {
             int length = AonGa(count);
             if (length == -1 || Decode(widths, 0) != StartStopCode)

@@ -83,7 +83,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
             return result;
         }
 
-        internal override void e2PVZ(int a, int[] b, H02 c, H02 d)
+        internal override void e2PVZ(int a, int[] b, EdgeLine c, EdgeLine d)
         {
             int startThreshold = c.f();
             int stopThreshold = d.f();

@@ -6,7 +6,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
 {
     internal class D05
     {
-        public D05(string msg, H02 start, H02 stop, int typeID)
+        public D05(string msg, EdgeLine start, EdgeLine stop, int typeID)
         {
             typeId = typeID;
             angle = start.btj();
@@ -23,8 +23,8 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
         {
             typeId = typeID;
             angle = -1;
-            startEdge = (new H02(new E05(bound.pd[startPt], bound.pe[startPt], bound.pd[(startPt + 1) % 4], bound.pe[(startPt + 1) % 4]), bwThrd));
-            stopEdge = (new H02(new E05(bound.pd[(startPt + 2) % 4], bound.pe[(startPt + 2) % 4], bound.pd[(startPt + 3) % 4], bound.pe[(startPt + 3) % 4]), bwThrd));
+            startEdge = (new EdgeLine(new E05(bound.pd[startPt], bound.pe[startPt], bound.pd[(startPt + 1) % 4], bound.pe[(startPt + 1) % 4]), bwThrd));
+            stopEdge = (new EdgeLine(new E05(bound.pd[(startPt + 2) % 4], bound.pe[(startPt + 2) % 4], bound.pd[(startPt + 3) % 4], bound.pe[(startPt + 3) % 4]), bwThrd));
             bounds = bound.pf();
             region = bound;
             message = msg;
@@ -55,12 +55,12 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
             return !(next == null);
         }
 
-        internal H02 bst()
+        internal EdgeLine bst()
         {
             return startEdge;
         }
 
-        internal H02 bsr()
+        internal EdgeLine bsr()
         {
             return stopEdge;
         }
@@ -260,8 +260,8 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
 
         private int typeId;
         private int angle;
-        private H02 startEdge;
-        private H02 stopEdge;
+        private EdgeLine startEdge;
+        private EdgeLine stopEdge;
         private A07 bounds;
         private G04 region;
         private Hashtable votes;

@@ -142,7 +142,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
 			return best;
 		}
 
-		internal override void e2PVZ(int lineIndex, int[] runs, H02 start, H02 end)
+		internal override void e2PVZ(int lineIndex, int[] runs, EdgeLine start, EdgeLine end)
 		{
 			int code = this.lp(runs, 0, 7, 10, 10, 19, false);
 			if (code < 10 || code >= 20)

@@ -209,7 +209,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
             return num3;
         }
 
-        internal override void e2PVZ(int length, int[] widths, H02 first, H02 last)
+        internal override void e2PVZ(int length, int[] widths, EdgeLine first, EdgeLine last)
         {
             if (accumulatedWidths == null)
             {
@@ -256,7 +256,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
             }
         }
 
-        private bool DecodeSymbol(int[] widths, H02 first, H02 last, int count)
+        private bool DecodeSymbol(int[] widths, EdgeLine first, EdgeLine last, int count)
         {
             int code = lp(widths, 0, 7, 10, 20, 39, false);
             if (code < 20 || code >= 40)

@@ -80,7 +80,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
             return minNumExtensionSum;
         }
 
-        internal override void e2PVZ(int rowNumber, int[] counters, H02 start, H02 end)
+        internal override void e2PVZ(int rowNumber, int[] counters, EdgeLine start, EdgeLine end)
         {
             int bits = this.DecodePattern(counters, 0, 7, 12);
 

@@ -200,7 +200,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
         /// Layout is 33 widths: start guard plus first digit (7), four middle digits (4 each), then
         /// last digit plus end guard (10).
         /// </summary>
-        internal override void e2PVZ(int row, int[] widths, H02 first, H02 last)
+        internal override void e2PVZ(int row, int[] widths, EdgeLine first, EdgeLine last)
         {
             int i;
             i = lp(widths, 0, 7, 10, 20, 39, true);

@@ -69,7 +69,7 @@ override internal int ck(int x, int y, int count, int[] runs, int angle, int thr
     return minSum;
 }
 
-override internal void e2PVZ(int a, int[] b, H02 c, H02 d)
+override internal void e2PVZ(int a, int[] b, EdgeLine c, EdgeLine d)
 {
 }
 
@@ -103,7 +103,7 @@ internal void aof(A011 image, int threshold, System.Collections.ArrayList result
     }
     System.Collections.ArrayList[] rowGroups = new System.Collections.ArrayList[this.height];
     System.Collections.ArrayList kept = new System.Collections.ArrayList();
-    foreach (H02 h in this.cc)
+    foreach (EdgeLine h in this.cc)
     {
         System.Collections.ArrayList hits = h.btl();
         int hitCount = (hits != null) ? hits.Count : 0;
@@ -136,7 +136,7 @@ internal void aof(A011 image, int threshold, System.Collections.ArrayList result
     kept = new System.Collections.ArrayList();
     foreach (object obj in this.cm())
     {
-        H02 h2 = (H02)obj;
+        EdgeLine h2 = (EdgeLine)obj;
         System.Collections.ArrayList hits2 = h2.btl();
         int hitCount2 = (hits2 != null) ? hits2.Count : 0;
         int size2 = h2.N();
@@ -148,7 +148,7 @@ internal void aof(A011 image, int threshold, System.Collections.ArrayList result
             {
                 if (rowGroups[m] != null)
                 {
-                    foreach (H02 h3 in rowGroups[m])
+                    foreach (EdgeLine h3 in rowGroups[m])
                     {
                         if (!visited.Contains(h3))
                         {
@@ -182,9 +182,9 @@ internal void aof(A011 image, int threshold, System.Collections.ArrayList result
     System.Collections.ArrayList candidates = new System.Collections.ArrayList();
     foreach (object obj2 in this.cd)
     {
-        H02 h4 = (H02)obj2;
+        EdgeLine h4 = (EdgeLine)obj2;
         System.Collections.ArrayList partners = h4.ark();
-        foreach (H02 h5 in partners)
+        foreach (EdgeLine h5 in partners)
         {
             candidates.Add(new B03(h5, h4));
         }

@@ -98,7 +98,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
 			return result;
 		}
 
-		internal override void e2PVZ(int row, int[] runs, H02 first, H02 second)
+		internal override void e2PVZ(int row, int[] runs, EdgeLine first, EdgeLine second)
 		{
 			int threshold = (first.f() + second.f()) / 2;
 			int angle = first.btj();
@@ -193,7 +193,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
 			DecodeBars(barHeights, barCount, first, second);
 		}
 
-		private bool DecodeBars(int[] heights, int count, H02 first, H02 second)
+		private bool DecodeBars(int[] heights, int count, EdgeLine first, EdgeLine second)
 		{
 			if (AonGa(count * 2 - 1) == -1)
 			{

@@ -109,7 +109,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
             return -1;
         }
 
-        internal override void e2PVZ(int length, int[] widths, H02 first, H02 last)
+        internal override void e2PVZ(int length, int[] widths, EdgeLine first, EdgeLine last)
         {
         }
 
@@ -308,19 +308,19 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
             int bestIndex = 0;
             for (int k = 0; k < brf().Count; k++)
             {
-                int hits = ((H02)brf()[k]).btl().Count;
+                int hits = ((EdgeLine)brf()[k]).btl().Count;
                 if (hits > bestCount)
                 {
                     bestCount = hits;
                     bestIndex = k;
                 }
             }
-            H02 obj = (H02)brf()[bestIndex];
+            EdgeLine obj = (EdgeLine)brf()[bestIndex];
             brf().Clear();
             brf().Add(obj);
             obj.j();
             obj.arh(b, c);
-            H02 h02 = new H02(supplementLength, obj);
+            EdgeLine h02 = new EdgeLine(supplementLength, obj);
             string text = fvNS5("" + obj.n());
             D05 content = new D05(text, obj, h02, ch);
             content.tx(text);

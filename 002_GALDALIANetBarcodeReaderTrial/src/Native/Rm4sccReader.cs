@@ -79,7 +79,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
             return result;
         }
 
-        internal override void e2PVZ(int line, int[] widths, H02 first, H02 second)
+        internal override void e2PVZ(int line, int[] widths, EdgeLine first, EdgeLine second)
         {
             int firstThreshold = first.f();
             int secondThreshold = second.f();

@@ -1,5 +1,5 @@
 namespace GALDALIA.NetBarcodeReaderTrial.Native {
-         internal class H02 {
+         internal class EdgeLine {
                   internal bool aqi { get { return extended; } }
                   internal bool extended;
                   private int index;
@@ -25,7 +25,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native {
                   private int scoreCount;
                   private A010 pattern;
                   private System.Collections.ArrayList linked;
-                  internal H02(int direction, int index, A07 run, bool reversed, double distanceRatio, int segmentCount, int threshold) {
+                  internal EdgeLine(int direction, int index, A07 run, bool reversed, double distanceRatio, int segmentCount, int threshold) {
                            extended = false;
                            this.index = index;
                            this.reversed = reversed;
@@ -43,7 +43,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native {
                            scoreCount = 0;
                            linked = null;
                   }
-                  internal H02(int mode, H02 source) {
+                  internal EdgeLine(int mode, EdgeLine source) {
                            reversed = false;
                            direction = source.direction;
                            ResetSums();
@@ -89,7 +89,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native {
                            segment = new E05(source.segment.aaj() + dx, source.segment.aag() + dy, source.segment.aal() + dx, source.segment.aam() + dy);
                            fitted = false;
                   }
-                  internal H02(H02 source, E05 segment, int threshold) {
+                  internal EdgeLine(EdgeLine source, E05 segment, int threshold) {
                            extended = true;
                            reversed = false;
                            this.threshold = threshold;
@@ -101,7 +101,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native {
                            linked = null;
                            width = source.GetWidth();
                   }
-                  internal H02(E05 segment, int threshold) {
+                  internal EdgeLine(E05 segment, int threshold) {
                            this.threshold = threshold;
                            ResetSums();
                            runs = new System.Collections.ArrayList();
@@ -156,7 +156,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native {
                            }
                            return System.Math.Abs(run.fs + run.fu - 1 - expectedY) < tolerance;
                   }
-                  internal bool arg(H02 other, int colorMode, int symbology) {
+                  internal bool arg(EdgeLine other, int colorMode, int symbology) {
                            if (direction != other.GetDirection()) {
                                     return false;
                            }
@@ -275,7 +275,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native {
                            }
                            return false;
                   }
-                  internal bool arh(H02 other) {
+                  internal bool arh(EdgeLine other) {
                            if ((object) this == (object) other) {
                                     return true;
                            }
@@ -648,7 +648,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native {
                   internal System.Collections.ArrayList ark() {
                            return linked;
                   }
-                  internal void arg(H02 line) {
+                  internal void arg(EdgeLine line) {
                            if (linked == null) {
                                     linked = new System.Collections.ArrayList();
                            }
