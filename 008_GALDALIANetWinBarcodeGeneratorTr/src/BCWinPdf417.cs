@@ -135,10 +135,6 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial
 
             m_pdf417.SetDPI = savedDPI;
 
-            if (graphics != null)
-            {
-                graphics = null;
-            }
 
             if (this.SetRotation == All2D.Rotation.RotateNoneClockwise || this.SetRotation == All2D.Rotation.RotateUp)
             {

@@ -160,10 +160,6 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial
 				this.Height = ctrEnc.GetBarcodeWidthinPixel();
 			}
 
-			if(graphics != null)
-			{
-				graphics = null;
-			}
 
 
 		}

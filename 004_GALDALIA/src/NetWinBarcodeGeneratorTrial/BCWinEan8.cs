@@ -161,10 +161,6 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial
 				this.Height = _barcode.GetBarcodeWidthinPixel();
 			}
 
-            if (graphics != null)
-            {                
-                graphics = null;
-            }
 		}
 		#endregion
 

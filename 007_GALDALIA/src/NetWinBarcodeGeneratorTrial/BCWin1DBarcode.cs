@@ -154,12 +154,6 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial
                 this.Height = objBCAll1D.GetBarcodeWidthinPixel();
             }
 
-            // The Graphics stays owned by the caller or the framework. Setting the parameter to
-            // null only affects the local variable.
-            if (graphics != null)
-            {
-                graphics = null;
-            }
         }
 
         /// <summary>

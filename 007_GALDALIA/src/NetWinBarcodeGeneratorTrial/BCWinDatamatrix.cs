@@ -111,13 +111,6 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial
             objDM.SetDPI = (int)graphics.DpiX;
             objDM.GenerateBarcode(graphics);
             objDM.SetDPI = _tempdpi;
-            // The Graphics passed in is not disposed here; it stays owned by the caller or the
-            // framework. Setting the parameter to null only
-            // clears the local copy.
-            if (graphics != null)
-            {
-                graphics = null;
-            }
 
             // For the two orientations named here, the control takes the symbol's width and height
             // as they are. Every other rotation swaps them, so a 40 by 20 pixel symbol gives a

@@ -127,10 +127,6 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial
             barcodePdf417.SetDPI = (int)graphics.DpiX;
             barcodePdf417.GenerateBarcode(graphics);
             barcodePdf417.SetDPI = dpi;
-            if (graphics != null)
-            {
-                graphics = null;
-            }
             // For RotateNoneClockwise and RotateUp the control takes the symbol's width and
             // height; for any other rotation the two are swapped.
             if (SetRotation == Rotation.RotateNoneClockwise || SetRotation == Rotation.RotateUp)

@@ -536,10 +536,6 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial
 				base.Width = generator.GetBarcodeHeightinPixel();
 				base.Height = generator.GetBarcodeWidthinPixel();
 			}
-			if (graphics != null)
-			{
-				graphics = null;
-			}
 		}
 
 		public Bitmap GenerateBarcode()

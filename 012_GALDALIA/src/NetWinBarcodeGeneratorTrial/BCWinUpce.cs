@@ -181,10 +181,6 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial
                 this.Height = dInstance.GetBarcodeWidthinPixel();
             }
             // clean up graphics context
-            if (graphics != null)
-            {
-                graphics = null;
-            }
         }
         /// <summary>
         /// Generates the barcode and returns it as a bitmap.

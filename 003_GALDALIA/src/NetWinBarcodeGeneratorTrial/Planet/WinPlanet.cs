@@ -175,10 +175,6 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial
                 base.Height = p.GetBarcodeWidthinPixel();
             }
 
-            if (graphics != null)
-            {
-                graphics = null;
-            }
 			
         }
 

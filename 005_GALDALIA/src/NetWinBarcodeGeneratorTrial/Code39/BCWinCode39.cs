@@ -241,10 +241,6 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial
                 this.Height = this.bcg.GetBarcodeWidthinPixel();
             }
 
-            if (graphics != null)
-            {
-                graphics = null;
-            }
         }
 
         /// <summary>

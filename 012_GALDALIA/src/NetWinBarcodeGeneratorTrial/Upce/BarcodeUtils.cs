@@ -181,8 +181,6 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Upce
 				String name = tmp[0];
 				float size = defaultFont.Size;
 				FontStyle style = defaultFont.Style;
-				Font f = new Font(defaultFont, defaultFont.Style);
-				f.Dispose();
 
 
 				if (name.Trim().Equals(""))

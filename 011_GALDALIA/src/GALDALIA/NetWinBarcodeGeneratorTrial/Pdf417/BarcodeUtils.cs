@@ -179,8 +179,6 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Pdf417
                 float size = defaultFont.Size;
                 FontStyle style = defaultFont.Style;
 
-                Font newDefaultFont = new Font(defaultFont, defaultFont.Style);
-                newDefaultFont.Dispose();
 
 
                 if (name.Trim().Equals(""))
