@@ -105,6 +105,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native
 			}
 			source = input;
 			reader = new Supports.B01();
+			reader.amp(stream);
 			loaded = false;
 		}
 		internal int ko(E01 input)

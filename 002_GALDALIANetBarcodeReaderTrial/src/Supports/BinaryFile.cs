@@ -4,12 +4,13 @@ using System.IO;
 namespace GALDALIA.NetBarcodeReaderTrial.Supports
 {
 	/// <summary>
-	/// Wraps a FileStream and keeps its own position; every read seeks there first. Errors are
-	/// caught: callers check the return value or ResultState, which is -1 after a failure.
+	/// Wraps a FileStream, or a stream handed in, and keeps its own position; every read and write
+	/// seeks there first. Errors are caught: callers check the return value or ResultState, which is
+	/// -1 after a failure.
 	/// </summary>
 	internal class B01
 	{ 
-		private System.IO.FileStream fileStream;
+		private System.IO.Stream fileStream;
 		private long fileLength;
 		private long position;
 		private int resultState;
@@ -501,11 +502,14 @@ namespace GALDALIA.NetBarcodeReaderTrial.Supports
 			{
 				if (this.fileStream != null)
 				{
+					this.fileStream.Seek(this.position, SeekOrigin.Begin);
 					this.fileStream.Write(buffer, offset, count);
 				}
 			}
 			catch (Exception)
 			{
+				this.resultState = -1;
+				return 0;
 			}
 			checked
 			{
@@ -563,6 +567,15 @@ namespace GALDALIA.NetBarcodeReaderTrial.Supports
 				result = -1;
 			}
 			return result;
+		}
+		/// <summary>
+		/// Reads from a stream already open, such as a MemoryStream. Returns 0.
+		/// </summary>
+		internal int amp(Stream stream)
+		{
+			this.fileLength = stream.Length;
+			this.fileStream = stream;
+			return 0;
 		}
 		/// <summary>
 		/// An existing file is deleted first so the new one starts empty.
