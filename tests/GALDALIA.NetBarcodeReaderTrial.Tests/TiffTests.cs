@@ -33,8 +33,8 @@ namespace GALDALIA.NetBarcodeReaderTrial.Tests
             return strip;
         }
 
-        // Writes a little-endian TIFF of 1-bit pages, one strip each: (compression, width, strip).
-        static string WriteTiff(int photometric, params Tuple<int, int, byte[]>[] pages)
+        // Writes a little-endian TIFF of pages 30 rows high, one strip each: (compression, width, strip).
+        static string WriteTiff(int photometric, int bits, int samples, params Tuple<int, int, byte[]>[] pages)
         {
             var output = new MemoryStream();
             var writer = new BinaryWriter(output);
@@ -48,8 +48,8 @@ namespace GALDALIA.NetBarcodeReaderTrial.Tests
                 output.Position = link;
                 writer.Write((int)directory);
                 output.Position = directory;
-                int[,] tags = { { 256, page.Item2 }, { 257, 30 }, { 258, 1 }, { 259, page.Item1 }, { 262, photometric },
-                    { 273, (int)strip }, { 277, 1 }, { 278, 30 }, { 279, page.Item3.Length } };
+                int[,] tags = { { 256, page.Item2 }, { 257, 30 }, { 258, bits }, { 259, page.Item1 }, { 262, photometric },
+                    { 273, (int)strip }, { 277, samples }, { 278, 30 }, { 279, page.Item3.Length } };
                 writer.Write((short)tags.GetLength(0));
                 for (int i = 0; i < tags.GetLength(0); i++)
                 {
@@ -89,7 +89,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Tests
         public void ReadsEachPageOfTiffThroughSystemDrawing()
         {
             // Photometric 1 (black is zero): System.Drawing opens it and the reader takes frame by frame.
-            Assert.Equal(BothCodes, ReadAndDelete(WriteTiff(1, Uncompressed(First), Uncompressed(Second))));
+            Assert.Equal(BothCodes, ReadAndDelete(WriteTiff(1, 1, 1, Uncompressed(First), Uncompressed(Second))));
         }
 
         [Fact]
@@ -97,9 +97,29 @@ namespace GALDALIA.NetBarcodeReaderTrial.Tests
         {
             // Photometric 4 (transparency mask): libgdiplus refuses it, so the pages come from the
             // reader's TIFF decoder, page 1 uncompressed, page 2 through its CCITT Group 4 decoder.
-            string file = WriteTiff(4, Uncompressed(First), Tuple.Create(4, 345, SecondGroup4));
+            string file = WriteTiff(4, 1, 1, Uncompressed(First), Tuple.Create(4, 345, SecondGroup4));
             Assert.ThrowsAny<Exception>(() => new Bitmap(file));
             Assert.Equal(BothCodes, ReadAndDelete(file));
+        }
+
+        // 16-bit samples, little-endian: each sample's high byte is the second. Bars are 0x00FF and spaces 0xFF00,
+        // so the low bytes hold the page inverted. Photometric 4 again keeps System.Drawing out.
+        [Theory]
+        [InlineData(1)]
+        [InlineData(3)]
+        public void ReadsSixteenBitLittleEndianSamplesThroughOwnCodec(int samples)
+        {
+            int width;
+            byte[] page = Page(First, out width);
+            byte[] strip = new byte[width * 30 * samples * 2];
+            for (int pixel = 0; pixel < width * 30; pixel++)
+            {
+                int x = pixel % width;
+                bool space = (page[pixel / width * ((width + 7) / 8) + x / 8] & (128 >> x % 8)) != 0;
+                for (int sample = 0; sample < samples; sample++)
+                    strip[(pixel * samples + sample) * 2 + (space ? 1 : 0)] = 255;
+            }
+            Assert.Equal(new[] { BothCodes[0] }, ReadAndDelete(WriteTiff(4, 16, samples, Tuple.Create(1, width, strip))));
         }
 
         [Fact]

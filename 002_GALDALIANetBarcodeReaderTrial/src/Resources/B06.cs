@@ -33,8 +33,12 @@ namespace GALDALIA.NetBarcodeReaderTrial.Resources
 			for (int count = B06.asl(stream), index = 0; index < count; index++)
 			{
 				Supports.D02 page = new Supports.D02();
-				result = B06.asn(page, stream, index);
-				if (page != null)
+				int pageResult = B06.asn(page, stream, index);
+				if (result >= 0)
+				{
+					result = pageResult;
+				}
+				if (page != null && pageResult >= 0)
 				{
 					pages.Add(page);
 				}
@@ -1708,7 +1712,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Resources
 					int source = 0;
 					for (int n = 0; n < info.ro; n++)
 					{
-						narrowed[n] = row[source];
+						narrowed[n] = row[(info.rh == 18761) ? source + 1 : source];
 						source += 2;
 					}
 				}
@@ -1720,7 +1724,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Resources
 						narrowed[n + 2] = row[source + 1];
 						narrowed[n + 1] = row[source + 3];
 						narrowed[n] = row[source + 5];
-						source += 8;
+						source += info.rt * 2;
 					}
 				}
 				else
