@@ -159,10 +159,12 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Tests
         }
 
         // One type of each encoder family: EAN/UPC, Code 128, Codabar, 2 of 5, postal (Code 39 is All1D's default above).
-        // Reader types (K00): UPCA 8, INTERLEAVED25 64, POSTNET 4096, ONECODE 65536; 0 = bar pattern.
+        // Reader types (K00): CODE128 1, UPCA 8, INTERLEAVED25 64, POSTNET 4096, ONECODE 65536; 0 = bar pattern.
+        // Code 128 set C pads an odd count of digits with a leading zero, which the trial mark then replaces.
         [Theory]
         [InlineData(LinearType.Upca, "01234567890", 8, "BCTrial12345678905")]
         [InlineData(LinearType.Code128SetC, "1234", 0, Code128SetC1234)]
+        [InlineData(LinearType.Code128SetC, "12345", 1, "BCTrial12345")]
         [InlineData(LinearType.Codabar, "1", 0, CodabarA1A)]
         [InlineData(LinearType.Itf14, "1234567890123", 64, "BCTrial2345678901231")]
         [InlineData(LinearType.Postnet, "12345678901", 4096, "BCTrial2345678901")]

@@ -34,11 +34,11 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Native {
             int[] val = srcValSeq;
 
             // Padded Input Messages
-            // - if the input length is odd pad it with zero
+            // - if the input length is odd pad it with a leading zero
             if (srcValSeq.Length % 2 != 0) {
                 val = new int[srcValSeq.Length + 1];
-                Array.Copy(srcValSeq, 0, val, 0, srcValSeq.Length);
-                val[srcValSeq.Length] = 48;
+                Array.Copy(srcValSeq, 0, val, 1, srcValSeq.Length);
+                val[0] = 48;
             }
             return val;
         }

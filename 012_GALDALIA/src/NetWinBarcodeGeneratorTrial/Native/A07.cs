@@ -25,9 +25,9 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Native {
             if (srcValSeq.Length % 2 != 0) {
                 int[] tmp = new int[srcValSeq.Length + 1];
 
-                System.Array.Copy(srcValSeq, 0, tmp, 0, srcValSeq.Length);
+                System.Array.Copy(srcValSeq, 0, tmp, 1, srcValSeq.Length);
 
-                tmp[srcValSeq.Length] = 48;
+                tmp[0] = 48;
 
                 return tmp;
 
