@@ -59,9 +59,9 @@ namespace EvbeVexGeneratorTrial.Supports
             {
 				textStrs[i].updateLocation();
 				if (textStrs[i].x < minX) minX = textStrs[i].x;
-				if (textStrs[i].x > maxX) maxX = textStrs[i].x;
+				if (textStrs[i].x + textStrs[i].width > maxX) maxX = textStrs[i].x + textStrs[i].width;
 				if (textStrs[i].y < minY) minY = textStrs[i].y;
-				if (textStrs[i].y > maxY) maxY = textStrs[i].y;
+				if (textStrs[i].y + textStrs[i].height > maxY) maxY = textStrs[i].y + textStrs[i].height;
 			}
 			if (minX < maxX  && minY < maxY ) boundary = new Rectangle(minX, minY, (maxX-minX), (maxY-minY) );
 		}
