@@ -32,7 +32,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Native
 			{
 				return null;
 			}
-			values = D10.akw(values, version);
+			values = D10.PAD_CODEWORDS(values, version);
 			return values;
 		}
 

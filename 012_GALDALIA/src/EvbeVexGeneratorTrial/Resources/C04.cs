@@ -270,7 +270,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Resources
             return -1;
         }
 
-        private int[] translateCodewordPDF417(int Number)
+        private int[] translateCodewordRAP(int Number)
         {
             int[] aaa = new int[6];
             int bbb = Number;
@@ -282,7 +282,7 @@ namespace GALDALIA.EvbeVexGeneratorTrial.Resources
             return aaa;
         }
 
-        private int[] translateCodewordRAP(long Number)
+        private int[] translateCodewordPDF417(long Number)
         {
             int[] aaa = new int[8];
             long bbb = Number;

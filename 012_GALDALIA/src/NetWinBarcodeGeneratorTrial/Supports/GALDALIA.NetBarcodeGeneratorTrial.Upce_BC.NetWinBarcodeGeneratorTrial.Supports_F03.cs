@@ -63,9 +63,13 @@ namespace GALDALIA.NetWinBarcodeGeneratorTrial.Supports
         //CCC 
         private Native.E04[][] translateCCC(int[] aCCCseq)
         {
-            eccLevel = 2;
-            columnCount = 6;
-            rowCount = 5;
+            // Without a size set, the symbol takes 5 rows of 6 columns at level 2.
+            if (rowCount == 0 || columnCount == 0)
+            {
+                eccLevel = 2;
+                columnCount = 6;
+                rowCount = 5;
+            }
 
             if (rowCount < 3 || rowCount > 90)
             {
