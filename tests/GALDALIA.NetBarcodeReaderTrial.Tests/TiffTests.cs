@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using GALDALIA.NetBarcodeReaderTrial.Native;
 using Xunit;
 
@@ -33,8 +34,9 @@ namespace GALDALIA.NetBarcodeReaderTrial.Tests
             return strip;
         }
 
-        // Writes a little-endian TIFF of pages 30 rows high, one strip each: (compression, width, strip).
-        static string WriteTiff(int photometric, int bits, int samples, params Tuple<int, int, byte[]>[] pages)
+        // Writes a little-endian TIFF of pages 30 rows high, one strip each: (compression, width, strip). With planes
+        // above 1 the strip holds that many planes one after the other (planar configuration 2).
+        static string WriteTiff(int photometric, int bits, int samples, int planes, params Tuple<int, int, byte[]>[] pages)
         {
             var output = new MemoryStream();
             var writer = new BinaryWriter(output);
@@ -44,19 +46,26 @@ namespace GALDALIA.NetBarcodeReaderTrial.Tests
             {
                 long strip = output.Position;
                 writer.Write(page.Item3);
+                int planeLength = page.Item3.Length / planes;
+                long offsets = output.Position;
+                for (int p = 0; p < planes; p++) writer.Write((int)strip + p * planeLength);
+                long lengths = output.Position;
+                for (int p = 0; p < planes; p++) writer.Write(planeLength);
                 long directory = output.Position;
                 output.Position = link;
                 writer.Write((int)directory);
                 output.Position = directory;
-                int[,] tags = { { 256, page.Item2 }, { 257, 30 }, { 258, bits }, { 259, page.Item1 }, { 262, photometric },
-                    { 273, (int)strip }, { 277, samples }, { 278, 30 }, { 279, page.Item3.Length } };
+                // tag, count, value (or where the values stand when there are several)
+                int[,] tags = { { 256, 1, page.Item2 }, { 257, 1, 30 }, { 258, 1, bits }, { 259, 1, page.Item1 }, { 262, 1, photometric },
+                    { 273, planes, planes == 1 ? (int)strip : (int)offsets }, { 277, 1, samples }, { 278, 1, 30 },
+                    { 279, planes, planes == 1 ? planeLength : (int)lengths }, { 284, 1, planes == 1 ? 1 : 2 } };
                 writer.Write((short)tags.GetLength(0));
                 for (int i = 0; i < tags.GetLength(0); i++)
                 {
                     writer.Write((short)tags[i, 0]);
                     writer.Write((short)4);
-                    writer.Write(1);
                     writer.Write(tags[i, 1]);
+                    writer.Write(tags[i, 2]);
                 }
                 link = output.Position;
                 writer.Write(0);
@@ -89,7 +98,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Tests
         public void ReadsEachPageOfTiffThroughSystemDrawing()
         {
             // Photometric 1 (black is zero): System.Drawing opens it and the reader takes frame by frame.
-            Assert.Equal(BothCodes, ReadAndDelete(WriteTiff(1, 1, 1, Uncompressed(First), Uncompressed(Second))));
+            Assert.Equal(BothCodes, ReadAndDelete(WriteTiff(1, 1, 1, 1, Uncompressed(First), Uncompressed(Second))));
         }
 
         [Fact]
@@ -97,7 +106,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Tests
         {
             // Photometric 4 (transparency mask): libgdiplus refuses it, so the pages come from the
             // reader's TIFF decoder, page 1 uncompressed, page 2 through its CCITT Group 4 decoder.
-            string file = WriteTiff(4, 1, 1, Uncompressed(First), Tuple.Create(4, 345, SecondGroup4));
+            string file = WriteTiff(4, 1, 1, 1, Uncompressed(First), Tuple.Create(4, 345, SecondGroup4));
             Assert.ThrowsAny<Exception>(() => new Bitmap(file));
             Assert.Equal(BothCodes, ReadAndDelete(file));
         }
@@ -119,7 +128,20 @@ namespace GALDALIA.NetBarcodeReaderTrial.Tests
                 for (int sample = 0; sample < samples; sample++)
                     strip[(pixel * samples + sample) * 2 + (space ? 1 : 0)] = 255;
             }
-            Assert.Equal(new[] { BothCodes[0] }, ReadAndDelete(WriteTiff(4, 16, samples, Tuple.Create(1, width, strip))));
+            Assert.Equal(new[] { BothCodes[0] }, ReadAndDelete(WriteTiff(4, 16, samples, 1, Tuple.Create(1, width, strip))));
+        }
+
+        // 8-bit RGB stored as three planes, each the same gray page.
+        [Fact]
+        public void ReadsPlanarRgbThroughOwnCodec()
+        {
+            int width;
+            byte[] page = Page(First, out width);
+            byte[] plane = new byte[width * 30];
+            for (int pixel = 0; pixel < plane.Length; pixel++)
+                if ((page[pixel / width * ((width + 7) / 8) + pixel % width / 8] & (128 >> pixel % width % 8)) != 0) plane[pixel] = 255;
+            byte[] strip = plane.Concat(plane).Concat(plane).ToArray();
+            Assert.Equal(new[] { BothCodes[0] }, ReadAndDelete(WriteTiff(4, 8, 3, 3, Tuple.Create(1, width, strip))));
         }
 
         [Fact]

@@ -7,7 +7,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Native {
         internal int[] rj;
         internal int rk;
         internal byte[] rl;
-        internal System.IO.FileStream rm;
+        internal System.IO.Stream rm;
 
         internal int rn;
         internal int ro;

@@ -331,8 +331,14 @@ namespace GALDALIA.NetBarcodeReaderTrial.Resources
 					byte[] redPlane = new byte[planeStride + 10];
 					byte[] alphaPlane = new byte[planeStride + 10];
 					byte[] rowBuffer = new byte[rowStride + 100];
+					byte[][] planes = new byte[][] { redPlane, greenPlane, bluePlane, alphaPlane };
 					for (int y = 0; y < info.rn; y++)
 					{
+						for (int plane = 0; info.rm != null && plane < info.rt && plane < planes.Length; plane++)
+						{
+							info.rm.Position = ((long)plane * info.rn + y) * planeStride;
+							info.rm.Read(planes[plane], 0, planeStride);
+						}
 						B06.MergePlanes(info, rowBuffer, redPlane, greenPlane, bluePlane, alphaPlane);
 						result = page.aom(rowBuffer, y, rowStride);
 						if (result < 0)
@@ -1403,6 +1409,11 @@ namespace GALDALIA.NetBarcodeReaderTrial.Resources
 			if (info.C == 2)
 			{
 				stride = B06.GetStride(info.ro, info.ru);
+				if (info.rm == null)
+				{
+					info.rm = new System.IO.MemoryStream();
+				}
+				info.rm.Write(row, 0, stride);
 				return 0;
 			}
 			if (info.a == 0)
