@@ -34,6 +34,16 @@ namespace GALDALIA.NetBarcodeReaderTrial.Tests
             return strip;
         }
 
+        // The page that Page gives, one byte a pixel: 255 for the background, 0 for bars.
+        static byte[] GrayPage(string digits, out int width)
+        {
+            byte[] page = Page(digits, out width);
+            byte[] gray = new byte[width * 30];
+            for (int pixel = 0; pixel < gray.Length; pixel++)
+                if ((page[pixel / width * ((width + 7) / 8) + pixel % width / 8] & (128 >> pixel % width % 8)) != 0) gray[pixel] = 255;
+            return gray;
+        }
+
         // Writes a little-endian TIFF of pages 30 rows high, one strip each: (compression, width, strip). With planes
         // above 1 the strip holds that many planes one after the other (planar configuration 2).
         static string WriteTiff(int photometric, int bits, int samples, int planes, params Tuple<int, int, byte[]>[] pages)
@@ -119,15 +129,11 @@ namespace GALDALIA.NetBarcodeReaderTrial.Tests
         public void ReadsSixteenBitLittleEndianSamplesThroughOwnCodec(int samples)
         {
             int width;
-            byte[] page = Page(First, out width);
-            byte[] strip = new byte[width * 30 * samples * 2];
-            for (int pixel = 0; pixel < width * 30; pixel++)
-            {
-                int x = pixel % width;
-                bool space = (page[pixel / width * ((width + 7) / 8) + x / 8] & (128 >> x % 8)) != 0;
+            byte[] gray = GrayPage(First, out width);
+            byte[] strip = new byte[gray.Length * samples * 2];
+            for (int pixel = 0; pixel < gray.Length; pixel++)
                 for (int sample = 0; sample < samples; sample++)
-                    strip[(pixel * samples + sample) * 2 + (space ? 1 : 0)] = 255;
-            }
+                    strip[(pixel * samples + sample) * 2 + (gray[pixel] == 255 ? 1 : 0)] = 255;
             Assert.Equal(new[] { BothCodes[0] }, ReadAndDelete(WriteTiff(4, 16, samples, 1, Tuple.Create(1, width, strip))));
         }
 
@@ -136,10 +142,7 @@ namespace GALDALIA.NetBarcodeReaderTrial.Tests
         public void ReadsPlanarRgbThroughOwnCodec()
         {
             int width;
-            byte[] page = Page(First, out width);
-            byte[] plane = new byte[width * 30];
-            for (int pixel = 0; pixel < plane.Length; pixel++)
-                if ((page[pixel / width * ((width + 7) / 8) + pixel % width / 8] & (128 >> pixel % width % 8)) != 0) plane[pixel] = 255;
+            byte[] plane = GrayPage(First, out width);
             byte[] strip = plane.Concat(plane).Concat(plane).ToArray();
             Assert.Equal(new[] { BothCodes[0] }, ReadAndDelete(WriteTiff(4, 8, 3, 3, Tuple.Create(1, width, strip))));
         }
